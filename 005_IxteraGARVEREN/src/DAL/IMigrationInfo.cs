@@ -1,0 +1,7 @@
+namespace Ixtera.GARVEREN.DAL
+{
+    public interface IMigrationInfo
+    {
+        int MigrationNo { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+/*
+ * Callback signature carrying the MessageBoxResult that closed a content dialog.
+ */
+namespace Ixtera.GARVEREN.Dialogs {
+    using System.Windows;
+
+    public delegate void ContentDialogClosedHandler(object sender, MessageBoxResult messageBoxResult);
+}

@@ -1,0 +1,8 @@
+/*
+ * Contract for a dialog shown with ESDialogArgs, returning nothing.
+ */
+namespace Ixtera.GARVEREN.Dialogs {
+    public interface IESDialog {
+        void Show(ESDialogArgs args);
+    }
+}

@@ -1,0 +1,12 @@
+/*
+ * ShowDialog takes ActivationKeyDlgArgs and returns the chosen MessageBoxResult.
+ */
+namespace Ixtera.GARVEREN.Dialogs
+{
+    using System.Windows;
+
+    public interface IEnterActivationKeyDialog
+    {
+        MessageBoxResult ShowDialog(ActivationKeyDlgArgs activationKeyDlgArgs);
+    }
+}

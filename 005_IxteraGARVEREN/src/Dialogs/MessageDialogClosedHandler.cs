@@ -1,0 +1,8 @@
+/*
+ * Callback signature carrying the MessageBoxResult that closed a message dialog.
+ */
+namespace Ixtera.GARVEREN.Dialogs {
+    using System.Windows;
+
+    public delegate void MessageDialogClosedHandler(object sender, MessageBoxResult messageBoxResult);
+}

@@ -1,0 +1,4 @@
+namespace Ixtera.GARVEREN.Help
+{	
+	public delegate void HelpActivationEventHandler(object sender, HelpActivationArg args); 
+}

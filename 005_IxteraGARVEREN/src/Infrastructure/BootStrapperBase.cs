@@ -1,0 +1,100 @@
+using System;
+using System.ComponentModel.Composition.Hosting;
+using System.ComponentModel.Composition.Primitives;
+using System.Reflection;
+using System.Runtime.Versioning;
+using System.Windows;
+using System.ComponentModel.Composition;
+using Ixtera.GARVEREN.ExceptionHandling;
+using Ixtera.GARVEREN.Logging;
+using Microsoft.Practices.Prism.MefExtensions;
+using Microsoft.Practices.Prism.Logging;
+using Ixtera.GARVEREN.ServiceLocation;
+using Ixtera.GARVEREN.Configuration;
+
+namespace Ixtera.GARVEREN.Infrastructure
+{
+    /// <summary>
+    /// Prism version specific configuration
+    /// </summary>
+    public abstract class BootstrapperBase : MefBootstrapper
+    {
+        /// <summary>
+        /// Assembly which is constructing
+        /// </summary>
+        private readonly Assembly constructingAssembly;
+
+        public IServiceFactory ServiceFactory { get; set; }
+        public Action<CompositionContainer> CompositionCompleted;
+
+        /// <summary>
+        /// Creates the exception handling facade.
+        /// </summary>
+        public abstract IExceptionHandlingFacade CreateExceptionHandlingFacade();
+
+        protected IExceptionHandlingFacade ExceptionHandlingFacade { get; set; }
+
+        protected BootstrapperBase()
+        {
+            // The entry assembly is captured at construction so the application's own exports join
+            // the catalog; it is null when hosted without a managed entry point.
+            this.constructingAssembly = Assembly.GetEntryAssembly();
+        }
+
+        protected override void ConfigureAggregateCatalog()
+        {
+            base.ConfigureAggregateCatalog();
+
+            // Parts from the entry assembly and from every assembly in the working directory are
+            // composed; a directory scan follows the current directory, not the executable's
+            // folder.
+            AggregateCatalog.Catalogs.Add(new AssemblyCatalog(this.constructingAssembly));
+            // A relative path, so if the process starts in another folder, plug-ins next to the
+            // executable are not found.
+            AggregateCatalog.Catalogs.Add(new DirectoryCatalog(@".\"));
+        }
+
+        /// <summary>
+        /// Configures the service locator.
+        /// </summary>
+        protected override void ConfigureServiceLocator()
+        {
+            base.ConfigureServiceLocator();
+            if (this.CompositionCompleted != null)
+            {
+                // Runs after the base has set up the service locator, so handlers can resolve
+                // parts from the finished container.
+                this.CompositionCompleted(Container);
+            }
+        }
+
+        /// <summary>
+        /// Creates the logger.
+        /// </summary>
+        /// <returns>LoggerFacade instance.</returns>
+        protected override ILoggerFacade CreateLogger()
+        {
+            return new LoggerFacade();
+        }
+
+        /// <summary>
+        /// CreateShell
+        /// </summary>
+        protected override DependencyObject CreateShell()
+        {
+            // A bare placeholder shell; no window is created by the bootstrapper itself.
+            return new DependencyObject();
+        }
+
+        protected override void RegisterBootstrapperProvidedTypes()
+        {
+            base.RegisterBootstrapperProvidedTypes();
+            
+            //Create ServiceFactory and add it to Container
+            ServiceFactory = new ServiceFactory(Container, AppConfigReader.GetDefaultContracts());
+            // The factory is exported after the base registrations so parts importing
+            // IServiceFactory, such as the workflow processor, can be composed.
+            this.Container.ComposeExportedValue<IServiceFactory>(ServiceFactory);
+        }
+    }
+}

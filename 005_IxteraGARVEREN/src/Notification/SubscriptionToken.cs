@@ -1,0 +1,6 @@
+namespace Ixtera.GARVEREN.Notification
+{
+    public class SubscriptionToken : Token<SubscriptionToken>
+    {
+    }
+}

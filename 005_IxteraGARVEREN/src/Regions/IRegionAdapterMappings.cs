@@ -1,0 +1,13 @@
+/*
+ * Contract for registering a whole RegionAdapterMappings instance through a single call.
+ */
+namespace Ixtera.GARVEREN.Regions
+{
+    public interface IRegionAdapterMappings
+    {
+        /// <summary>
+        /// Register a <see cref="RegionAdapterMappings"/>.
+        /// </summary>
+        void Register(RegionAdapterMappings regionAdapterMappings);
+    }
+}

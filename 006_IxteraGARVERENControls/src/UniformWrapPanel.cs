@@ -1,0 +1,7 @@
+using System.Windows.Controls;
+
+namespace Ixtera.GARVEREN.Controls
+{
+    public class UniformWrapPanel : FillLastItemPanel
+    {}
+}

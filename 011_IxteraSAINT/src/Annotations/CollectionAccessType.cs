@@ -1,0 +1,13 @@
+using System;
+
+namespace Ixtera.SAINT.Annotations
+{
+    [Flags]
+    public enum CollectionAccessType
+    {
+        None = 0,
+        Read = 1,
+        ModifyExistingContent = 2,
+        UpdatedContent = ModifyExistingContent | 4,
+    }
+}

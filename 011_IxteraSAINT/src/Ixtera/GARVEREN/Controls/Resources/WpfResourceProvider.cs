@@ -1,0 +1,38 @@
+#region using
+
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Globalization;
+using System.Linq;
+
+#endregion
+
+namespace Ixtera.GARVEREN.Controls.Resources
+{
+    internal static class WpfResourceProvider<TResource, TResourceKey>
+        where TResource : class
+        where TResourceKey : struct, IConvertible
+    {
+        private static readonly Dictionary<TResourceKey, TResource> Styles = new Dictionary<TResourceKey, TResource>();
+
+        internal static TResource ProvideResource(TResourceKey resourceKey)
+        {
+            var resource = default(TResource);
+
+            if (Styles.ContainsKey(resourceKey)) 
+            {
+                return Styles[resourceKey];
+            }
+
+            var memberInfo = typeof(TResourceKey).GetMember(resourceKey.ToString(CultureInfo.InvariantCulture)).FirstOrDefault();
+
+            if (memberInfo != null && memberInfo.GetCustomAttributes(typeof(DescriptionAttribute), false).FirstOrDefault() != null && resource != null) 
+            {
+                Styles.Add(resourceKey, resource);
+            }
+
+            return resource;
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace Ixtera.SAINT.Wizard.Infrastructure
+{
+    public interface IActiveAware
+    {
+        bool IsActive { get; set; }
+        event EventHandler IsActiveChanged;
+    }
+}

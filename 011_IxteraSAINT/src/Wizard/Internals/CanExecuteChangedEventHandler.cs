@@ -1,0 +1,4 @@
+namespace Ixtera.SAINT.Wizard.Internals
+{
+    internal delegate void CanExecuteChangedEventHandler(WizardPage affectedPage);
+}

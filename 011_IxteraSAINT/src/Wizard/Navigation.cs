@@ -1,0 +1,19 @@
+using System.Windows;
+using System.Windows.Controls;
+using Ixtera.SAINT.Wizard.Resources;
+
+namespace Ixtera.SAINT.Wizard
+{
+    public enum WizardNavigationState
+    {
+        None,
+        AllowNext,
+        AllowBack,
+        RejectNext,
+        RejectBack,
+        AllowCancel,
+        RejectCancel,
+    }
+
+    public delegate void WizardNavigationStateChangedEventHandler(WizardNavigationState wizardNavigationState);
+}
