@@ -1,4 +1,4 @@
-namespace Ixtera.GARVEREN.Resources {
+namespace Ixtera.GARVEREN.Resources.Properties {
     using System;
     
     
