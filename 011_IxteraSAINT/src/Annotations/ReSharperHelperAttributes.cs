@@ -66,3 +66,19 @@ namespace Ixtera.SAINT.Annotations {
   public sealed class SourceTemplateAttribute : Attribute {
   }
 }
+
+namespace Ixtera.SAINT.Annotations {
+  /// <summary>
+  /// Indicates that the value of the marked element could never be <c>null</c>.
+  /// </summary>
+  [AttributeUsage(AttributeTargets.Method | AttributeTargets.Parameter | AttributeTargets.Property | AttributeTargets.Delegate | AttributeTargets.Field)]
+  public sealed class NotNullAttribute : Attribute {
+  }
+
+  /// <summary>
+  /// Indicates that the method raises INotifyPropertyChanged.PropertyChanged for the property named by its parameter.
+  /// </summary>
+  [AttributeUsage(AttributeTargets.Method)]
+  public sealed class NotifyPropertyChangedInvocatorAttribute : Attribute {
+  }
+}

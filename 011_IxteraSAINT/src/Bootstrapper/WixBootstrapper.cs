@@ -897,7 +897,7 @@ namespace Ixtera.SAINT.Bootstrapper
 			remove { PlanComplete -= value; }
 		}
 
-		event EventHandler<ProgressEventArgs> IBootstrapper.Progress
+		event EventHandler<Microsoft.Tools.WindowsInstallerXml.Bootstrapper.ProgressEventArgs> IBootstrapper.Progress
 		{
 			add { Progress += value; }
 			remove { Progress -= value; }

@@ -9,7 +9,7 @@ using ToolTip = System.Windows.Controls.ToolTip;
 
 namespace Ixtera.SAINT.Controls
 {
-    public class InformationToolTip : ToolTip
+    public class InformationToolTip : System.Windows.Controls.ToolTip
     {
         public static readonly DependencyProperty PinLocationProperty = DependencyProperty.Register("PinLocation", typeof(PinLocation), typeof(InformationToolTip), new FrameworkPropertyMetadata(PinLocation.LeftTop, FrameworkPropertyMetadataOptions.AffectsRender));
 

@@ -303,6 +303,7 @@ namespace Ixtera.SAINT.Wizard
                     if (wizardPageViewModel != null)
                     {
                         wizardPageViewModel.OnActivate();
+                        newWizardPage.Dispatcher.BeginInvoke(new Action(wizardPageViewModel.OnAfterActivate), System.Windows.Threading.DispatcherPriority.Loaded);
                     }
 
                     var eventHandler = wizard.CurrentWizardPageChangedEvent;

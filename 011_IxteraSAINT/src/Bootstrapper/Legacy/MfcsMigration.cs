@@ -88,7 +88,7 @@ namespace Ixtera.SAINT.Bootstrapper.Legacy
             if (!string.IsNullOrEmpty(SqlUser)) // sql authentication use
             {
                 builder.UserID = SqlUser;
-                builder.Password = Legacy.Crypting.Decrypt(SqlPassword);
+                builder.Password = Crypting.Decrypt(SqlPassword);
             }
             else // windows authentication use
             {

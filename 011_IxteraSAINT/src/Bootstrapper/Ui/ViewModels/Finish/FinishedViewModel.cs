@@ -1,5 +1,3 @@
-using Ixtera.SAINT.Bootstrapper.Ui.Models;
-using Ixtera.SAINT.Bootstrapper.Ui.Models.Components;
 
 namespace Ixtera.SAINT.Bootstrapper.Ui.ViewModels.Finish
 {

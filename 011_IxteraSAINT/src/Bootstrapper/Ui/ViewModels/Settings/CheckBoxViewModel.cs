@@ -1,10 +1,8 @@
 using System;
 using System.ComponentModel;
 using System.Windows;
-using Ixtera.SAINT.Bootstrapper.Ui.Views.Settings;
 using Ixtera.SAINT.Wizard;
 using Ixtera.SAINT.Wizard.Commands;
-using Ixtera.SAINT.Wizard.Controls.LabeledControl;
 
 namespace Ixtera.SAINT.Bootstrapper.Ui.ViewModels.Settings
 {

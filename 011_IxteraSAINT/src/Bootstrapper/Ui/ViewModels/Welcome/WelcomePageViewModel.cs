@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using System.Diagnostics;
 using System.IO;
 using Ixtera.SAINT.Bootstrapper.Ui.ViewModels.Validation;
-using Ixtera.SAINT.Localization;
 using Ixtera.SAINT.Resources;
 using Ixtera.SAINT.Wizard.Commands;
 

@@ -1,0 +1,33 @@
+using System;
+using System.Windows;
+using System.Windows.Input;
+
+namespace Ixtera.SAINT.Notification
+{
+    /// <summary>
+    /// Shows the wait cursor and disables the window until disposed.
+    /// </summary>
+    internal sealed class BusyIndicator : IDisposable
+    {
+        private readonly Window window;
+
+        public BusyIndicator(Window window)
+        {
+            this.window = window;
+            window?.Dispatcher.Invoke(new Action(() =>
+            {
+                Mouse.OverrideCursor = Cursors.Wait;
+                window.IsEnabled = false;
+            }));
+        }
+
+        public void Dispose()
+        {
+            window?.Dispatcher.Invoke(new Action(() =>
+            {
+                Mouse.OverrideCursor = null;
+                window.IsEnabled = true;
+            }));
+        }
+    }
+}
