@@ -14,7 +14,9 @@ namespace Ixtera.SAINT.Bootstrapper
 
         IDictionary<InstallType, HashSet<string>> InstallTypePackages { get; }
 
-        Window MainWindow { get; }
+        // A DispatcherObject (WindowsBase), not a Window: a WPF type here would stop every implementation from
+        // loading where WPF is missing (the silent install under Mono).
+        System.Windows.Threading.DispatcherObject MainWindow { get; }
 
         void SetPackagesToInstall(InstallType installType);
 

@@ -44,14 +44,15 @@ namespace Ixtera.SAINT.Bootstrapper
 		private bool isInstalled;
 		private HashSet<string> packageIdsToInstall;
 		private IList<IWizardPageViewModel> pageViewModels;
-		private MainWindow window;
+		// Held as a DispatcherObject (WindowsBase) so that the class also loads where WPF is missing (the silent install under Mono).
+		private DispatcherObject window;
 
 		internal RelatedOperation relatedBundleOperation;
 
 		private bool allowSameVersionUpgrade;
 		private bool allowDowngrade;
 		private Version relatedBundleVersion;
-		private EngineWrapper engineWrapper;
+		private EngineWrapper engineWrapperInstance;
 		private InstallType currentInstallType;
 		private IDictionary<InstallType, HashSet<string>> installTypePackages;
 
@@ -82,6 +83,9 @@ namespace Ixtera.SAINT.Bootstrapper
 		{
 			get { return engineWrapper; }
 		}
+
+		// Made on first use: the engine is there only once Burn's factory has created this application.
+		private EngineWrapper engineWrapper => engineWrapperInstance ?? (engineWrapperInstance = new EngineWrapper(this));
 
 		public Dispatcher Dispatcher { get; private set; }
 
@@ -258,7 +262,12 @@ namespace Ixtera.SAINT.Bootstrapper
 
 		protected virtual IDictionary<string, string> ParseArguments()
 		{
-			return Environment.GetCommandLineArgs().Skip(1)
+			return ParseArguments(Environment.GetCommandLineArgs().Skip(1));
+		}
+
+		internal static IDictionary<string, string> ParseArguments(IEnumerable<string> args)
+		{
+			return args
 				.Select(arg => arg.TrimStart('/', '-'))
 				.Select(arg => arg.Split(new[] { '=', ':' }, 2))
 				.Where(arg => !arg[0].StartsWith("burn."))
@@ -269,22 +278,9 @@ namespace Ixtera.SAINT.Bootstrapper
 		{
 			TryAttach();
 
-			engineWrapper = new EngineWrapper(this);
+			engineWrapperInstance = new EngineWrapper(this);
 			Arguments = ParseArguments();
-			if (Arguments != null)
-			{
-				foreach (var pair in Arguments)
-				{
-					if (Engine.StringVariables.Contains(pair.Key) && !string.IsNullOrEmpty(pair.Value))
-					{
-						Engine.StringVariables[pair.Key] = pair.Value;
-					}
-					else if (Engine.StringVariables.Contains(pair.Key) && string.IsNullOrEmpty(pair.Value))
-					{
-						Engine.StringVariables[pair.Key] = "yes";
-					}
-				}
-			}
+			SetArgumentVariables(Arguments);
 
 			new Legacy.ConfigurationMigration().Migrate(this);
 
@@ -435,10 +431,31 @@ namespace Ixtera.SAINT.Bootstrapper
 			Engine.Quit(0);
 		}
 
+		/// <summary>
+		/// Each argument sets the engine variable of its name, if the bundle has one: to its value, or a bare flag to "yes".
+		/// </summary>
+		internal void SetArgumentVariables(IDictionary<string, string> arguments)
+		{
+			if (arguments != null)
+			{
+				foreach (var pair in arguments)
+				{
+					if (Engine.StringVariables.Contains(pair.Key) && !string.IsNullOrEmpty(pair.Value))
+					{
+						Engine.StringVariables[pair.Key] = pair.Value;
+					}
+					else if (Engine.StringVariables.Contains(pair.Key) && string.IsNullOrEmpty(pair.Value))
+					{
+						Engine.StringVariables[pair.Key] = "yes";
+					}
+				}
+			}
+		}
+
 		event CancelEventHandler IBootstrapperInternal.Closing
 		{
-			add { window.Closing += value; }
-			remove { window.Closing -= value; }
+			add { ((Window)window).Closing += value; }
+			remove { ((Window)window).Closing -= value; }
 		}
 
 		internal Win32Exception ApplyError { get; private set; }
@@ -449,11 +466,11 @@ namespace Ixtera.SAINT.Bootstrapper
 
 		internal LaunchAction LaunchAction { get; private set; }
 
-		Window IBootstrapperInternal.MainWindow => window;
+		DispatcherObject IBootstrapperInternal.MainWindow => window;
 
 		void IBootstrapperInternal.Close()
 		{
-			window.Dispatcher.BeginInvoke(new Action(() => window.Close()));
+			window.Dispatcher.BeginInvoke(new Action(() => ((Window)window).Close()));
 		}
 
 		void IBootstrapperInternal.SetPackagesToInstall(InstallType installType)

@@ -1,6 +1,7 @@
 using System;
 using System.Windows;
 using System.Windows.Input;
+using System.Windows.Threading;
 
 namespace Ixtera.SAINT.Notification
 {
@@ -11,13 +12,13 @@ namespace Ixtera.SAINT.Notification
     {
         private readonly Window window;
 
-        public BusyIndicator(Window window)
+        public BusyIndicator(DispatcherObject window)
         {
-            this.window = window;
-            window?.Dispatcher.Invoke(new Action(() =>
+            this.window = window as Window;
+            this.window?.Dispatcher.Invoke(new Action(() =>
             {
                 Mouse.OverrideCursor = Cursors.Wait;
-                window.IsEnabled = false;
+                this.window.IsEnabled = false;
             }));
         }
 

@@ -1,9 +1,7 @@
 using System.Runtime.CompilerServices;
-using System.Windows;
 using Ixtera.SAINT.Bootstrapper;
 using Microsoft.Tools.WindowsInstallerXml.Bootstrapper;
 
 // Burn's host finds the bootstrapper application of this assembly through this attribute.
 [assembly: BootstrapperApplication(typeof(WixBootstrapper))]
-[assembly: ThemeInfo(ResourceDictionaryLocation.None, ResourceDictionaryLocation.SourceAssembly)]
 [assembly: InternalsVisibleTo("Ixtera.Tests")]

@@ -37,7 +37,7 @@ namespace Ixtera.SAINT.Bootstrapper.Ui.ViewModels
             Bootstrapper.Dispatcher.BeginInvoke(new Action(() =>
             {
                 taskbarProgress = new TaskbarItemInfo();
-                Bootstrapper.MainWindow.TaskbarItemInfo = taskbarProgress;
+                ((System.Windows.Window)Bootstrapper.MainWindow).TaskbarItemInfo = taskbarProgress;
             }));
         }
 
