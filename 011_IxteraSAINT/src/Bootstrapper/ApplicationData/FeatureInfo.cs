@@ -20,7 +20,7 @@ namespace Ixtera.SAINT.Bootstrapper.ApplicationData
             Title = feature.Title;
             Description = feature.Description;
             InstalledSize = feature.Size;
-            IsRequired = (feature.Attributes & FeatureAttributes.DisallowAbsent) != 0;
+            IsRequired = (Attributes & FeatureAttributes.DisallowAbsent) != 0;
             ShouldBeInstalled = IsRequired || feature.Level == 1;
             ChildFeatures = new ReadOnlyCollection<IFeatureInfo>(new List<IFeatureInfo>());
         }
@@ -36,7 +36,7 @@ namespace Ixtera.SAINT.Bootstrapper.ApplicationData
 
         public string PackageId => feature.Package;
 
-        public FeatureAttributes Attributes => feature.Attributes;
+        public FeatureAttributes Attributes => (FeatureAttributes)feature.Attributes;
 
         public ReadOnlyCollection<IFeatureInfo> ChildFeatures { get; set; }
 

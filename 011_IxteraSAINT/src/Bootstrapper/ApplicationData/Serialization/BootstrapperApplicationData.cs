@@ -146,8 +146,9 @@ namespace Ixtera.SAINT.Bootstrapper.ApplicationData.Serialization
         [XmlAttribute]
         public string Directory { get; set; }
 
+        /// <summary>The msidbFeatureAttributes bits, which Burn writes as a number.</summary>
         [XmlAttribute]
-        public FeatureAttributes Attributes { get; set; }
+        public int Attributes { get; set; }
     }
 
     /// <summary>
