@@ -1,19 +1,21 @@
 /*
- * Collects objects that want notice of shutdown. On Process it calls Closing on each one in list
- * order and then empties the list. It is exported through MEF as IClosingAwareProcessor, and
- * callers register by adding to ClosingAwares.
+ * Collects objects that want notice of shutdown. On Process it calls OnClosing on each one in list
+ * order and then empties the list. It is exported through MEF as itself and as
+ * IClosingAwareProcessor (one shared instance), and callers register by adding to ClosingAwares.
  */
 #region Using
 
 using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using Microsoft.Practices.Prism.Commands;
+using Ixtera.GARVEREN.Infrastructure;
 using Ixtera.GARVEREN.Interfaces;
 
 #endregion
 
 namespace Ixtera.GARVEREN
 {
+    [Export]
     [Export(typeof (IClosingAwareProcessor))]
     public class ClosingAwareProcessor : IClosingAwareProcessor
     {
@@ -41,7 +43,7 @@ namespace Ixtera.GARVEREN
                 {
                     // If a Closing call throws, the later objects are skipped and the list is not
                     // cleared. A Closing call that changes the list makes the foreach throw.
-                    closingAware.Closing();
+                    closingAware.OnClosing();
                 }
 
                 ClosingAwares.Clear();

@@ -3,6 +3,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 
+using Microsoft.Practices.Prism.Commands;
+
 namespace Ixtera.GARVEREN.Behaviors
 {
     /// <summary>

@@ -74,7 +74,7 @@ namespace Ixtera.GARVEREN.Behaviors
             DependencyObject d,
             DependencyPropertyChangedEventArgs e)
         {
-            var behaviors = Interaction.GetBehaviors(d);
+            var behaviors = System.Windows.Interactivity.Interaction.GetBehaviors(d);
             var isActive = (bool?)e.NewValue;
 
             // new value is true -> activate text convert

@@ -3,6 +3,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
 
+using Microsoft.Practices.Prism.Commands;
+
 namespace Ixtera.GARVEREN.Behaviors
 {
     public class TreeViewBehavior : CommandBehaviorBase<Control>

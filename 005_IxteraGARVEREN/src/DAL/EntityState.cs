@@ -57,6 +57,19 @@ namespace Ixtera.GARVEREN.DAL
         ///<summary>
         /// This Entity is invalid because of some violated field specific validation rule
         ///</summary>
-        ValidationError = 9
+        ValidationError = 9,
+
+        // The states a server reports back for an entity it could not store.
+        NotSet = 10,
+
+        InsertFailed = 11,
+
+        UpdateFailed = 12,
+
+        ConcurrencyFailed = 13,
+
+        ForeignKeyFailed = 14,
+
+        UniqueConstraintFailed = 15
     }
 }

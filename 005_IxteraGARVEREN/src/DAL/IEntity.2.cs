@@ -6,15 +6,9 @@ using System;
 
 namespace Ixtera.GARVEREN.DAL
 {
-    public interface IEntity
+    // The other members are declared in IEntity.cs.
+    public partial interface IEntity
     {
-        Guid PrKey { get; set; }        
-        int CRCCheck { get; set; }
         bool Inactive { get; set; }
-        DateTime CreateDateTime { get; set; }
-        string CreateUser { get; set; }
-        DateTime? UpdateDateTime { get; set; }
-        string UpdateUser { get; set; }
-        EntityState State { get; set; }
     }
 }

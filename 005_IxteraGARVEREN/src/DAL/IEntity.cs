@@ -3,7 +3,7 @@ using System.ComponentModel;
 
 namespace Ixtera.GARVEREN.DAL
 {
-    public interface IEntity : INotifyPropertyChanged
+    public partial interface IEntity : INotifyPropertyChanged
     {
         Guid PrKey { get; set; }
         EntityState State { get; set; }

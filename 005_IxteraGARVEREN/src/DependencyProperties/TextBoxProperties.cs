@@ -5,6 +5,7 @@ namespace Ixtera.GARVEREN.DependencyProperties
 	[Flags]
 	public enum TextBoxProperties
 	{
+		None = 0,
 		S16 = 0x0000001,
 		S17 = 0x0000002,
 		S18 = 0x0000004,

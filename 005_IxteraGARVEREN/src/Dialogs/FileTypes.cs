@@ -1,7 +1,7 @@
 /*
  * Eleven file categories; Any has the value 0 and the others follow in order.
  */
-namespace Ixtera.GARVEREN.Dialogs {
+namespace Ixtera.GARVEREN.Controls {
     public enum FileTypes {
         Any,
         Bitmaps,

@@ -6,7 +6,7 @@
  * comes back through this context rather than from the call. HasErrors, ErrorText, Parent and the
  * captions are settable, so either side may write them.
  */
-namespace Ixtera.GARVEREN.Dialogs {
+namespace Ixtera.GARVEREN.Controls {
     using System;
     using System.Windows;
     using System.Windows.Input;

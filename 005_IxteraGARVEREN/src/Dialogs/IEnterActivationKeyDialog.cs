@@ -1,7 +1,7 @@
 /*
  * ShowDialog takes ActivationKeyDlgArgs and returns the chosen MessageBoxResult.
  */
-namespace Ixtera.GARVEREN.Dialogs
+namespace Ixtera.GARVEREN.Controls
 {
     using System.Windows;
 

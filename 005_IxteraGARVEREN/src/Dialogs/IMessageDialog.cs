@@ -3,7 +3,7 @@
  * MessageDialogClosed event and a handler must be attached before calling it. ShowDialog takes the
  * same MessageDialogArgs but returns the MessageBoxResult directly to the caller.
  */
-namespace Ixtera.GARVEREN.Dialogs {
+namespace Ixtera.GARVEREN.Controls {
     using System.Security.Permissions;
     using System.Windows;
 

@@ -1,7 +1,7 @@
 /*
  * Two parameterless calls, Show and Close, with no result.
  */
-namespace Ixtera.GARVEREN.Dialogs {
+namespace Ixtera.GARVEREN.Controls {
     public interface ISplashScreen {
 
         void Close();

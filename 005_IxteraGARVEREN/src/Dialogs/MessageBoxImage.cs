@@ -2,7 +2,7 @@
  * Icon choices in a System group and a Process group; only the Process group has alarm levels.
  * None has the value 0.
  */
-namespace Ixtera.GARVEREN.Dialogs {
+namespace Ixtera.GARVEREN.Controls {
     public enum MessageBoxImage
     {
         None,
@@ -19,6 +19,11 @@ namespace Ixtera.GARVEREN.Dialogs {
         ProcessHighHighAlarm,
         ProcessLowLowAlarm,
         ProcessHighAlarm,
-        ProcessLowAlarm
+        ProcessLowAlarm,
+
+        // Names the message callers use for the system icons.
+        Information = SystemInfo,
+        Warning = SystemWarning,
+        Error = SystemError
     }
 }

@@ -2,9 +2,8 @@ using System;
 using System.Windows;
 using System.Windows.Media;
 
-using Ixtera.GARVEREN.Dialogs;
 
-namespace Ixtera.GARVEREN.Dialogs
+namespace Ixtera.GARVEREN.Controls
 {
     /// <summary>
     /// Arguments describing the title, content, buttons, image and appearance of a message dialog.
@@ -122,6 +121,8 @@ namespace Ixtera.GARVEREN.Dialogs
         /// Owning window, used for positioning the messagebox dialog.
         /// </summary>
         public Window Owner { get; set; }
+
+        public bool? ShowInTaskbar { get; set; }
 
         /// <summary>
         /// (Deprecated!) The window style defines the appearance and behaviour of the dialog box.

@@ -15,6 +15,8 @@ namespace Ixtera.GARVEREN.Help
         AV,
         IMAGE,
         UNKNOW,
-        MHT
+        MHT,
+        // HTML help with separate dependencies (images, styles) that are loaded with it.
+        HTMLv2
     }
 }

@@ -72,7 +72,7 @@ namespace Ixtera.GARVEREN.Infrastructure
         /// Creates the logger.
         /// </summary>
         /// <returns>LoggerFacade instance.</returns>
-        protected override ILoggerFacade CreateLogger()
+        protected override Microsoft.Practices.Prism.Logging.ILoggerFacade CreateLogger()
         {
             return new LoggerFacade();
         }

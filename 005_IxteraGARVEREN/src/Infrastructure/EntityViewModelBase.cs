@@ -3,7 +3,7 @@ using Ixtera.GARVEREN.Validation;
 using Ixtera.GARVEREN.Security;
 using Ixtera.GARVEREN.Configuration;
 using Ixtera.GARVEREN.DAL;
-using Ixtera.GARVEREN.Dialogs;
+using Ixtera.GARVEREN.Controls;
 using Ixtera.GARVEREN.Logging;
 using Ixtera.GARVEREN.Notification;
 using Ixtera.GARVEREN.ServiceLocation;

@@ -3,7 +3,7 @@ using System.ComponentModel.Composition;
 using System.Collections.Generic;
 using System.Linq;
 using Ixtera.GARVEREN.DAL;
-using Ixtera.GARVEREN.Dialogs;
+using Ixtera.GARVEREN.Controls;
 using Ixtera.GARVEREN.Notification;
 using Ixtera.GARVEREN.Security;
 using Ixtera.GARVEREN.ServiceLocation;

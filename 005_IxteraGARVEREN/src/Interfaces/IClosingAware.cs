@@ -1,4 +1,4 @@
-namespace Ixtera.GARVEREN.Interfaces {
+namespace Ixtera.GARVEREN.Infrastructure {
     /// <summary>
     /// You can use this interface to report a closing event from your application to the shutdown controller.
     /// The ShutdownController must have been configured to use this functionalty via ClosingAwareProcessor.
@@ -8,7 +8,7 @@ namespace Ixtera.GARVEREN.Interfaces {
         /// <summary>
         /// Closing is triggered bby the ShutdownController when you need to do some cleanup or something similar when the application is closing
         /// </summary>
-        void Closing();
+        void OnClosing();
     }
 
 }

@@ -1,5 +1,6 @@
 namespace Ixtera.GARVEREN.Interfaces {
     using System.Collections.Generic;
+    using Ixtera.GARVEREN.Infrastructure;
 
     /// <summary>
     /// You can use this interface to react on calls from the clsoing aware objects

@@ -4,7 +4,7 @@ using System.Text;
 
 namespace Ixtera.GARVEREN.Logging
 {
-    public class LoggerFacade : ILoggerFacade
+    public class LoggerFacade : ILoggerFacade, Microsoft.Practices.Prism.Logging.ILoggerFacade
     {
         public List<string> Loggs { get; } = new List<string>();
 
@@ -34,6 +34,28 @@ namespace Ixtera.GARVEREN.Logging
         public void Log(Type typeLoggerType, Category category, object message, Exception exception)
         {
             LogInternal(message, category, typeLoggerType, exception);
+        }
+
+        /// <summary>
+        /// The bootstrapper's log entries (Prism's logger contract) go into the same list.
+        /// </summary>
+        void Microsoft.Practices.Prism.Logging.ILoggerFacade.Log(string message, Microsoft.Practices.Prism.Logging.Category category, Microsoft.Practices.Prism.Logging.Priority priority)
+        {
+            switch (category)
+            {
+                case Microsoft.Practices.Prism.Logging.Category.Exception:
+                    LogInternal(message, Category.Exception);
+                    break;
+                case Microsoft.Practices.Prism.Logging.Category.Warn:
+                    LogInternal(message, Category.Warn);
+                    break;
+                case Microsoft.Practices.Prism.Logging.Category.Info:
+                    LogInternal(message, Category.Info);
+                    break;
+                default:
+                    LogInternal(message, Category.Debug);
+                    break;
+            }
         }
 
         void LogInternal(object message, Category category, Type typeLoggerType = null, Exception exception = null)

@@ -1,6 +1,8 @@
 /*
  * Contract for registering a whole RegionAdapterMappings instance through a single call.
  */
+using Microsoft.Practices.Prism.Regions;
+
 namespace Ixtera.GARVEREN.Regions
 {
     public interface IRegionAdapterMappings

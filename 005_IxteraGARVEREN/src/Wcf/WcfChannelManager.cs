@@ -201,7 +201,7 @@ namespace Ixtera.GARVEREN.Wcf
             throw new ArgumentException(string.Format("Could not find binding '{0}'", bindingName));
         }
 
-        private static void GetClientEndpoints()
+        internal static void GetClientEndpoints()
         {
             if (ChannelEndpoints == null)
             {

@@ -1,4 +1,4 @@
-namespace Ixtera.GARVEREN.Dialogs {
+namespace Ixtera.GARVEREN.Controls {
     /// <summary>
     /// This interface defines the possibilities of general dialog that shows the application name, version
     /// and copyright.

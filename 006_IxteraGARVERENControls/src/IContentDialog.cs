@@ -1,4 +1,4 @@
-namespace Ixtera.GARVEREN.Dialogs {
+namespace Ixtera.GARVEREN.Controls {
     /// <summary>
     /// This interface defines the possibilities of a general dialog that has a content, a header and three buttons.
     /// </summary>
