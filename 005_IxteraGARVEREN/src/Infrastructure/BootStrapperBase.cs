@@ -86,9 +86,29 @@ namespace Ixtera.GARVEREN.Infrastructure
             return new DependencyObject();
         }
 
+        /// <summary>
+        /// Starts the application itself (login, shell window, ...); runs last in the start
+        /// sequence, when the container, the service locator and the shell are ready.
+        /// </summary>
+        protected virtual void InitializeApplication()
+        {
+        }
+
+        protected override void InitializeModules()
+        {
+            base.InitializeModules();
+            this.InitializeApplication();
+        }
+
         protected override void RegisterBootstrapperProvidedTypes()
         {
             base.RegisterBootstrapperProvidedTypes();
+
+            // The logger is also exported under GARVEREN's logger contract, which the parts import.
+            if (this.Logger is Logging.ILoggerFacade logger)
+            {
+                this.Container.ComposeExportedValue<Logging.ILoggerFacade>(logger);
+            }
             
             //Create ServiceFactory and add it to Container
             ServiceFactory = new ServiceFactory(Container, AppConfigReader.GetDefaultContracts());

@@ -16,6 +16,8 @@ namespace Ixtera.GARVEREN.Settings
   	/// </summary>
   	User,
   	Application,
-  	WindowsUser
+  	WindowsUser,
+  	// The logged-in user's settings, the same scope as User.
+  	CurrentUser = User
   }
 }

@@ -1,0 +1,59 @@
+using System.ComponentModel.Composition.Hosting;
+using Ixtera.GARVEREN.Configuration;
+using Ixtera.GARVEREN.Security;
+using Ixtera.GARVEREN.ServiceLocation;
+using Ixtera.GARVEREN.Settings;
+using SettingsServer;
+using Xunit;
+
+namespace Ixtera.Tests.Core
+{
+    [Collection("SettingsServer")]
+    public class SettingsManagerTests
+    {
+        private static SettingsManager CreateManager(string userId)
+        {
+            // The factory reaches ISettingService through the client endpoint in the test assembly's config.
+            var factory = new ServiceFactory(new CompositionContainer(), AppConfigReader.GetDefaultContracts());
+            return new SettingsManager(factory, new CurrentUser(new AuthenticationResponse { UserId = userId }, null));
+        }
+
+        [Fact]
+        public void UserSettingIsSavedOnTheServerAndReadBackByTheNextStart()
+        {
+            using (var server = new SettingsHost(SettingsHost.DefaultAddress))
+            {
+                var manager = CreateManager("anna");
+                Assert.True(manager.IsActive);
+                manager.SaveUserSetting("Zoom", "150");
+
+                // A new manager has an empty cache, so it reads the user's settings from the server.
+                Assert.Equal("150", CreateManager("anna").ReadUserSetting<string>("Zoom"));
+                Assert.Null(CreateManager("ben").ReadUserSetting<string>("Zoom"));
+                Assert.Equal(1, server.Service.Count);
+            }
+        }
+
+        [Fact]
+        public void ApplicationSettingIsDeletedOnTheServer()
+        {
+            using (new SettingsHost(SettingsHost.DefaultAddress))
+            {
+                var manager = CreateManager("anna");
+                manager.SaveSetting(SettingScope.Application, "Printer", "P1");
+                Assert.Equal("P1", CreateManager("ben").ReadSetting<string>(SettingScope.Application, "Printer"));
+
+                manager.DeleteSetting(SettingScope.Application, "Printer");
+                Assert.Null(manager.ReadSetting<string>(SettingScope.Application, "Printer"));
+            }
+        }
+
+        [Fact]
+        public void WithoutAServerSavingFails()
+        {
+            // No host listens: the proxy is configured, the call fails and the manager passes the error on.
+            var manager = CreateManager("anna");
+            Assert.Throws<System.ServiceModel.EndpointNotFoundException>(() => manager.SaveSetting(SettingScope.Application, "Printer", "P1"));
+        }
+    }
+}
