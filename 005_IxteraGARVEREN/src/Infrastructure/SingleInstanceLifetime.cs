@@ -24,7 +24,14 @@ namespace Ixtera.GARVEREN.Infrastructure
       IsFirstInstance = firstInstance;
       if (firstInstance)
       {//we are the first application instance, set security accordingly
-        localMutex.SetAccessControl(mutexSecurity);
+        try
+        {
+          localMutex.SetAccessControl(mutexSecurity);
+        }
+        catch (PlatformNotSupportedException)
+        {
+          // Mono keeps no access rules on mutexes; the mutex still tells the instances apart.
+        }
       }
     } 
 
