@@ -378,15 +378,15 @@ namespace Counting
             UnitSwitchCommand = new DelegateCommand(ExecuteUnitSwitchCommand);
             WeightButtonCommand = new DelegateCommand(ExecuteWeightButtonCommand);
 
-            WeightText = Properties.Resources.TextWeightOff;
-            WeightButtonContent = Properties.Resources.ButtonWeightOn;
+            WeightText = Resources.TextWeightOff;
+            WeightButtonContent = Resources.ButtonWeightOn;
             WeightButtonEnable = false;
-            OpenButtonContent = Properties.Resources.ButtonOpen;
+            OpenButtonContent = Resources.ButtonOpen;
             OpenIcon = true;
             WeightButtonIcon = true;
-            CountContent = Properties.Resources.ButtonCountStart;
-            ReferenceLabelText = Properties.Resources.LabelReferenceText;
-            ReferenceUnitLabelText = Properties.Resources.UnitCount;
+            CountContent = Resources.ButtonCountStart;
+            ReferenceLabelText = Resources.LabelReferenceText;
+            ReferenceUnitLabelText = Resources.UnitCount;
             MessageVisible = Visibility.Visible;
 
             setupComPorts();
@@ -417,7 +417,7 @@ namespace Counting
         private void OnSetupComPorts(object source, ElapsedEventArgs e)
         {
             timerComPort.Enabled = false;
-            setMessage(Properties.Resources.MessageComPortInit);
+            setMessage(Resources.MessageComPortInit);
             Logging.LogFile.Init("Counting");
 
             string _comport = "";
@@ -501,7 +501,7 @@ namespace Counting
                 int ret = 0;
                 using (new BusyIndicator())
                 {
-                    setBusy(true, Properties.Resources.messageWaitOpen);
+                    setBusy(true, Resources.messageWaitOpen);
                     ret = await scale.open(ComPortText);
                     setBusy(false, null);
                     if (ret >= 0)
@@ -539,7 +539,7 @@ namespace Counting
             OpenEnable = true;
             // The button text and icon follow the real port state, so a failed open still shows
             // Open.
-            OpenButtonContent = scale.isOpen() ? Properties.Resources.ButtonClose : Properties.Resources.ButtonOpen;
+            OpenButtonContent = scale.isOpen() ? Resources.ButtonClose : Resources.ButtonOpen;
             OpenIcon = !scale.isOpen();
         }
 
@@ -552,7 +552,7 @@ namespace Counting
 
             using (new BusyIndicator())
             {
-                setBusy(true, Properties.Resources.MessageTaring);
+                setBusy(true, Resources.MessageTaring);
                 await scale.doTare();
                 setBusy(false, null);
                 Logging.LogFile.WriteLine("Tare");
@@ -577,13 +577,13 @@ namespace Counting
                 if ((ReferenceAmount < 1))
                 {
                     Logging.LogFile.WriteLine("ERROR: Illegal Reference Amount \"" + ReferenceAmount.ToString() + "\"");
-                    showMessage(Properties.Resources.HeaderIllegalRef, Properties.Resources.MessageIllegalRef + ReferenceAmount.ToString(), MessageBoxButton.OK, MessageBoxImage.Error);
+                    showMessage(Resources.HeaderIllegalRef, Resources.MessageIllegalRef + ReferenceAmount.ToString(), MessageBoxButton.OK, MessageBoxImage.Error);
                     return;
                 }
                 if (!ok)
                 {
                     Logging.LogFile.WriteLine("ERROR: Illegal Weight \"" + WeightText + "\"");
-                    showMessage(Properties.Resources.HeaderIllegalWeight, Properties.Resources.MessageIllegalWeight + WeightText, MessageBoxButton.OK, MessageBoxImage.Error);
+                    showMessage(Resources.HeaderIllegalWeight, Resources.MessageIllegalWeight + WeightText, MessageBoxButton.OK, MessageBoxImage.Error);
                     return;
                 }
                 // Rejects loads under 0.045 in the displayed unit, including any reading that is
@@ -591,13 +591,13 @@ namespace Counting
                 if (wert < 0.045)
                 {
                     Logging.LogFile.WriteLine("ERROR: Weight too small or negative \"" + this.WeightSign + this.WeightText + "\"");
-                    showMessage(Properties.Resources.HeaderIllegalWeight, Properties.Resources.MessageTooSmallWeight + this.WeightSign + this.WeightText, MessageBoxButton.OK, MessageBoxImage.Error);
+                    showMessage(Resources.HeaderIllegalWeight, Resources.MessageTooSmallWeight + this.WeightSign + this.WeightText, MessageBoxButton.OK, MessageBoxImage.Error);
                     return;
                 }
             }
             using (new BusyIndicator())
             {
-                setBusy(true, Properties.Resources.MessageWorking);
+                setBusy(true, Resources.MessageWorking);
                 // The flag flips only after all checks have passed.
                 countingActive = !countingActive;
                 if (countingActive)
@@ -605,13 +605,13 @@ namespace Counting
                     // Each start returns the display to pieces, even if the unit switch was
                     // toggled earlier.
                     countingUnitOn = true;
-                    CountContent = Properties.Resources.ButtonCountStop;
+                    CountContent = Resources.ButtonCountStop;
                     unitWeight = wert / ReferenceAmount;
                     referenceAmountSaved = ReferenceAmount;
                     // Rounded to three decimals for display only; unitWeight keeps the full
                     // quotient used by the counting division.
                     ReferenceAmount = Math.Round(unitWeight, 3);
-                    ReferenceLabelText = Properties.Resources.LabelUnitWeightText;
+                    ReferenceLabelText = Resources.LabelUnitWeightText;
                     ReferenceUnitLabelText = weightUnit;
                     Logging.LogFile.WriteLine("Counting on, Unit weight:" + unitWeight.ToString());
                     // Only the operator's piece count is persisted, never the derived unit weight.
@@ -619,11 +619,11 @@ namespace Counting
                 }
                 else
                 {
-                    CountContent = Properties.Resources.ButtonCountStart;
+                    CountContent = Resources.ButtonCountStart;
                     unitWeight = 0;
                     ReferenceAmount = referenceAmountSaved;
-                    ReferenceLabelText = Properties.Resources.LabelReferenceText;
-                    ReferenceUnitLabelText = Properties.Resources.UnitCount;
+                    ReferenceLabelText = Resources.LabelReferenceText;
+                    ReferenceUnitLabelText = Resources.UnitCount;
                     Logging.LogFile.WriteLine("Counting off");
                 }
                 setBusy(false, null);
@@ -646,11 +646,11 @@ namespace Counting
         /// </summary>
         private void ExecuteWeightButtonCommand()
         {
-            if (WeightButtonContent.Equals(Properties.Resources.ButtonWeightOn))
+            if (WeightButtonContent.Equals(Resources.ButtonWeightOn))
             {
                 // Start value for the activity blink that OnWeightTimer alternates.
                 ActivityColor = "#AAAAAA";
-                WeightButtonContent = Properties.Resources.ButtonWeightOff;
+                WeightButtonContent = Resources.ButtonWeightOff;
                 if (timer == null)
                 {
                     timer = new Timer(200);
@@ -667,7 +667,7 @@ namespace Counting
                 {
                     timer.Enabled = false;
                 }
-                WeightButtonContent = Properties.Resources.ButtonWeightOn;
+                WeightButtonContent = Resources.ButtonWeightOn;
                 weightDisplayOff();
                 WeightButtonIcon = true;
                 Logging.LogFile.WriteLine("Weighing stop");
@@ -680,7 +680,7 @@ namespace Counting
         private void weightDisplayOff()
         {
             ActivityColor = "Transparent";
-            WeightText = Properties.Resources.TextWeightOff;
+            WeightText = Resources.TextWeightOff;
             WeightSign = "";
             WeightUnit = "";
         }
@@ -700,7 +700,7 @@ namespace Counting
             WeightText = "";
             if (r.result != scaleError.SUCCESS)
             {
-                WeightText = Properties.Resources.ErrorMessageWeight;
+                WeightText = Resources.ErrorMessageWeight;
             }
             else
             {
@@ -720,7 +720,7 @@ namespace Counting
                         double wert = 0;
                         if (Double.TryParse(this.WeightText, NumberStyles.Float, culture, out wert))
                         {
-                            WeightUnit = Properties.Resources.UnitCount;
+                            WeightUnit = Resources.UnitCount;
                             WeightText = Math.Round((wert / unitWeight), 0).ToString();
                         }
                     }

@@ -17,6 +17,8 @@ namespace Counting
         ERROR_NOT_OPENED,
         ERROR_COMMAND,
         ERROR_FATAL,
+        ERROR_ARGUMENT_INVALID,
+        ERROR_NO_WEIGHING_RESULT,
     };
 
     public struct scaleValue {

@@ -453,7 +453,7 @@ namespace LibScaleSetup {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Scale restored factory settings.
+        ///   Looks up a localized string similar to Restore menu failed.
         /// </summary>
         public static string ErrorMessageRestore {
             get {
@@ -462,7 +462,7 @@ namespace LibScaleSetup {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Scale saved settings.
+        ///   Looks up a localized string similar to Saving settings failed.
         /// </summary>
         public static string ErrorMessageSave {
             get {
@@ -714,7 +714,7 @@ namespace LibScaleSetup {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Restore menu failed.
+        ///   Looks up a localized string similar to Scale restored factory settings.
         /// </summary>
         public static string MessageMenuRestored {
             get {
@@ -723,7 +723,7 @@ namespace LibScaleSetup {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Saving settings failed.
+        ///   Looks up a localized string similar to Scale saved settings.
         /// </summary>
         public static string MessageMenuSaved {
             get {

@@ -1116,7 +1116,7 @@ namespace LibScaleSetup
         {
           setBusy(true, Resources.MessageWorking);
           int index = listReadoutOri.FindIndex(x => x.Equals(readoutText));
-          ExecuteMenuWrite(index, "S");
+          ExecuteMenuWrite(index, "F");
           Logging.LogFile.WriteLine("Readout mode: " + readoutText);
         }
       }

@@ -24,6 +24,7 @@ namespace MyScale
         ERROR_FATAL,
         ERROR_DEVICE,
         ERROR_OTHER,
+        OK = SUCCESS,           /*!< Same as SUCCESS */
     }
 
     /**
