@@ -212,7 +212,7 @@ namespace Ixtera.GARVEREN.WpfExtensions
                 list1.ShowHelp = ShowHelp;
             }
             list1.UserName = currentUser.Id;
-            list1.Responsibility = LoginDialog.LoginDialogResponsibility.UnlockNoScurity;
+            list1.Responsibility = Controls.LoginDialog.LoginDialogResponsibility.UnlockNoScurity;
             list1.ShowCloseWhenLocked = canCancel;
 
             loginDialog.Show(list1);
@@ -235,7 +235,7 @@ namespace Ixtera.GARVEREN.WpfExtensions
                 list1.ShowHelp = ShowHelp;
             }
             list1.UserName = currentUser.Id;
-            list1.Responsibility = LoginDialog.LoginDialogResponsibility.Unlock;
+            list1.Responsibility = Controls.LoginDialog.LoginDialogResponsibility.Unlock;
             list1.ShowCloseWhenLocked = canCancel;
             list1.OnOK += (args) =>
                 {

@@ -278,7 +278,7 @@ namespace Ixtera.GARVEREN.WpfExtensions
                 Composition.Composition.SetContainer(destinationWindow, this.Container);
                 Application.Current.MainWindow = destinationWindow;
                 destinationWindow.Show();
-                (destinationWindow as Controls.MainWindow)?.OpenMenu();
+                (destinationWindow as GARVEREN.Controls.MainWindow)?.OpenMenu();
             }
             else
             {

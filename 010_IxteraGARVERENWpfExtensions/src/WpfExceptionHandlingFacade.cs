@@ -99,7 +99,7 @@ namespace Ixtera.GARVEREN.WpfExtensions
 			string caption = Resources.Resources.ExceptionDialog_Caption_Title;
 			ExceptionDialogArgs exceptionDialogArgs = new ExceptionDialogArgs(ex, caption, string.Empty)
 			{
-				DefaultButton = DialogDefaultButton.Ok
+				DefaultButton = DialogDefaultButton.Button1
 			};
 			EventHandler<SendExceptionEventArgs> sendExceptionHandler = base.SendExceptionHandler;
 			if (sendExceptionHandler != null && sendExceptionHandler.Method.DeclaringType != null && sendExceptionHandler.Method.DeclaringType.FullName?.Equals(typeof(WpfApplication).FullName) == false)

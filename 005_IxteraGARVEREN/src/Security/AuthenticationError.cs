@@ -52,7 +52,12 @@ namespace Ixtera.GARVEREN.Security
         /// The Current Windows user's Secure token does not match the one configured in
         /// the web.config of the service in the client.
         /// </summary>
-        CheckSumNotCorrect
+        CheckSumNotCorrect,
+
+        /// <summary>
+        /// The user's data (full name or email) have been changed on the server by an administrator
+        /// </summary>
+        UserDataChangedManual
     }
     #endregion
     #endregion

@@ -27,7 +27,7 @@ namespace Ixtera.GARVEREN.WpfExtensions.Controls.LoginDialog
 		{
 			if (string.IsNullOrEmpty(loginDialogArgs.Title))
 			{
-				if (loginDialogArgs.Responsibility == LoginDialogResponsibility.UserLogin)
+				if (loginDialogArgs.Responsibility == LoginDialogResponsibility.Login)
 				{
 					loginDialogArgs.Title = Resources.Resources.LoginDialog_Caption_Login_Title;
 				}
@@ -46,7 +46,7 @@ namespace Ixtera.GARVEREN.WpfExtensions.Controls.LoginDialog
 
 		internal void SetWindowStartupLocation(LoginDialogArgs loginDialogArgs, Window window)
 		{
-			if (loginDialogArgs.Responsibility != LoginDialogResponsibility.UserLogin)
+			if (loginDialogArgs.Responsibility != LoginDialogResponsibility.Login)
 			{
 				if (Application.Current != null && Application.Current.MainWindow != null)
 				{
@@ -80,7 +80,7 @@ namespace Ixtera.GARVEREN.WpfExtensions.Controls.LoginDialog
 
 		private void ShowDialog(LoginDialogArgs loginDialogArgs)
 		{
-			if (loginDialogArgs.Responsibility == LoginDialogResponsibility.UserLogin)
+			if (loginDialogArgs.Responsibility == LoginDialogResponsibility.Login)
 			{
 				Application.Current.MainWindow = loginDialogView;
 			}

@@ -852,16 +852,16 @@ namespace Ixtera.GARVEREN.WpfExtensions.Controls.ChangePwdDialog.ViewModels
                 case AuthenticationError.LDAPUserOrPwdNotExist:
                     infoText = Resources.ChangePwdDialog_Msg_ErrorReasonLDAPUserOrPwdNotExist;
                     break;
-                case AuthenticationError.PasswordNotCorrected:
+                case AuthenticationError.PasswordNotCorrect:
                     infoText = Resources.ChangePwdDialog_Msg_ErrorReasonPasswordNotCorrected;
                     break;
                 case AuthenticationError.PasswordExpired:
                     infoText = Resources.ChangePwdDialog_Msg_ErrorReasonPasswordExpired;
                     break;
-                case AuthenticationError.UserAccountExpired:
+                case AuthenticationError.AccountExpired:
                     infoText = Resources.ChangePwdDialog_Msg_ErrorReasonUserAccountExpired;
                     break;
-                case AuthenticationError.UserAccountLocked:
+                case AuthenticationError.AccountLocked:
                     infoText = Resources.ChangePwdDialog_Msg_ErrorReasonUserAccountLocked;
                     break;
                 case AuthenticationError.UserDataChangedManual:

@@ -1,6 +1,8 @@
 namespace Ixtera.GARVEREN.WpfExtensions.Controls.ChangePwdDialog.Views
 {
+    using System.Windows;
     using System.Windows.Controls;
+    using System.Windows.Input;
 
     /// <summary>
     /// Interaction logic for DetailsView.xaml
@@ -13,6 +15,16 @@ namespace Ixtera.GARVEREN.WpfExtensions.Controls.ChangePwdDialog.Views
         public DetailsView()
         {
             this.InitializeComponent();
+        }
+
+        private void OnPasswordChanged(object sender, RoutedEventArgs e)
+        {
+            LoginDialog.Views.DetailsView.ExecuteTagCommand(sender, ((PasswordBox)sender).Password);
+        }
+
+        private void OnPasswordKeyDown(object sender, KeyEventArgs e)
+        {
+            LoginDialog.Views.DetailsView.ExecuteTagCommand(sender, e.Key);
         }
     }
 }

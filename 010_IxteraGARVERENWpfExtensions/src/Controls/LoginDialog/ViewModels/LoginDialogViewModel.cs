@@ -774,7 +774,7 @@ namespace Ixtera.GARVEREN.WpfExtensions.Controls.LoginDialog.ViewModels
             this.SetSaveCredentialsState();
             if (this.ShouldSaveCredentials)
             {
-                if (!string.IsNullOrEmpty(this.savedUserNameSetting.ToString()) && string.IsNullOrEmpty(this.model.UserName))
+                if (!string.IsNullOrEmpty(this.savedUserNameSetting?.ToString()) && string.IsNullOrEmpty(this.model.UserName))
                 {
                     this.UserName = this.savedUserNameSetting.ToString();
                     return;
@@ -996,7 +996,7 @@ namespace Ixtera.GARVEREN.WpfExtensions.Controls.LoginDialog.ViewModels
         {
             switch (authenticationError)
             {
-                case AuthenticationError.AdDoesNotExist:
+                case AuthenticationError.LDAPUserOrPwdNotExist:
                     this.InfoText = Resources.Resources.LoginDialog_Msg_ErrorReasonLDAPUserOrPwdNotExist;
 
                     UsernameHasError = true;
@@ -1005,7 +1005,7 @@ namespace Ixtera.GARVEREN.WpfExtensions.Controls.LoginDialog.ViewModels
                     this.InfoText = Resources.Resources.LoginDialog_Msg_ErrorReasonPasswordExpired;
                     UsernameHasError = true;
                     break;
-                case AuthenticationError.PasswordIsNotCorrect:
+                case AuthenticationError.PasswordNotCorrect:
                     this.InfoText = Resources.Resources.LoginDialog_Msg_ErrorReasonPasswordNotCorrect;
                     PwdHasError = true;
                     break;
@@ -1013,17 +1013,17 @@ namespace Ixtera.GARVEREN.WpfExtensions.Controls.LoginDialog.ViewModels
                     this.InfoText = Resources.Resources.LoginDialog_Msg_ErrorReasonPasswordRules;
                     PwdHasError = true;
                     break;
-                case AuthenticationError.UserAccountExpired:
+                case AuthenticationError.AccountExpired:
                     this.InfoText = Resources.Resources.LoginDialog_Msg_ErrorReasonUserAccountExpired;
                     UsernameHasError = true;
                     break;
-                case AuthenticationError.UserAccountLocked:
+                case AuthenticationError.AccountLocked:
                     this.InfoText = Resources.Resources.LoginDialog_Msg_ErrorReasonUserAccountLocked;
                     break;
-                case AuthenticationError.UserDataChanged:
+                case AuthenticationError.UserDataChangedManual:
                     this.InfoText = Resources.Resources.LoginDialog_Msg_ErrorReasonUserDataChangedManual;
                     break;
-                case AuthenticationError.UserNameDoesNotExist:
+                case AuthenticationError.UserNameNotExist:
                     this.InfoText = Resources.Resources.LoginDialog_Msg_ErrorReasonUserNameNotExist;
                     UsernameHasError = true;
                     break;

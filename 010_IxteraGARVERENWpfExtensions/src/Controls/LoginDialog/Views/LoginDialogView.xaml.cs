@@ -136,7 +136,7 @@ namespace Ixtera.GARVEREN.WpfExtensions.Controls.LoginDialog.Views
             // Disable Alt + F4
             if (e.SystemKey == Key.LeftAlt || e.SystemKey == Key.RightAlt)
             {
-                this.altWasDown = true;
+                this.altWasDown = false;
             }
 
             if (e.SystemKey == Key.F4 && this.altWasDown)
