@@ -22,6 +22,9 @@ using Ixtera.GARVEREN.Settings;
 using Ixtera.GARVEREN.Skins;
 using Application = System.Windows.Application;
 
+// The application a program exports (Run, CanClose) is the GARVEREN shell contract.
+using IApp = Ixtera.GARVEREN.Interfaces.ISAFShell;
+
 namespace Ixtera.GARVEREN.WpfExtensions
 {
     public abstract class WpfApplication : Application, IProgressNotification
@@ -482,7 +485,7 @@ namespace Ixtera.GARVEREN.WpfExtensions
         {
             IApp app = this.serviceFactory.GetInstance<IApp>();
 
-            ClosingAwareProcessor closingProcessor = this.serviceFactory.GetInstance<ClosingAwareProcessor>();
+            Interfaces.IClosingAwareProcessor closingProcessor = this.serviceFactory.GetInstance<Interfaces.IClosingAwareProcessor>();
 
             if (app.CanClose())
             {

@@ -27,6 +27,10 @@ using Ixtera.GARVEREN.WpfExtensions.Resources;
 using Ixtera.GARVEREN.Logging;
 using Ixtera.GARVEREN.Settings;
 
+// The application a program exports (Run, CanClose) is the GARVEREN shell contract.
+using IApp = Ixtera.GARVEREN.Interfaces.ISAFShell;
+using ISAFShell = Ixtera.GARVEREN.Interfaces.ISAFShell;
+
 namespace Ixtera.GARVEREN.WpfExtensions
 {
     public class WpfBootstrapper : MefBootstrapper
@@ -58,7 +62,8 @@ namespace Ixtera.GARVEREN.WpfExtensions
         {
             this.ExceptionHandlingFacade = new WpfExceptionHandlingFacade();
             this.ExceptionHandlingFacade.RegisterUnHandledExceptionEventHandler();
-            this.ExceptionHandlingFacade.ExceptionHandled += this.CloseSplashScreen;
+            // CloseSplashScreen is assigned after this runs (WpfApplication.InitializeBootstrapper), so it is read when an exception is handled.
+            this.ExceptionHandlingFacade.ExceptionHandled += () => this.CloseSplashScreen?.Invoke();
             return this.ExceptionHandlingFacade;
         }
 
