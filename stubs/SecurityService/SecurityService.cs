@@ -48,7 +48,7 @@ namespace Ixtera.SecurityService.StandIn
 
             return user.Elements("right")
                 .Where(right => string.Equals((string)right.Attribute("application"), application, StringComparison.OrdinalIgnoreCase))
-                .Select(right => new AccessRight { Name = (string)right.Attribute("name"), Value = (int)right.Attribute("value") })
+                .Select(right => new AccessRight { Value = (int)right.Attribute("value") })
                 .ToList();
         }
 

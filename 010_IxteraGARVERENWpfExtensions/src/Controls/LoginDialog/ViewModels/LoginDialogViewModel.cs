@@ -1156,22 +1156,7 @@ namespace Ixtera.GARVEREN.WpfExtensions.Controls.LoginDialog.ViewModels
                 return false;
             }
 
-            if (this.model.PasswordMinLen == 0)
-            {
-                return true;
-            }
-
-            if (string.IsNullOrWhiteSpace(pwd))
-            {
-                return false;
-            }
-
-            if (pwd.Trim().Length < this.model.PasswordMinLen)
-            {
-                return false;
-            }
-
-            return true;
+            return PasswordRules.IsValid(pwd, this.model.PasswordMinLen);
         }
     }
 }
