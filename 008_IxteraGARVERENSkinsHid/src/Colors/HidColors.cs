@@ -1,4 +1,3 @@
-using Ixtera.GARVEREN.Skins.Hid.Properties;
 using System.ComponentModel.Composition;
 
 namespace Ixtera.GARVEREN.Skins.Hid.Colors

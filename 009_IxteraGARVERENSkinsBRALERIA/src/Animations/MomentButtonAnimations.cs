@@ -2,7 +2,7 @@ namespace Ixtera.GARVEREN.Skins.BRALERIA.Animations
 {
     using System;
     using System.Windows.Media.Animation;
-    using Ixtera.GARVEREN.Skins.BRALERIA.Extensions;
+    using Ixtera.GARVEREN.Skins.Hid.Extensions;
 
     /// <summary>
     ///     Provides easy access to the different Animations the MomentButton can have and creates them on demand.

@@ -9,7 +9,8 @@ using System.ComponentModel.Composition;
 using System.Windows;
 using System.Windows.Media.Animation;
 using Ixtera.GARVEREN.Infrastructure;
-using Ixtera.GARVEREN.Skins.BRALERIA.Views;
+using Ixtera.GARVEREN.Skins.Hid.Animations;
+using Ixtera.GARVEREN.Skins.Hid.Views;
 
 namespace Ixtera.GARVEREN.Skins.BRALERIA.Animations
 {
@@ -17,7 +18,9 @@ namespace Ixtera.GARVEREN.Skins.BRALERIA.Animations
   /// MomentFader derives from <see cref="Ixtera.GARVEREN.Infrastructure.NotificationObject"/> and and implements the <see cref="IMomentFader"/> interface.
   /// Responsible for fading in and fading out the moment view in the applications Shell's center area.
   /// </summary>  
-  [Export(typeof(IMomentFader))]
+  // Exported under its own contract name: the Hid skin exports the program's IMomentFader, and one
+  // import must not be offered both.
+  [Export("Ixtera.GARVEREN.Skins.BRALERIA", typeof(IMomentFader))]
   public  class MomentFader : NotificationObject, IMomentFader
   {
     public event EventHandler FadeInStarting;
