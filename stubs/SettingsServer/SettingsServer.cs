@@ -2,8 +2,8 @@
  * Stand-in for the GARVEREN settings server, which is not in the repository: a WCF service that
  * implements 005's ISettingService over basicHttpBinding on this machine (localhost) and keeps the
  * settings it is sent in memory, keyed by application, user and setting id.
- * Run it as a program (address as the first argument, default below) or host it in-process with
- * SettingsHost, as the tests do.
+ * Run it as a program (address as the first argument; the default is the SettingService endpoint of
+ * Powertools' App.config) or host it in-process with SettingsHost, as the tests do.
  */
 using System;
 using System.Collections.Concurrent;
@@ -59,7 +59,7 @@ namespace SettingsServer
     /// </summary>
     public sealed class SettingsHost : IDisposable
     {
-        public const string DefaultAddress = "http://localhost:18731/GARVEREN/SettingService";
+        public const string DefaultAddress = "http://localhost:8732/Ixtera.GARVEREN/SettingService";
 
         private readonly ServiceHost host;
 
