@@ -13,6 +13,7 @@ using System.ComponentModel.Composition;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Media;
 using Microsoft.Practices.Prism.Regions;
 using Microsoft.Practices.ServiceLocation;
 
@@ -121,7 +122,7 @@ namespace Ixtera.GARVEREN.Regions
 
         private static IRegionManager FindRegionManager(DependencyObject element)
         {
-            for (var current = element; current != null; current = LogicalTreeHelper.GetParent(current) ?? (current as FrameworkElement)?.Parent)
+            for (var current = element; current != null; current = LogicalTreeHelper.GetParent(current) ?? (current is Visual ? VisualTreeHelper.GetParent(current) : null))
             {
                 var manager = GetRegionManager(current);
                 if (manager != null)
