@@ -1,4 +1,3 @@
-using System;
 using System.ComponentModel.Composition.Hosting;
 using System.Linq;
 using Ixtera.GARVEREN.Modularity;
@@ -29,9 +28,6 @@ namespace Ixtera.Tests.Core
         [ModuleExport("Counting", typeof(IModule), Properties = ModuleProperties.Visible, StackRank = 1)]
         public class CountingModule : TestModule, IVisualizableModule
         {
-            public Uri IconSource => null;
-
-            public Uri ImageSource => null;
         }
 
         [Fact]

@@ -57,12 +57,9 @@ namespace Ixtera.GARVEREN.Modularity
     }
 
     /// <summary>
-    /// A module that has a place on the stage: a caption, an id and pictures for the menu.
+    /// A module that has a place on the stage (the module menu lists it and moves to its id).
     /// </summary>
     public interface IVisualizableModule : IModule
     {
-        Uri IconSource { get; }
-
-        Uri ImageSource { get; }
     }
 }
