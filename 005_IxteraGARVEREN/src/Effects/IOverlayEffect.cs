@@ -17,5 +17,10 @@ namespace Ixtera.GARVEREN.Effects
 		/// Applies the overlay with arguments.
 		/// </summary>
         IDisposable Apply(OverlayArguments arguments);
+
+        /// <summary>
+        /// Removes the overlay applied last.
+        /// </summary>
+        void Remove();
     }
 }

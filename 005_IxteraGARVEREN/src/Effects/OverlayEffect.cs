@@ -93,6 +93,17 @@ namespace Ixtera.GARVEREN.Effects
             return handle;
         }
 
+        public void Remove()
+        {
+            OverlayHandle last;
+            lock (this.activeOverlays)
+            {
+                last = this.activeOverlays.LastOrDefault();
+            }
+
+            last?.Dispose();
+        }
+
         internal bool IsAnyOverlayEffectActive()
         {
             lock (this.activeOverlays)
