@@ -7,7 +7,6 @@
  */
 using System;
 using System.Linq;
-using System.Windows;
 using Microsoft.Practices.ServiceLocation;
 
 namespace Ixtera.GARVEREN.Regions
@@ -46,7 +45,7 @@ namespace Ixtera.GARVEREN.Regions
             try
             {
                 var current = Region.ActiveViews.ToList();
-                var confirming = current.Select(v => v as IConfirmNavigationRequest ?? (v as FrameworkElement)?.DataContext as IConfirmNavigationRequest)
+                var confirming = current.Select(v => v as IConfirmNavigationRequest ?? DataContextOf(v) as IConfirmNavigationRequest)
                     .FirstOrDefault(v => v != null);
                 if (confirming == null)
                 {
@@ -112,7 +111,7 @@ namespace Ixtera.GARVEREN.Regions
 
         private static bool IsNavigationTarget(object view, string viewName, NavigationContext context)
         {
-            var aware = view as INavigationAware ?? (view as FrameworkElement)?.DataContext as INavigationAware;
+            var aware = view as INavigationAware ?? DataContextOf(view) as INavigationAware;
             if (aware != null)
             {
                 return aware.IsNavigationTarget(context) && IsNamed(view, viewName);
@@ -127,6 +126,14 @@ namespace Ixtera.GARVEREN.Regions
             return type.FullName == viewName || type.Name == viewName;
         }
 
+        /// <summary>
+        /// The data context of a view (its view model), read by name so navigation needs no UI assembly.
+        /// </summary>
+        private static object DataContextOf(object view)
+        {
+            return view.GetType().GetProperty("DataContext")?.GetValue(view, null);
+        }
+
         private static void NotifyAware(object view, Action<INavigationAware> action)
         {
             if (view is INavigationAware aware)
@@ -134,7 +141,7 @@ namespace Ixtera.GARVEREN.Regions
                 action(aware);
             }
 
-            if ((view as FrameworkElement)?.DataContext is INavigationAware dataContextAware && !ReferenceEquals(dataContextAware, view))
+            if (DataContextOf(view) is INavigationAware dataContextAware && !ReferenceEquals(dataContextAware, view))
             {
                 action(dataContextAware);
             }
