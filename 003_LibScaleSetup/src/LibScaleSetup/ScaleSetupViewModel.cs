@@ -1410,11 +1410,11 @@ namespace LibScaleSetup
     private MessageBoxResult showMessage(String caption, String text, MessageBoxButton btn, Ixtera.GARVEREN.Controls.MessageBoxImage image)
     {
       MessageDialogArgs args = new MessageDialogArgs(
-        caption: caption,
-        message: text,
-        buttons: btn,
-        image: image,
-        ownerWindow: null);
+        title: caption,
+        content: text,
+        messageBoxButton: btn,
+        messageBoxImage: image,
+        owner: null);
 
       using (overlayEffect.Apply())
       {
