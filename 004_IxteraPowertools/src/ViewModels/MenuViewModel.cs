@@ -73,6 +73,7 @@ namespace Ixtera.Powertools.ViewModels
                 // hides the menu.
                 if (value != null)
                 {
+                    IsBusy = true;
                     // The first 200 ms delay runs before any loading starts; the whole sequence
                     // takes at least 400 ms after a click.
                     this.dispatcher.QueueDelayedWork(TimeSpan.FromMilliseconds(200), () =>

@@ -1,7 +1,6 @@
 using Ixtera.GARVEREN.Commands;
 using Ixtera.GARVEREN.Controls;
 using Ixtera.GARVEREN.Effects;
-using Ixtera.Powertools.Resources;
 using System.ComponentModel.Composition;
 using System.Windows;
 using System.Windows.Controls;
@@ -96,11 +95,11 @@ namespace Ixtera.Powertools.ViewModels
             args.CompanyLogo = companyLogo;
 
             //overlay entire application and show dialog
-            overlayEffect.Apply();
+            var overlay = overlayEffect.Apply();
             // The overlay is applied before Show and removed after it returns; if Show does not
             // block, the overlay is removed at once, and if Show throws, the overlay stays.
             aboutDialog.Show(args);
-            overlayEffect.Remove();
+            overlay.Dispose();
         }
 
         #endregion private methods
