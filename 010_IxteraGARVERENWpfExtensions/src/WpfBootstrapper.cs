@@ -15,7 +15,6 @@ using Ixtera.GARVEREN.Effects;
 using Ixtera.GARVEREN.ExceptionHandling;
 using Ixtera.GARVEREN.Infrastructure;
 using Ixtera.GARVEREN.Internals;
-using Ixtera.GARVEREN.MefExtensions;
 using Ixtera.GARVEREN.Controls;
 using Ixtera.GARVEREN.Modularity;
 using Ixtera.GARVEREN.Notification;
@@ -26,6 +25,8 @@ using Ixtera.GARVEREN.Skins;
 using Ixtera.GARVEREN.WpfExtensions.Resources;
 using Ixtera.GARVEREN.Logging;
 using Ixtera.GARVEREN.Settings;
+using Microsoft.Practices.Prism.Modularity;
+using Microsoft.Practices.Prism.Regions;
 
 // The application a program exports (Run, CanClose) is the GARVEREN shell contract.
 using IApp = Ixtera.GARVEREN.Interfaces.ISAFShell;
@@ -33,7 +34,7 @@ using ISAFShell = Ixtera.GARVEREN.Interfaces.ISAFShell;
 
 namespace Ixtera.GARVEREN.WpfExtensions
 {
-    public class WpfBootstrapper : MefBootstrapper
+    public class WpfBootstrapper : BootstrapperBase
     {
         private ApplicationController applicationController;
         public Action<ProgressNotificationArgs> ProgressNotify;
@@ -58,7 +59,7 @@ namespace Ixtera.GARVEREN.WpfExtensions
 
         public ProgressNotificationArgs ProgressNotificationArgs { get; set; }
 
-        public virtual IExceptionHandlingFacade CreateExceptionHandlingFacade()
+        public override IExceptionHandlingFacade CreateExceptionHandlingFacade()
         {
             this.ExceptionHandlingFacade = new WpfExceptionHandlingFacade();
             this.ExceptionHandlingFacade.RegisterUnHandledExceptionEventHandler();
