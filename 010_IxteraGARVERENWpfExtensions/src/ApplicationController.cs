@@ -321,7 +321,7 @@ namespace Ixtera.GARVEREN.WpfExtensions
         {
             if (settingsManager != null && UISettings.Settings.Count > 0)
             {
-                settingsManager.SaveSetting(SettingScope.User, UISettings.SettingsKey, UISettings.Settings);
+                settingsManager.SaveSetting(SettingScope.CurrentUser, UISettings.SettingsKey, UISettings.Settings);
             }
         }
     }

@@ -11,7 +11,7 @@ namespace Ixtera.SecurityService.StandIn
 {
     public static class Program
     {
-        public const string DefaultAddress = "http://localhost:8731/Ixtera.GARVEREN/SecurityService";
+        public const string DefaultAddress = "http://localhost:18732/GARVEREN/SecurityService";
 
         public static void Main(string[] args)
         {

@@ -4,7 +4,7 @@
  * those of users.xml beside it (or of the file named on the command line). The client sends passwords encrypted
  * with PasswordCryptographer.EncryptStatic; the stand-in decrypts them and compares them with what it holds.
  * Run: Ixtera.SecurityService.StandIn.exe [users.xml] [address]; the default address is the one Powertools'
- * App.config names (http://localhost:8731/Ixtera.GARVEREN/SecurityService).
+ * App.config names (http://localhost:18732/GARVEREN/SecurityService).
  */
 using System;
 using System.Collections.Generic;

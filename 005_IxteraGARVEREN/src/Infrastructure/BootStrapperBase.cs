@@ -45,13 +45,12 @@ namespace Ixtera.GARVEREN.Infrastructure
         {
             base.ConfigureAggregateCatalog();
 
-            // Parts from the entry assembly and from every assembly in the working directory are
-            // composed; a directory scan follows the current directory, not the executable's
-            // folder.
+            // Parts from the entry assembly and from every assembly in the program's folder are
+            // composed.
             AggregateCatalog.Catalogs.Add(new AssemblyCatalog(this.constructingAssembly));
-            // A relative path, so if the process starts in another folder, plug-ins next to the
-            // executable are not found.
-            AggregateCatalog.Catalogs.Add(new DirectoryCatalog(@".\"));
+            // The executable's folder, where the build puts the modules, whatever folder the
+            // process is started in.
+            AggregateCatalog.Catalogs.Add(new DirectoryCatalog(AppDomain.CurrentDomain.BaseDirectory));
         }
 
         /// <summary>

@@ -25,6 +25,14 @@ namespace Ixtera.GARVEREN.Security
             get { return this.AuthenticationResponse?.UserId; }
         }
 
+        /// <summary>
+        /// The password the user logged in with (ApplicationController keeps it when a login dialog answers).
+        /// </summary>
+        public string Password
+        {
+            get { return this.password; }
+        }
+
         public List<AccessRight> AccessRights { get; set; }
 
         public void Update(AuthenticationResponse authenticationResponse, string password)
