@@ -590,6 +590,11 @@ namespace Ixtera.GARVEREN.WpfExtensions.Controls.LoginDialog.ViewModels
             this.SetPassword();
             this.SetInfoText();
             this.RaisePropertyChanged("Title");
+            // These read the model, which the view's bindings met unset.
+            this.RaisePropertyChanged("ShowCloseWhenLocked");
+            this.RaisePropertyChanged("DontShowCloseWhenLocked");
+            this.RaisePropertyChanged("IsSaveCredentialsVisible");
+            this.RaisePropertyChanged("IsHelpVisible");
 
             this.SetCancelCommandProperties();
             this.SetLoginCommandProperties();
