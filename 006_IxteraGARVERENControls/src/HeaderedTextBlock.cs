@@ -9,8 +9,8 @@ using System.Windows.Controls;
 
 namespace Ixtera.GARVEREN.Controls
 {
-  [TemplatePart(Name = nameof(PART_Header), Type = typeof(TextBlock))]
-  [TemplatePart(Name = nameof(PART_Text), Type = typeof(TextBlock))]
+  [TemplatePart(Name = "PART_Header", Type = typeof(TextBlock))]
+  [TemplatePart(Name = "PART_Text", Type = typeof(TextBlock))]
   [TemplatePart(Name = nameof(PART_Separator), Type = typeof(Border))]
   public class HeaderedTextBlock : Control
   {

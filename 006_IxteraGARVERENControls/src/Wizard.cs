@@ -9,6 +9,8 @@ using System.Threading.Tasks;
 using Ixtera.GARVEREN.Commands;
 using Ixtera.GARVEREN.ContractChecks;
 using Ixtera.GARVEREN.Controls.Resources;
+using Ixtera.SAINT.Wizard;
+using Ixtera.SAINT.Wizard.Controls;
 
 namespace Ixtera.GARVEREN.Controls
 {

@@ -16,7 +16,7 @@ namespace Ixtera.GARVEREN.Controls.Primitives
     /// Sources:
     /// - https://stackoverflow.com/questions/8659784/wpf-window-with-white-border
     /// </remarks>
-    public abstract class WindowBase : Window
+    public abstract class WindowBase : System.Windows.Window
     {
         private const int GCLP_HBRBACKGROUND = -10;
 

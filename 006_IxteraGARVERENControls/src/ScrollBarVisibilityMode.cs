@@ -1,0 +1,10 @@
+namespace Ixtera.GARVEREN.Controls
+{
+    /// <summary>
+    /// When a scroll bar shows (see <see cref="ScrollBar"/>).
+    /// </summary>
+    public enum ScrollBarVisibilityMode
+    {
+        OnMouseOver
+    }
+}
