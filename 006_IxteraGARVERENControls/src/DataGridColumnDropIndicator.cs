@@ -10,7 +10,7 @@ namespace Ixtera.GARVEREN.Controls
     using System.Windows.Controls;
     using System.Windows.Controls.Primitives;
 
-    using Extensions;
+    using Ixtera.GARVEREN.Extensions;
 
     /// <summary>
     /// Represents a bar that indicates that a column header could be dropped.

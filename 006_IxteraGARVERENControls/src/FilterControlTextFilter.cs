@@ -10,7 +10,6 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using Ixtera.GARVEREN.Extensions;
-using Ixtera.GARVEREN.Helper;
 
 namespace Ixtera.GARVEREN.Controls
 {

@@ -2,15 +2,13 @@ namespace Ixtera.GARVEREN.Controls
 {
     using System.Collections.Generic;
 
+    using Ixtera.GARVEREN.Modularity;
+
     /// <summary>
     /// A module the stage scroller shows as one stage, with the targets it can navigate to.
     /// </summary>
-    public interface IStageScrollerItem
+    public interface IStageScrollerItem : IModule
     {
-        string Id { get; }
-
-        bool IsEnabled { get; }
-
         IEnumerable<NavigationTarget> NavigationTargets { get; }
 
         void RequestNavigate(string targetId);

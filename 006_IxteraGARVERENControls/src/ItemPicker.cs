@@ -1,5 +1,6 @@
 using Ixtera.GARVEREN.Collections;
 using Ixtera.GARVEREN.Commands;
+using DelegateCommandBase = Ixtera.GARVEREN.Commands.DelegateCommand;
 using Ixtera.GARVEREN.Extensions;
 using Ixtera.GARVEREN.Extensions.Wpf;
 using Ixtera.GARVEREN.ServiceLocation;
@@ -551,6 +552,10 @@ namespace Ixtera.GARVEREN.Controls
         ///     Identifies the <see cref="IsSelectionOrdered"/> dependency property.
         /// </summary>
         public static readonly DependencyProperty IsSelectionOrderedProperty;
+
+        public static readonly DependencyProperty SelectedTitleProperty;
+
+        public static readonly DependencyProperty SelectionCountFormatProperty;
 
         /// <summary>
         /// Gets or sets the is selection ordered property.

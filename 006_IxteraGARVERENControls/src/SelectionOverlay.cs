@@ -26,6 +26,7 @@ using Ixtera.GARVEREN.Behaviors;
 using Ixtera.GARVEREN.Commands;
 using Ixtera.GARVEREN.Converter;
 using Ixtera.GARVEREN.Extensions.Wpf;
+using Interaction = System.Windows.Interactivity.Interaction;
 
 namespace Ixtera.GARVEREN.Controls
 {

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using Ixtera.GARVEREN.Extensions;
 using Ixtera.GARVEREN.Modularity;
 using Ixtera.GARVEREN.Regions;
 

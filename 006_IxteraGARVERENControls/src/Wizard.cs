@@ -7,7 +7,6 @@ using System.Windows.Input;
 using System.Windows.Markup;
 using System.Threading.Tasks;
 using Ixtera.GARVEREN.Commands;
-using Ixtera.GARVEREN.ContractChecks;
 using Ixtera.GARVEREN.Controls.Resources;
 using Ixtera.SAINT.Wizard;
 using Ixtera.SAINT.Wizard.Controls;

@@ -1,5 +1,3 @@
-using Ixtera.GARVEREN.CommonModel;
-using Ixtera.GARVEREN.ContractChecks;
 
 namespace Ixtera.GARVEREN.Controls
 {

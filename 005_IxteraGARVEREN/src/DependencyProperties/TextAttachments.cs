@@ -81,6 +81,11 @@ namespace Ixtera.GARVEREN.DependencyProperties
             {
                 textBlock.FontWeight = FontWeights.Bold;
             }
+            if (Contains(values, TextBlockProperties.IgnorePixelSnap))
+            {
+                textBlock.SnapsToDevicePixels = false;
+                textBlock.UseLayoutRounding = false;
+            }
             if (Contains(values, TextBlockProperties.CharacterEllipses))
             {
                 textBlock.TextTrimming = TextTrimming.CharacterEllipsis;

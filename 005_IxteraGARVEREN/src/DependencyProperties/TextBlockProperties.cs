@@ -17,6 +17,7 @@ namespace Ixtera.GARVEREN.DependencyProperties
 		CharacterEllipses = 0x0000400,
 		WordEllipses = 0x0000800,
 		Bold = 0x0001000,
+		IgnorePixelSnap = 0x0002000,
 
 		// colors
 		GARVEREN_FG_S01 = 0x00010000,

@@ -1,30 +1,34 @@
 /*
  * Defines the state that a content dialog binds to. There is a help command, three button commands
- * with a caption for each, an error flag with its text, the owning Window, and a CloseDialogEvent.
+ * with a caption for each, the errors (IDataErrorInfo), the owning Window, and a CloseDialog event
+ * (IDialogContext, which the wizard dialog's context shares).
  * The members pair up by position, so FirstCommand goes with FirstButtonCaption, and so on for the
  * second and third. Show in IContentDialog takes only its args and returns nothing, so the outcome
- * comes back through this context rather than from the call. HasErrors, ErrorText, Parent and the
- * captions are settable, so either side may write them.
+ * comes back through this context rather than from the call. Parent and the captions are settable,
+ * so either side may write them.
  */
 namespace Ixtera.GARVEREN.Controls {
     using System;
+    using System.ComponentModel;
     using System.Windows;
     using System.Windows.Input;
 
     /// <summary>
+    /// The part of a dialog's context the dialog host listens to: help and closing.
+    /// </summary>
+    public interface IDialogContext
+    {
+        ICommand ShowHelpCommand { get; }
+
+        event EventHandler CloseDialog;
+    }
+
+    /// <summary>
     /// This interface defines the content of a context, which can be used in the <see cref="IContentDialog"/>.
     /// </summary>
-    public interface IContentDialogContext
+    public interface IContentDialogContext : IDialogContext, IDataErrorInfo
     {
         #region properties
-
-        /// <summary>
-        /// Gets the show help command.
-        /// </summary>
-        /// <value>
-        /// The show help command.
-        /// </value>
-        ICommand ShowHelpCommand { get; }
 
         /// <summary>
         /// Gets the first command.
@@ -51,22 +55,6 @@ namespace Ixtera.GARVEREN.Controls {
         ICommand ThirdCommand { get; }
 
         /// <summary>
-        /// Gets or sets a value indicating whether this instance has errors.
-        /// </summary>
-        /// <value>
-        ///   <c>true</c> if this instance has errors; otherwise, <c>false</c>.
-        /// </value>
-        bool HasErrors { get; set; }
-
-        /// <summary>
-        /// Gets or sets the error text.
-        /// </summary>
-        /// <value>
-        /// The error text.
-        /// </value>
-        string ErrorText { get; set; }
-
-        /// <summary>
         /// Gets or sets the parent.
         /// </summary>
         /// <value>
@@ -74,16 +62,9 @@ namespace Ixtera.GARVEREN.Controls {
         /// </value>
         Window Parent { get; set; }
 
-        /// <summary>
-        /// Occurs when [close dialog event].
-        /// </summary>
-        event EventHandler CloseDialogEvent;
-
         #endregion
 
         #region properties I want captions for the buttons
-
-
 
         /// <summary>
         /// Gets or sets the first button caption.

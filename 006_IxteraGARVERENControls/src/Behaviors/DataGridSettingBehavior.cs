@@ -193,7 +193,7 @@ namespace Ixtera.GARVEREN.Controls.Behaviors
         }
       }
 
-      var itemsCollection = AssociatedObject.Items;
+      System.Collections.Specialized.INotifyCollectionChanged itemsCollection = AssociatedObject.Items;
       itemsCollection.CollectionChanged += ItemsCollectionChanged;
       AssociatedObject.Sorting += AssociatedObjectSorted;
     }
@@ -202,7 +202,7 @@ namespace Ixtera.GARVEREN.Controls.Behaviors
     {
       base.OnDetaching();
 
-      var itemsCollection = AssociatedObject.Items;
+      System.Collections.Specialized.INotifyCollectionChanged itemsCollection = AssociatedObject.Items;
       AssociatedObject.Sorting -= AssociatedObjectSorted;
       itemsCollection.CollectionChanged -= ItemsCollectionChanged;
     }

@@ -529,7 +529,7 @@ namespace Ixtera.GARVEREN.Controls.ContentDialog
         private Binding GetNullToVisibilityConverterBinding<T>(System.Linq.Expressions.Expression<Func<T>> expression)
         {
             Binding binding = GetBinding(expression, DialogArgs.DialogContext);
-            binding.Converter = new NullToVisibilityConverter { Null = Visibility.Collapsed, NotNull = Visibility.Visible };
+            binding.Converter = new IsNullToVisibilityConverter { Null = Visibility.Collapsed, NotNull = Visibility.Visible };
             binding.FallbackValue = Visibility.Collapsed;
 
             return binding;

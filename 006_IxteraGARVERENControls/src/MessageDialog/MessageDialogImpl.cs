@@ -15,6 +15,8 @@ namespace Ixtera.GARVEREN.Controls.MessageDialog
     using System.Windows.Controls;
     using System.Windows.Media;
 
+    using MessageBoxImage = Ixtera.GARVEREN.Controls.MessageBoxImage;
+
     /// <summary>
     /// Implements the message dialog.
     /// </summary>

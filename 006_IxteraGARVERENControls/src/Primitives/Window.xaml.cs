@@ -16,6 +16,7 @@ namespace Ixtera.GARVEREN.Controls.Primitives
     using System.Windows.Shell;
 
     using Ixtera.GARVEREN.Behaviors;
+    using Interaction = System.Windows.Interactivity.Interaction;
 
     [TemplatePart(Name = "PART_MinimizeButton", Type = typeof(Button))]
     [TemplatePart(Name = "PART_MaximizeButton", Type = typeof(Button))]

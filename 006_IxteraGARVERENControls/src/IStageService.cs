@@ -1,5 +1,6 @@
-namespace Ixtera.GARVEREN.Modularity
+namespace Ixtera.GARVEREN.Controls
 {
+    using System;
     using System.Collections.Generic;
     using System.Windows.Controls;
 
@@ -11,10 +12,15 @@ namespace Ixtera.GARVEREN.Modularity
         /// <summary>
         /// Gets or sets the controls.
         /// </summary>
-        Dictionary<IVisualizableModule, ContentControl> Controls { get; set; }
+        Dictionary<IStageScrollerItem, ContentControl> Controls { get; set; }
         /// <summary>
         /// Gets or sets the navigation classes.
         /// </summary>
-        List<IVisualizableModule> Items { get; set; }
+        List<IStageScrollerItem> Items { get; set; }
+
+        /// <summary>
+        /// Raised when a module's IsEnabled changes (Items holds the enabled ones).
+        /// </summary>
+        event Action ModuleIsEnabledChanged;
     }
 }
