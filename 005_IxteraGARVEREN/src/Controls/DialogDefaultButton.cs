@@ -6,11 +6,12 @@ namespace Ixtera.GARVEREN.Controls
         Button2 = 1,
         Button3 = 2,
 
-        // Names the content dialog uses: Unset leaves the first button the active one, None marks none.
+        // The names the content and message dialogs (006) use: no default button; the first
+        // button when none was set; the second and third button.
+        None = -1,
         Unset = Button1,
         Second = Button2,
         Third = Button3,
-        ThirdButton = Button3,
-        None = 3
+        ThirdButton = Button3
     }
 }
