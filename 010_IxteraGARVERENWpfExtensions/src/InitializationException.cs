@@ -5,16 +5,10 @@ namespace Ixtera.GARVEREN.WpfExtensions
     /// <summary>
     /// The application could not be started (e.g. no IApp was found); the exception facade lets it end the application.
     /// </summary>
-    [Serializable]
     public class InitializationException : Exception
     {
         public InitializationException(string message)
             : base(message)
-        {
-        }
-
-        protected InitializationException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
-            : base(info, context)
         {
         }
     }
