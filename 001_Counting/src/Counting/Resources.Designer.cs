@@ -263,7 +263,7 @@ namespace Counting {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Reference weight has to be greater than 4.
+        ///   Looks up a localized string similar to Reference weight has to be at least 1: .
         /// </summary>
         public static string MessageIllegalRef {
             get {
