@@ -15,7 +15,6 @@ using Ixtera.GARVEREN.Effects;
 using Ixtera.GARVEREN.ExceptionHandling;
 using Ixtera.GARVEREN.Infrastructure;
 using Ixtera.GARVEREN.Internals;
-using Ixtera.GARVEREN.MefExtensions;
 using Ixtera.GARVEREN.Controls;
 using Ixtera.GARVEREN.Modularity;
 using Ixtera.GARVEREN.Notification;
@@ -26,10 +25,16 @@ using Ixtera.GARVEREN.Skins;
 using Ixtera.GARVEREN.WpfExtensions.Resources;
 using Ixtera.GARVEREN.Logging;
 using Ixtera.GARVEREN.Settings;
+using Microsoft.Practices.Prism.Modularity;
+using Microsoft.Practices.Prism.Regions;
+
+// The application a program exports (Run, CanClose) is the GARVEREN shell contract.
+using IApp = Ixtera.GARVEREN.Interfaces.ISAFShell;
+using ISAFShell = Ixtera.GARVEREN.Interfaces.ISAFShell;
 
 namespace Ixtera.GARVEREN.WpfExtensions
 {
-    public class WpfBootstrapper : MefBootstrapper
+    public class WpfBootstrapper : BootstrapperBase
     {
         private ApplicationController applicationController;
         public Action<ProgressNotificationArgs> ProgressNotify;
@@ -54,11 +59,12 @@ namespace Ixtera.GARVEREN.WpfExtensions
 
         public ProgressNotificationArgs ProgressNotificationArgs { get; set; }
 
-        public virtual IExceptionHandlingFacade CreateExceptionHandlingFacade()
+        public override IExceptionHandlingFacade CreateExceptionHandlingFacade()
         {
             this.ExceptionHandlingFacade = new WpfExceptionHandlingFacade();
             this.ExceptionHandlingFacade.RegisterUnHandledExceptionEventHandler();
-            this.ExceptionHandlingFacade.ExceptionHandled += this.CloseSplashScreen;
+            // CloseSplashScreen is assigned after this runs (WpfApplication.InitializeBootstrapper), so it is read when an exception is handled.
+            this.ExceptionHandlingFacade.ExceptionHandled += () => this.CloseSplashScreen?.Invoke();
             return this.ExceptionHandlingFacade;
         }
 
@@ -278,7 +284,7 @@ namespace Ixtera.GARVEREN.WpfExtensions
                 Composition.Composition.SetContainer(destinationWindow, this.Container);
                 Application.Current.MainWindow = destinationWindow;
                 destinationWindow.Show();
-                (destinationWindow as Controls.MainWindow)?.OpenMenu();
+                (destinationWindow as GARVEREN.Controls.MainWindow)?.OpenMenu();
             }
             else
             {

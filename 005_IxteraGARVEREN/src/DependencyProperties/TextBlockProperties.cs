@@ -5,6 +5,7 @@ namespace Ixtera.GARVEREN.DependencyProperties
 	[Flags]
 	public enum TextBlockProperties
 	{
+		None = 0,
 		S16 = 0x0000001,
 		S17 = 0x0000002,
 		S18 = 0x0000004,
@@ -16,6 +17,7 @@ namespace Ixtera.GARVEREN.DependencyProperties
 		CharacterEllipses = 0x0000400,
 		WordEllipses = 0x0000800,
 		Bold = 0x0001000,
+		IgnorePixelSnap = 0x0002000,
 
 		// colors
 		GARVEREN_FG_S01 = 0x00010000,

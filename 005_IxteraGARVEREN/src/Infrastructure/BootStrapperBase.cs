@@ -45,13 +45,12 @@ namespace Ixtera.GARVEREN.Infrastructure
         {
             base.ConfigureAggregateCatalog();
 
-            // Parts from the entry assembly and from every assembly in the working directory are
-            // composed; a directory scan follows the current directory, not the executable's
-            // folder.
+            // Parts from the entry assembly and from every assembly in the program's folder are
+            // composed.
             AggregateCatalog.Catalogs.Add(new AssemblyCatalog(this.constructingAssembly));
-            // A relative path, so if the process starts in another folder, plug-ins next to the
-            // executable are not found.
-            AggregateCatalog.Catalogs.Add(new DirectoryCatalog(@".\"));
+            // The executable's folder, where the build puts the modules, whatever folder the
+            // process is started in.
+            AggregateCatalog.Catalogs.Add(new DirectoryCatalog(AppDomain.CurrentDomain.BaseDirectory));
         }
 
         /// <summary>
@@ -72,7 +71,7 @@ namespace Ixtera.GARVEREN.Infrastructure
         /// Creates the logger.
         /// </summary>
         /// <returns>LoggerFacade instance.</returns>
-        protected override ILoggerFacade CreateLogger()
+        protected override Microsoft.Practices.Prism.Logging.ILoggerFacade CreateLogger()
         {
             return new LoggerFacade();
         }
@@ -86,9 +85,29 @@ namespace Ixtera.GARVEREN.Infrastructure
             return new DependencyObject();
         }
 
+        /// <summary>
+        /// Starts the application itself (login, shell window, ...); runs last in the start
+        /// sequence, when the container, the service locator and the shell are ready.
+        /// </summary>
+        protected virtual void InitializeApplication()
+        {
+        }
+
+        protected override void InitializeModules()
+        {
+            base.InitializeModules();
+            this.InitializeApplication();
+        }
+
         protected override void RegisterBootstrapperProvidedTypes()
         {
             base.RegisterBootstrapperProvidedTypes();
+
+            // The logger is also exported under GARVEREN's logger contract, which the parts import.
+            if (this.Logger is Logging.ILoggerFacade logger)
+            {
+                this.Container.ComposeExportedValue<Logging.ILoggerFacade>(logger);
+            }
             
             //Create ServiceFactory and add it to Container
             ServiceFactory = new ServiceFactory(Container, AppConfigReader.GetDefaultContracts());

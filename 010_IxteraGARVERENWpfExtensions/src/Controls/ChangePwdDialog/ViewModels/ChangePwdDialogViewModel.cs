@@ -852,16 +852,16 @@ namespace Ixtera.GARVEREN.WpfExtensions.Controls.ChangePwdDialog.ViewModels
                 case AuthenticationError.LDAPUserOrPwdNotExist:
                     infoText = Resources.ChangePwdDialog_Msg_ErrorReasonLDAPUserOrPwdNotExist;
                     break;
-                case AuthenticationError.PasswordNotCorrected:
+                case AuthenticationError.PasswordNotCorrect:
                     infoText = Resources.ChangePwdDialog_Msg_ErrorReasonPasswordNotCorrected;
                     break;
                 case AuthenticationError.PasswordExpired:
                     infoText = Resources.ChangePwdDialog_Msg_ErrorReasonPasswordExpired;
                     break;
-                case AuthenticationError.UserAccountExpired:
+                case AuthenticationError.AccountExpired:
                     infoText = Resources.ChangePwdDialog_Msg_ErrorReasonUserAccountExpired;
                     break;
-                case AuthenticationError.UserAccountLocked:
+                case AuthenticationError.AccountLocked:
                     infoText = Resources.ChangePwdDialog_Msg_ErrorReasonUserAccountLocked;
                     break;
                 case AuthenticationError.UserDataChangedManual:
@@ -935,7 +935,7 @@ namespace Ixtera.GARVEREN.WpfExtensions.Controls.ChangePwdDialog.ViewModels
                 return false;
             }
 
-            return !this.NewPassword.Equals(this.OldPassword) && this.NewPassword.Equals(this.NewPasswordConfirmation);
+            return PasswordRules.IsChangeConfirmed(this.OldPassword, this.NewPassword, this.NewPasswordConfirmation);
         }
 
         /// <summary>
@@ -1149,22 +1149,7 @@ namespace Ixtera.GARVEREN.WpfExtensions.Controls.ChangePwdDialog.ViewModels
                 return false;
             }
 
-            if (this.model.PasswordMinLen == 0)
-            {
-                return true;
-            }
-
-            if (string.IsNullOrWhiteSpace(pwd))
-            {
-                return false;
-            }
-
-            if (pwd.Trim().Length < this.model.PasswordMinLen)
-            {
-                return false;
-            }
-
-            return true;
+            return PasswordRules.IsValid(pwd, this.model.PasswordMinLen);
         }
     }
 }
