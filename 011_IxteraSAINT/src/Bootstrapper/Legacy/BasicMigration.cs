@@ -56,7 +56,7 @@ namespace Ixtera.SAINT.Bootstrapper.Legacy
 
                 //rename file so future import will not happen
                 File.Move(filePath, Path.Combine(Path.GetDirectoryName(filePath), Path.GetFileNameWithoutExtension(filePath)) +
-                    ".obsolete." + Path.GetExtension(filePath));
+                    ".obsolete" + Path.GetExtension(filePath));
             }
             catch
             {
