@@ -935,7 +935,7 @@ namespace Ixtera.GARVEREN.WpfExtensions.Controls.ChangePwdDialog.ViewModels
                 return false;
             }
 
-            return PasswordRules.IsChangeConfirmed(this.OldPassword, this.NewPassword, this.NewPasswordConfirmation);
+            return !this.NewPassword.Equals(this.OldPassword) && this.NewPassword.Equals(this.NewPasswordConfirmation);
         }
 
         /// <summary>
@@ -1149,7 +1149,22 @@ namespace Ixtera.GARVEREN.WpfExtensions.Controls.ChangePwdDialog.ViewModels
                 return false;
             }
 
-            return PasswordRules.IsValid(pwd, this.model.PasswordMinLen);
+            if (this.model.PasswordMinLen == 0)
+            {
+                return true;
+            }
+
+            if (string.IsNullOrWhiteSpace(pwd))
+            {
+                return false;
+            }
+
+            if (pwd.Trim().Length < this.model.PasswordMinLen)
+            {
+                return false;
+            }
+
+            return true;
         }
     }
 }

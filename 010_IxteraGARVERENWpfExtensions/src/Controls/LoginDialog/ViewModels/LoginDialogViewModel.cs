@@ -1161,7 +1161,22 @@ namespace Ixtera.GARVEREN.WpfExtensions.Controls.LoginDialog.ViewModels
                 return false;
             }
 
-            return PasswordRules.IsValid(pwd, this.model.PasswordMinLen);
+            if (this.model.PasswordMinLen == 0)
+            {
+                return true;
+            }
+
+            if (string.IsNullOrWhiteSpace(pwd))
+            {
+                return false;
+            }
+
+            if (pwd.Trim().Length < this.model.PasswordMinLen)
+            {
+                return false;
+            }
+
+            return true;
         }
     }
 }
