@@ -95,11 +95,11 @@ namespace Ixtera.Powertools.ViewModels
             args.CompanyLogo = companyLogo;
 
             //overlay entire application and show dialog
-            var overlay = overlayEffect.Apply();
+            overlayEffect.Apply();
             // The overlay is applied before Show and removed after it returns; if Show does not
             // block, the overlay is removed at once, and if Show throws, the overlay stays.
             aboutDialog.Show(args);
-            overlay.Dispose();
+            overlayEffect.Remove();
         }
 
         #endregion private methods
