@@ -1,9 +1,9 @@
 /*
  * Stand-in for Prism 4 (Microsoft.Practices.Prism and Microsoft.Practices.Prism.MefExtensions), which no
  * registry serves here. Only what the parts call: the MEF bootstrapper with its run sequence and hooks,
- * CompositeCommand, CommandBehaviorBase<T>, the logger contract, RegionAdapterMappings, the module catalog
- * a bootstrapper creates, and the ObservableCollection AddRange extension. Regions, region managers and
- * modules themselves are GARVEREN's own (Ixtera.GARVEREN.Regions, Ixtera.GARVEREN.Modularity).
+ * CompositeCommand, CommandBehaviorBase<T>, the logger contract, RegionAdapterMappings and the module catalog
+ * a bootstrapper creates. Regions, region managers and modules themselves are GARVEREN's own
+ * (Ixtera.GARVEREN.Regions, Ixtera.GARVEREN.Modularity).
  */
 using System;
 using System.Collections.Generic;
@@ -17,22 +17,6 @@ using Microsoft.Practices.Prism.Modularity;
 using Microsoft.Practices.Prism.Regions;
 using Microsoft.Practices.ServiceLocation;
 
-namespace Microsoft.Practices.Prism
-{
-    public static class CollectionExtensions
-    {
-        /// <summary>Adds the items to the collection, one by one.</summary>
-        public static Collection<T> AddRange<T>(this Collection<T> collection, IEnumerable<T> items)
-        {
-            if (collection == null) throw new ArgumentNullException(nameof(collection));
-            if (items == null) throw new ArgumentNullException(nameof(items));
-            foreach (var item in items)
-                collection.Add(item);
-            return collection;
-        }
-    }
-}
-
 namespace Microsoft.Practices.Prism.Logging
 {
     public enum Category { Debug, Exception, Info, Warn }
@@ -42,15 +26,6 @@ namespace Microsoft.Practices.Prism.Logging
     public interface ILoggerFacade
     {
         void Log(string message, Category category, Priority priority);
-    }
-
-    /// <summary>Writes log entries to the console; used when a bootstrapper creates no logger of its own.</summary>
-    public class TextLogger : ILoggerFacade
-    {
-        public void Log(string message, Category category, Priority priority)
-        {
-            Console.WriteLine("{0}: {1}. Priority: {2}. Timestamp:{3:u}.", category.ToString().ToUpperInvariant(), message, priority, DateTime.Now);
-        }
     }
 }
 
@@ -114,8 +89,6 @@ namespace Microsoft.Practices.Prism.Commands
 
         public event EventHandler CanExecuteChanged;
 
-        public IList<ICommand> RegisteredCommands => this.registeredCommands.AsReadOnly();
-
         public virtual void RegisterCommand(ICommand command)
         {
             if (command == null) throw new ArgumentNullException(nameof(command));
@@ -123,15 +96,6 @@ namespace Microsoft.Practices.Prism.Commands
             this.registeredCommands.Add(command);
             command.CanExecuteChanged += this.OnRegisteredCommandCanExecuteChanged;
             this.OnCanExecuteChanged();
-        }
-
-        public virtual void UnregisterCommand(ICommand command)
-        {
-            if (this.registeredCommands.Remove(command))
-            {
-                command.CanExecuteChanged -= this.OnRegisteredCommandCanExecuteChanged;
-                this.OnCanExecuteChanged();
-            }
         }
 
         public virtual bool CanExecute(object parameter)
@@ -269,10 +233,7 @@ namespace Microsoft.Practices.Prism.MefExtensions
             this.Logger.Log("Bootstrapper sequence completed.", Category.Debug, Priority.Low);
         }
 
-        protected virtual ILoggerFacade CreateLogger()
-        {
-            return new TextLogger();
-        }
+        protected abstract ILoggerFacade CreateLogger();
 
         protected virtual IModuleCatalog CreateModuleCatalog()
         {
