@@ -11,20 +11,6 @@ namespace Ixtera.GARVEREN.Notification
     {
         private readonly List<INotificationPublication<TMessage>> publications = new List<INotificationPublication<TMessage>>();
 
-        /// <summary>
-        /// The running publications, highest priority first.
-        /// </summary>
-        public IList<INotificationPublication<TMessage>> Publications
-        {
-            get
-            {
-                lock (this.publications)
-                {
-                    return this.publications.OrderByDescending(p => p.Priority).ToList();
-                }
-            }
-        }
-
         public PublicationToken Publish(TMessage message, PublishPriority priority, PublicationToken token = null)
         {
             var publication = new NotificationPublication<TMessage>(message, priority, token);
