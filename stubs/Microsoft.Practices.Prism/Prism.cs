@@ -52,8 +52,6 @@ namespace Microsoft.Practices.Prism.Regions
 
         public void RegisterMapping(Type controlType, object adapter)
         {
-            if (controlType == null) throw new ArgumentNullException(nameof(controlType));
-            if (adapter == null) throw new ArgumentNullException(nameof(adapter));
             if (this.mappings.ContainsKey(controlType))
                 throw new InvalidOperationException("A mapping for " + controlType.Name + " is registered already.");
             this.mappings.Add(controlType, adapter);
@@ -91,8 +89,6 @@ namespace Microsoft.Practices.Prism.Commands
 
         public virtual void RegisterCommand(ICommand command)
         {
-            if (command == null) throw new ArgumentNullException(nameof(command));
-            if (command == this) throw new ArgumentException("A composite command can't register itself.");
             this.registeredCommands.Add(command);
             command.CanExecuteChanged += this.OnRegisteredCommandCanExecuteChanged;
             this.OnCanExecuteChanged();
@@ -206,17 +202,17 @@ namespace Microsoft.Practices.Prism.MefExtensions
 
         public virtual void Run(bool runWithDefaultConfiguration)
         {
-            this.Logger = this.CreateLogger() ?? throw new InvalidOperationException("The logger is null.");
+            this.Logger = this.CreateLogger();
             this.Logger.Log("Logger was created successfully.", Category.Debug, Priority.Low);
 
-            this.ModuleCatalog = this.CreateModuleCatalog() ?? throw new InvalidOperationException("The module catalog is null.");
+            this.ModuleCatalog = this.CreateModuleCatalog();
             this.ConfigureModuleCatalog();
 
             this.AggregateCatalog = this.CreateAggregateCatalog();
             this.ConfigureAggregateCatalog();
 
             this.Logger.Log("Creating the MEF container.", Category.Debug, Priority.Low);
-            this.Container = this.CreateContainer() ?? throw new InvalidOperationException("The container is null.");
+            this.Container = this.CreateContainer();
             this.ConfigureContainer();
 
             this.Logger.Log("Configuring the service locator.", Category.Debug, Priority.Low);
