@@ -70,25 +70,14 @@ namespace Ixtera.GARVEREN.WpfExtensions
         private static extern int GetCursorPos([In, Out] ref POINTAPI msg);
         #endregion
 
-        [StructLayout(LayoutKind.Sequential)]
-        private struct LASTINPUTINFO
-        {
-            public uint cbSize;
-            public uint dwTime;
-        }
-
-        [DllImport("user32.dll")]
-        private static extern bool GetLastInputInfo(ref LASTINPUTINFO plii);
-
         /// <summary>
-        /// Gets a stamp of the user's last input (the tick count of the last key stroke or mouse input), so a
-        /// key stroke between two checks changes it.
+        /// Gets the last key being pressed by the user. Key strokes are not
+        /// tracked, so the return value is always 0.
         /// </summary>
         /// <returns></returns>
         private int GetLastKey()
         {
-            var lastInput = new LASTINPUTINFO { cbSize = (uint)Marshal.SizeOf(typeof(LASTINPUTINFO)) };
-            var keyStroke = GetLastInputInfo(ref lastInput) ? (int)lastInput.dwTime : 0;
+            var keyStroke = 0;
 
             return keyStroke;
         }
