@@ -1,9 +1,9 @@
 /*
  * Stand-in for Prism 4 (Microsoft.Practices.Prism and Microsoft.Practices.Prism.MefExtensions), which no
  * registry serves here. Only what the parts call: the MEF bootstrapper with its run sequence and hooks,
- * CompositeCommand, CommandBehaviorBase<T>, the logger contract, RegionAdapterMappings, the module catalog
- * a bootstrapper creates, and the ObservableCollection AddRange extension. Regions, region managers and
- * modules themselves are GARVEREN's own (Ixtera.GARVEREN.Regions, Ixtera.GARVEREN.Modularity).
+ * CompositeCommand, CommandBehaviorBase<T>, the logger contract, RegionAdapterMappings and the module catalog
+ * a bootstrapper creates. Regions, region managers and modules themselves are GARVEREN's own
+ * (Ixtera.GARVEREN.Regions, Ixtera.GARVEREN.Modularity).
  */
 using System;
 using System.Collections.Generic;
@@ -17,22 +17,6 @@ using Microsoft.Practices.Prism.Modularity;
 using Microsoft.Practices.Prism.Regions;
 using Microsoft.Practices.ServiceLocation;
 
-namespace Microsoft.Practices.Prism
-{
-    public static class CollectionExtensions
-    {
-        /// <summary>Adds the items to the collection, one by one.</summary>
-        public static Collection<T> AddRange<T>(this Collection<T> collection, IEnumerable<T> items)
-        {
-            if (collection == null) throw new ArgumentNullException(nameof(collection));
-            if (items == null) throw new ArgumentNullException(nameof(items));
-            foreach (var item in items)
-                collection.Add(item);
-            return collection;
-        }
-    }
-}
-
 namespace Microsoft.Practices.Prism.Logging
 {
     public enum Category { Debug, Exception, Info, Warn }
@@ -42,15 +26,6 @@ namespace Microsoft.Practices.Prism.Logging
     public interface ILoggerFacade
     {
         void Log(string message, Category category, Priority priority);
-    }
-
-    /// <summary>Writes log entries to the console; used when a bootstrapper creates no logger of its own.</summary>
-    public class TextLogger : ILoggerFacade
-    {
-        public void Log(string message, Category category, Priority priority)
-        {
-            Console.WriteLine("{0}: {1}. Priority: {2}. Timestamp:{3:u}.", category.ToString().ToUpperInvariant(), message, priority, DateTime.Now);
-        }
     }
 }
 
@@ -77,8 +52,6 @@ namespace Microsoft.Practices.Prism.Regions
 
         public void RegisterMapping(Type controlType, object adapter)
         {
-            if (controlType == null) throw new ArgumentNullException(nameof(controlType));
-            if (adapter == null) throw new ArgumentNullException(nameof(adapter));
             if (this.mappings.ContainsKey(controlType))
                 throw new InvalidOperationException("A mapping for " + controlType.Name + " is registered already.");
             this.mappings.Add(controlType, adapter);
@@ -114,24 +87,11 @@ namespace Microsoft.Practices.Prism.Commands
 
         public event EventHandler CanExecuteChanged;
 
-        public IList<ICommand> RegisteredCommands => this.registeredCommands.AsReadOnly();
-
         public virtual void RegisterCommand(ICommand command)
         {
-            if (command == null) throw new ArgumentNullException(nameof(command));
-            if (command == this) throw new ArgumentException("A composite command can't register itself.");
             this.registeredCommands.Add(command);
             command.CanExecuteChanged += this.OnRegisteredCommandCanExecuteChanged;
             this.OnCanExecuteChanged();
-        }
-
-        public virtual void UnregisterCommand(ICommand command)
-        {
-            if (this.registeredCommands.Remove(command))
-            {
-                command.CanExecuteChanged -= this.OnRegisteredCommandCanExecuteChanged;
-                this.OnCanExecuteChanged();
-            }
         }
 
         public virtual bool CanExecute(object parameter)
@@ -242,17 +202,17 @@ namespace Microsoft.Practices.Prism.MefExtensions
 
         public virtual void Run(bool runWithDefaultConfiguration)
         {
-            this.Logger = this.CreateLogger() ?? throw new InvalidOperationException("The logger is null.");
+            this.Logger = this.CreateLogger();
             this.Logger.Log("Logger was created successfully.", Category.Debug, Priority.Low);
 
-            this.ModuleCatalog = this.CreateModuleCatalog() ?? throw new InvalidOperationException("The module catalog is null.");
+            this.ModuleCatalog = this.CreateModuleCatalog();
             this.ConfigureModuleCatalog();
 
             this.AggregateCatalog = this.CreateAggregateCatalog();
             this.ConfigureAggregateCatalog();
 
             this.Logger.Log("Creating the MEF container.", Category.Debug, Priority.Low);
-            this.Container = this.CreateContainer() ?? throw new InvalidOperationException("The container is null.");
+            this.Container = this.CreateContainer();
             this.ConfigureContainer();
 
             this.Logger.Log("Configuring the service locator.", Category.Debug, Priority.Low);
@@ -269,10 +229,7 @@ namespace Microsoft.Practices.Prism.MefExtensions
             this.Logger.Log("Bootstrapper sequence completed.", Category.Debug, Priority.Low);
         }
 
-        protected virtual ILoggerFacade CreateLogger()
-        {
-            return new TextLogger();
-        }
+        protected abstract ILoggerFacade CreateLogger();
 
         protected virtual IModuleCatalog CreateModuleCatalog()
         {
