@@ -197,13 +197,7 @@ namespace Microsoft.Practices.Prism.MefExtensions
 
         public void Run()
         {
-            this.Run(true);
-        }
-
-        public virtual void Run(bool runWithDefaultConfiguration)
-        {
             this.Logger = this.CreateLogger();
-            this.Logger.Log("Logger was created successfully.", Category.Debug, Priority.Low);
 
             this.ModuleCatalog = this.CreateModuleCatalog();
             this.ConfigureModuleCatalog();
@@ -211,22 +205,18 @@ namespace Microsoft.Practices.Prism.MefExtensions
             this.AggregateCatalog = this.CreateAggregateCatalog();
             this.ConfigureAggregateCatalog();
 
-            this.Logger.Log("Creating the MEF container.", Category.Debug, Priority.Low);
             this.Container = this.CreateContainer();
             this.ConfigureContainer();
 
-            this.Logger.Log("Configuring the service locator.", Category.Debug, Priority.Low);
             this.ConfigureServiceLocator();
 
             this.ConfigureRegionAdapterMappings();
 
-            this.Logger.Log("Creating the shell.", Category.Debug, Priority.Low);
             this.Shell = this.CreateShell();
             if (this.Shell != null)
                 this.InitializeShell();
 
             this.InitializeModules();
-            this.Logger.Log("Bootstrapper sequence completed.", Category.Debug, Priority.Low);
         }
 
         protected abstract ILoggerFacade CreateLogger();
