@@ -12,7 +12,10 @@
  *   SRVIND20_STABLE  1 = stable, 0 = moving (default 1)
  *   SRVIND20_PORT    the port the scale hangs on; opening any other port fails (default: any)
  *   SRVIND20_CAL_MS  how long a calibration runs (default 2000)
- *   SRVIND20_STATE   a file of key=value lines (weight, unit, unit2, stable, port, cal_ms) that
+ *   SRVIND20_MODEL, SRVIND20_SERIAL, SRVIND20_FIRMWARE  what the scale reports as its model, serial
+ *                    number and firmware (defaults LE4002, 0012345678, 00-30-01)
+ *   SRVIND20_STATE   a file of key=value lines (weight, unit, unit2, stable, port, cal_ms, model, serial,
+ *                    firmware) that
  *                    overrides the variables, so the load can be changed while a program runs.
  * Tare, the unit switch, the menu settings (working, saved and factory sets) and the intro text
  * live in the device's memory.
@@ -55,7 +58,7 @@ static int unit_sel = 1;     /* US: 1 or 2 */
 static char intro[INTRO_MAX + 1];
 static double cal_end;       /* monotonic seconds; 0 = no calibration running */
 
-typedef struct { double weight; char unit[16]; char unit2[16]; int stable; char port[64]; int cal_ms; } load_t;
+typedef struct { double weight; char unit[16]; char unit2[16]; int stable; char port[64]; int cal_ms; char model[32]; char serial[32]; char firmware[32]; } load_t;
 
 static void init_device(void)
 {
@@ -73,17 +76,21 @@ static void set_key(load_t *l, const char *key, const char *val)
   else if (!strcmp(key, "stable")) l->stable = atoi(val);
   else if (!strcmp(key, "port")) snprintf(l->port, sizeof l->port, "%s", val);
   else if (!strcmp(key, "cal_ms")) l->cal_ms = atoi(val);
+  else if (!strcmp(key, "model")) snprintf(l->model, sizeof l->model, "%s", val);
+  else if (!strcmp(key, "serial")) snprintf(l->serial, sizeof l->serial, "%s", val);
+  else if (!strcmp(key, "firmware")) snprintf(l->firmware, sizeof l->firmware, "%s", val);
 }
 
 /* Reads the load: defaults, then the environment, then the state file. */
 static load_t read_load(void)
 {
-  static const char *keys[] = { "weight", "unit", "unit2", "stable", "port", "cal_ms" };
-  static const char *envs[] = { "SRVIND20_WEIGHT", "SRVIND20_UNIT", "SRVIND20_UNIT2", "SRVIND20_STABLE", "SRVIND20_PORT", "SRVIND20_CAL_MS" };
-  load_t l = { 0, "g", "lb", 1, "", 2000 };
+  static const char *keys[] = { "weight", "unit", "unit2", "stable", "port", "cal_ms", "model", "serial", "firmware" };
+  static const char *envs[] = { "SRVIND20_WEIGHT", "SRVIND20_UNIT", "SRVIND20_UNIT2", "SRVIND20_STABLE", "SRVIND20_PORT", "SRVIND20_CAL_MS",
+                                "SRVIND20_MODEL", "SRVIND20_SERIAL", "SRVIND20_FIRMWARE" };
+  load_t l = { 0, "g", "lb", 1, "", 2000, "LE4002", "0012345678", "00-30-01" };
   const char *path = getenv("SRVIND20_STATE");
   int i;
-  for (i = 0; i < 6; i++)
+  for (i = 0; i < 9; i++)
   {
     const char *v = getenv(envs[i]);
     if (v) set_key(&l, keys[i], v);
@@ -196,9 +203,9 @@ static void answer(const char *cmd, char *out, size_t size)
   }
   else if (!strcmp(f[0], "SI") && n >= 2)
   {
-    const char *v = !strcmp(f[1], "M") && n == 2 ? "LE4002"
-                  : !strcmp(f[1], "N") && n == 2 ? "0012345678"
-                  : !strcmp(f[1], "V") && n == 3 && !strcmp(f[2], "E") ? "00-30-01"
+    const char *v = !strcmp(f[1], "M") && n == 2 ? l.model
+                  : !strcmp(f[1], "N") && n == 2 ? l.serial
+                  : !strcmp(f[1], "V") && n == 3 && !strcmp(f[2], "E") ? l.firmware
                   : !strcmp(f[1], "D") && n == 2 ? "srvind20 stand-in 1.0" : NULL;
     if (!v) { snprintf(out, size, "EF;SI;1\r"); return; }
     snprintf(out, size, "SI;%s\r", v);
