@@ -1,7 +1,6 @@
 using Ixtera.GARVEREN.Commands;
 using Ixtera.GARVEREN.Controls;
 using Ixtera.GARVEREN.Effects;
-using Ixtera.Powertools.Resources;
 using System.ComponentModel.Composition;
 using System.Windows;
 using System.Windows.Controls;

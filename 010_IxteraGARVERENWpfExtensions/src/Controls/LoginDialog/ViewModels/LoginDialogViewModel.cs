@@ -590,6 +590,11 @@ namespace Ixtera.GARVEREN.WpfExtensions.Controls.LoginDialog.ViewModels
             this.SetPassword();
             this.SetInfoText();
             this.RaisePropertyChanged("Title");
+            // These read the model, which the view's bindings met unset.
+            this.RaisePropertyChanged("ShowCloseWhenLocked");
+            this.RaisePropertyChanged("DontShowCloseWhenLocked");
+            this.RaisePropertyChanged("IsSaveCredentialsVisible");
+            this.RaisePropertyChanged("IsHelpVisible");
 
             this.SetCancelCommandProperties();
             this.SetLoginCommandProperties();
@@ -1156,7 +1161,22 @@ namespace Ixtera.GARVEREN.WpfExtensions.Controls.LoginDialog.ViewModels
                 return false;
             }
 
-            return PasswordRules.IsValid(pwd, this.model.PasswordMinLen);
+            if (this.model.PasswordMinLen == 0)
+            {
+                return true;
+            }
+
+            if (string.IsNullOrWhiteSpace(pwd))
+            {
+                return false;
+            }
+
+            if (pwd.Trim().Length < this.model.PasswordMinLen)
+            {
+                return false;
+            }
+
+            return true;
         }
     }
 }
