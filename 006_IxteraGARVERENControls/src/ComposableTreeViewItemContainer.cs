@@ -14,6 +14,12 @@ namespace Ixtera.GARVEREN.Controls
 
         #endregion
 
+        static ComposableTreeViewItemContainer()
+        {
+            // Its own default style (Themes/Generic.xaml) holds PART_FocusContainer, so the tree opens without a skin.
+            DefaultStyleKeyProperty.OverrideMetadata(typeof(ComposableTreeViewItemContainer), new FrameworkPropertyMetadata(typeof(ComposableTreeViewItemContainer)));
+        }
+
         public void FocusContentContainer()
         {
             if (contentContainer != null)
