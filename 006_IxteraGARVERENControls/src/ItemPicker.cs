@@ -1493,6 +1493,27 @@ namespace Ixtera.GARVEREN.Controls
             }
         }
 
+        public override void OnApplyTemplate()
+        {
+            base.OnApplyTemplate();
+
+            // The selections of the two template parts are the marked items the commands work on.
+            if (this.GetTemplateChild(PartNameAvailableItemsSelector) is MultiSelector remainingSelector)
+            {
+                var markedRemaining = new System.Collections.ObjectModel.ObservableCollection<object>();
+                markedRemaining.CollectionChanged += (sender, e) => this.RaiseCanSelectItems();
+                new GARVEREN.Behaviors.SelectedItemsBehavior(remainingSelector, markedRemaining);
+                this.MarkedRemainingItems = markedRemaining;
+            }
+
+            if (this.GetTemplateChild(PartNameSelectedItemsSelector) is MultiSelector selectedSelector)
+            {
+                var markedSelected = new System.Collections.ObjectModel.ObservableCollection<object>();
+                new GARVEREN.Behaviors.SelectedItemsBehavior(selectedSelector, markedSelected);
+                this.MarkedSelectedItems = markedSelected;
+            }
+        }
+
         void IItemPicker.Show(ItemPickerDialogArgs args)
         {
             ((IItemPicker)this).ShowDialog(args);
