@@ -26,8 +26,6 @@ namespace Ixtera.GARVEREN.Controls
 
         public DependencyObject PropertySource { get; }
 
-        public object Value => this.GetValue(ValueProperty);
-
         public void Dispose()
         {
             BindingOperations.ClearBinding(this, ValueProperty);
