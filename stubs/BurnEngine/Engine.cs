@@ -31,7 +31,6 @@ namespace BurnEngine
 
         private readonly BundleDescription bundle;
         private readonly Dictionary<string, object> variables = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
-        private readonly List<string> log = new List<string>();
         private readonly BlockingCollection<Action> requests = new BlockingCollection<Action>();
         private readonly ManualResetEvent quitHandle = new ManualResetEvent(false);
         private readonly List<KeyValuePair<BundlePackage, RequestState>> plan = new List<KeyValuePair<BundlePackage, RequestState>>();
@@ -43,18 +42,10 @@ namespace BurnEngine
         }
 
         /// <summary>The application that the factory created.</summary>
-        public IBootstrapperApplication Application { get; private set; }
+        private IBootstrapperApplication Application { get; set; }
 
         /// <summary>The exit code the application quit with, or null while it runs.</summary>
         public int? ExitCode { get; private set; }
-
-        /// <summary>Whether the application asked for a restart on shutdown.</summary>
-        public bool RestartRequested { get; private set; }
-
-        public IList<string> Log
-        {
-            get { lock (log) { return log.ToList(); } }
-        }
 
         /// <summary>Gets or sets a variable: a string, a long or a <see cref="Version"/>; null removes it.</summary>
         public object this[string name]
@@ -168,10 +159,7 @@ namespace BurnEngine
 
         void IBootstrapperEngine.Log(LogLevel level, string message)
         {
-            lock (log)
-            {
-                log.Add(level + ": " + message);
-            }
+            Console.WriteLine(level + ": " + message);
         }
 
         public void SendEmbeddedError(int errorCode, string message, int uiHint, out int result)
@@ -239,7 +227,7 @@ namespace BurnEngine
         {
             requests.Add(() =>
             {
-                RestartRequested = Application?.OnShutdown() == Result.Restart;
+                Application?.OnShutdown();
                 ExitCode = exitCode;
                 quitHandle.Set();
                 requests.CompleteAdding();
