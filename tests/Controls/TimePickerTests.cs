@@ -21,41 +21,21 @@ namespace Ixtera.Tests.Controls
             Controls.GetType("Ixtera.GARVEREN.Controls.TimerPickerComboBox.Internals.TotalHoursTimeSpanFormatProvider"), true);
 
         [Fact]
-        public void FormatShowsTotalHoursBeyondOneDay()
+        public void FormatShowsTotalHoursAndOnlyTheNeededFractionsOfATimeSpan()
         {
             Assert.Equal("26:05:07", Format(PickerFormat, new TimeSpan(1, 2, 5, 7)));
-        }
-
-        [Fact]
-        public void FormatDropsTrailingFractionsThatAreZeroAndKeepsTheNeededOnes()
-        {
             Assert.Equal("01:02:03", Format(@"HH\:mm\:ss\.fff", new TimeSpan(0, 1, 2, 3)));
             Assert.Equal("01:02:03.5", Format(@"HH\:mm\:ss\.fff", new TimeSpan(0, 1, 2, 3, 500)));
-        }
-
-        [Fact]
-        public void FormatRejectsAnythingButATimeSpan()
-        {
             Assert.Throws<ArgumentException>(() => ((ICustomFormatter)provider).Format(PickerFormat, 42, null));
         }
 
         [Fact]
-        public void ParseTakesTheLeadingHoursBeyondOneDay()
+        public void ParseTakesLeadingHoursBeyondOneDayAndFailsOnBadInput()
         {
             Assert.True(TryParse("26:05:07", PickerFormat, out var result));
             Assert.Equal(new TimeSpan(1, 2, 5, 7), result);
-        }
-
-        [Fact]
-        public void ParseOfBadInputFailsWithZero()
-        {
-            Assert.False(TryParse("12:xx:07", PickerFormat, out var result));
+            Assert.False(TryParse("12:xx:07", PickerFormat, out result));
             Assert.Equal(TimeSpan.Zero, result);
-        }
-
-        [Fact]
-        public void ParseRefusesHoursThatAreNotLeading()
-        {
             Assert.Throws<FormatException>(() => TryParse("05:26", @"mm\:HH", out _));
         }
 

@@ -118,30 +118,17 @@ namespace Ixtera.Tests.Saint
         }
 
         [Fact]
-        public void CheckConfigurationFindsTheEulaInTheBundle()
+        public void CheckConfigurationFindsTheEulaInTheBundleAndReportsAMissingOrWrongOne()
         {
-            var result = new WelcomePageBuilder().CheckConfiguration(Path.Combine(DataFolder, "WithEula"));
+            Assert.True(new WelcomePageBuilder().CheckConfiguration(Path.Combine(DataFolder, "WithEula")).IsSuccess);
+            Assert.True(new WelcomePageBuilder().SetEula("licence.rtf").CheckConfiguration(Path.Combine(DataFolder, "WithEula")).IsError);
 
-            Assert.True(result.IsSuccess);
-        }
-
-        [Fact]
-        public void CheckConfigurationWarnsOfAMissingEulaAndGivesItsPlace()
-        {
             var result = new WelcomePageBuilder().CheckConfiguration(Path.Combine(DataFolder, "NoEula"));
 
             Assert.True(result.IsWarning);
             Assert.Equal("SAINT" + ((int)Ixtera.SAINT.Bootstrapper.Ui.Builders.ErrorType.NoEulaFound).ToString("D2"), result.ErrorCode);
             Assert.Equal(4, result.Range.Start.Row);
             Assert.Equal(6, result.Range.End.Row);
-        }
-
-        [Fact]
-        public void CheckConfigurationReportsAConfiguredEulaThatIsNotInThePayload()
-        {
-            var result = new WelcomePageBuilder().SetEula("licence.rtf").CheckConfiguration(Path.Combine(DataFolder, "WithEula"));
-
-            Assert.True(result.IsError);
         }
 
         [Fact]
