@@ -96,9 +96,6 @@ namespace Ixtera.SAINT.Bootstrapper.ApplicationData.Serialization
     public class PayloadProperties
     {
         [XmlAttribute]
-        public string Payload { get; set; }
-
-        [XmlAttribute]
         public string Package { get; set; }
 
         [XmlAttribute]
@@ -106,9 +103,6 @@ namespace Ixtera.SAINT.Bootstrapper.ApplicationData.Serialization
 
         [XmlAttribute]
         public string Name { get; set; }
-
-        [XmlAttribute]
-        public long Size { get; set; }
 
         [XmlAttribute]
         public string DownloadUrl { get; set; }
