@@ -69,15 +69,6 @@ namespace Ixtera.SAINT.Wizard
             new PropertyMetadata(null, CommandPropertyChanged));
 
         /// <summary>
-        /// Identifies the <see cref="Title"/> dependency property.
-        /// </summary>
-        public static readonly DependencyProperty TitleProperty = DependencyProperty.Register(
-                "Title",
-                typeof(string),
-                typeof(WizardPage),
-                new PropertyMetadata(null));
-
-        /// <summary>
         /// Identifies the <see cref="BackButtonCaption"/> dependency property.
         /// </summary>
         public static readonly DependencyProperty BackButtonCaptionProperty = DependencyProperty.Register(
@@ -258,22 +249,6 @@ namespace Ixtera.SAINT.Wizard
             set
             {
                 this.SetValue(NextCommandProperty, value);
-            }
-        }
-
-        /// <summary>
-        /// Gets or sets the page title.
-        /// </summary>
-        public string Title
-        {
-            get
-            {
-                return (string)this.GetValue(TitleProperty);
-            }
-
-            set
-            {
-                this.SetValue(TitleProperty, value);
             }
         }
 

@@ -11,43 +11,10 @@ namespace Ixtera.SAINT.Wizard
 {
 	public class WizardPageSelector : Selector
 	{
-		private static readonly DependencyPropertyKey CurrentStepPropertyKey = DependencyProperty.RegisterReadOnly("CurrentStep", typeof(int), typeof(WizardPageSelector), new FrameworkPropertyMetadata(-1));
-        public static readonly DependencyProperty CurrentStepProperty = CurrentStepPropertyKey.DependencyProperty;
-
-        private static readonly DependencyPropertyKey MaxStepsPropertyKey = DependencyProperty.RegisterReadOnly("MaxSteps", typeof(int), typeof(WizardPageSelector), new FrameworkPropertyMetadata(-1));
-        public static readonly DependencyProperty MaxStepsProperty = MaxStepsPropertyKey.DependencyProperty;
-
-
         public WizardPageSelector()
 		{
 			SelectionChanged += OnSelectionChanged;
 		}
-
-        public int CurrentStep
-		{
-			get
-			{
-                return (int) GetValue(CurrentStepProperty);
-            }
-			
-            private set
-			{
-                SetValue(CurrentStepPropertyKey, value);
-            }
-        }
-
-        public int MaxSteps
-        {
-            get
-            {
-                return (int)GetValue(MaxStepsProperty);
-            }
-
-            private set
-            {
-                SetValue(MaxStepsPropertyKey, value);
-            }
-        }
 
         public void Back()
 		{
@@ -219,7 +186,6 @@ namespace Ixtera.SAINT.Wizard
 			{
 				addedItem.SetValue(WizardPage.IsSelectedPropertyKey, true);
 			}
-            UpdateStepCounter();
         }
 
 		private void OnWizardPageIsVisibleChanged(object sender, DependencyPropertyChangedEventArgs dependencyPropertyChangedEventArgs)
@@ -228,30 +194,11 @@ namespace Ixtera.SAINT.Wizard
 			{
 				SelectFirstPage();
 			}
-            UpdateStepCounter();
         }
 
 		private void SelectFirstPage()
 		{
 			SelectedItem = FirstItem;
 		}
-
-        private void UpdateStepCounter()
-        {
-            if (SelectedItem != null)
-            {
-                var indexOfCurrentPage = Items.Cast<WizardPage>()
-                                              .TakeWhile(page => !Equals(page, SelectedItem))
-                                              .Count(page => page.Visibility == Visibility.Visible);
-
-                SetValue(CurrentStepPropertyKey, indexOfCurrentPage + 1);
-            }
-            else
-            {
-                SetValue(CurrentStepPropertyKey, 0);
-            }
-
-            SetValue(MaxStepsPropertyKey, Items.Cast<WizardPage>().Count(page => page.Visibility == Visibility.Visible));
-        }
     }
 }
