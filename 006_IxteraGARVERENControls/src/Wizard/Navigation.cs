@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using Ixtera.SAINT.Wizard.Resources;
 
 namespace Ixtera.SAINT.Wizard
 {
