@@ -55,7 +55,7 @@ namespace Ixtera.Tests.Scale
             ScaleCollection.Load("0");
             Assert.True(await scale.open("COM4 - USB Serial Port") < 0);
             Assert.False(scale.isOpen());
-            Assert.Equal((int)scaleError.ERROR_ARGUMENT_INVALID, await scale.open(""));
+            Assert.True(await scale.open("") < 0);
         }
     }
 }

@@ -17,7 +17,7 @@ namespace Counting
         ERROR_NOT_OPENED,
         ERROR_COMMAND,
         ERROR_FATAL,
-        ERROR_ARGUMENT_INVALID,
+        ERROR_ARGUMENT_INVALID = -100,
         ERROR_NO_WEIGHING_RESULT,
     };
 
