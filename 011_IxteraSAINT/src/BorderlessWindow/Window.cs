@@ -12,7 +12,7 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Interactivity;
-using Ixtera.SAINT.Wizard.Extensions.Wpf;
+using Ixtera.GARVEREN.Extensions.Wpf;
 
 namespace Ixtera.SAINT.BorderlessWindow
 {

@@ -8,7 +8,7 @@
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Interactivity;
-using Ixtera.SAINT.Wizard.Extensions.Wpf;
+using Ixtera.GARVEREN.Extensions.Wpf;
 
 namespace Ixtera.SAINT.BorderlessWindow
 {

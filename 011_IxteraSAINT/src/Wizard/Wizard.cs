@@ -6,7 +6,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Markup;
-using Ixtera.SAINT.Wizard.Commands;
+using Ixtera.GARVEREN.Commands;
 using Ixtera.SAINT.Wizard.Controls;
 using Ixtera.SAINT.Wizard.Internals;
 

@@ -1,4 +1,4 @@
-using Ixtera.SAINT.Wizard.Commands;
+using Ixtera.GARVEREN.Commands;
 
 namespace Ixtera.SAINT.Bootstrapper.Ui.ViewModels
 {

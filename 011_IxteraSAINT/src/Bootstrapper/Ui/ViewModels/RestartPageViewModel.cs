@@ -1,5 +1,5 @@
 using Ixtera.SAINT.Wizard;
-using Ixtera.SAINT.Wizard.Commands;
+using Ixtera.GARVEREN.Commands;
 
 namespace Ixtera.SAINT.Bootstrapper.Ui.ViewModels
 {

@@ -7,7 +7,7 @@ using Ixtera.SAINT.Bootstrapper.Ui.ViewModels.Welcome;
 using Ixtera.SAINT.Notification;
 using Ixtera.SAINT.Resources;
 using Ixtera.SAINT.Wizard;
-using Ixtera.SAINT.Wizard.Commands;
+using Ixtera.GARVEREN.Commands;
 
 namespace Ixtera.SAINT.Bootstrapper.Ui.ViewModels
 {

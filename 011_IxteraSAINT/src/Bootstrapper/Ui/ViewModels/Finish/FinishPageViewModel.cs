@@ -13,7 +13,7 @@ using Microsoft.Win32;
 using Ixtera.SAINT.Bootstrapper.Ui.ViewModels.Welcome;
 using Ixtera.SAINT.Resources;
 using Ixtera.SAINT.Wizard;
-using Ixtera.SAINT.Wizard.Commands;
+using Ixtera.GARVEREN.Commands;
 
 namespace Ixtera.SAINT.Bootstrapper.Ui.ViewModels.Finish
 {

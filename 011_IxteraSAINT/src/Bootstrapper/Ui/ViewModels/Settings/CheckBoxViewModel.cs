@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows;
 using Ixtera.SAINT.Wizard;
-using Ixtera.SAINT.Wizard.Commands;
+using Ixtera.GARVEREN.Commands;
 
 namespace Ixtera.SAINT.Bootstrapper.Ui.ViewModels.Settings
 {

@@ -2,7 +2,7 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.IO;
 using System.Windows.Forms;
-using Ixtera.SAINT.Wizard.Commands;
+using Ixtera.GARVEREN.Commands;
 using Ixtera.SAINT.Wizard;
 
 namespace Ixtera.SAINT.Bootstrapper.Ui.ViewModels.Settings

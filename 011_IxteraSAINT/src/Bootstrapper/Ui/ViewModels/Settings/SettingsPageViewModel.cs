@@ -6,7 +6,7 @@ using Ixtera.SAINT.Bootstrapper.Ui.ViewModels.Welcome;
 using Ixtera.SAINT.Notification;
 using Ixtera.SAINT.Resources;
 using Ixtera.SAINT.Wizard;
-using Ixtera.SAINT.Wizard.Commands;
+using Ixtera.GARVEREN.Commands;
 using Ixtera.SAINT.Wizard.Interfaces;
 using System.Windows.Controls;
 using Microsoft.Tools.WindowsInstallerXml.Bootstrapper;

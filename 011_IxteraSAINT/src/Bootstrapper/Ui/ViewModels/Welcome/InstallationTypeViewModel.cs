@@ -4,7 +4,7 @@ using System.Diagnostics;
 using Ixtera.SAINT.Bootstrapper.Ui.ViewModels.Validation;
 using Ixtera.SAINT.Notification;
 using Ixtera.SAINT.Wizard;
-using Ixtera.SAINT.Wizard.Commands;
+using Ixtera.GARVEREN.Commands;
 
 namespace Ixtera.SAINT.Bootstrapper.Ui.ViewModels.Welcome
 {

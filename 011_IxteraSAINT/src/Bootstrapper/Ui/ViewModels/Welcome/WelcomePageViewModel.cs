@@ -5,7 +5,7 @@ using System.Diagnostics;
 using System.IO;
 using Ixtera.SAINT.Bootstrapper.Ui.ViewModels.Validation;
 using Ixtera.SAINT.Resources;
-using Ixtera.SAINT.Wizard.Commands;
+using Ixtera.GARVEREN.Commands;
 
 namespace Ixtera.SAINT.Bootstrapper.Ui.ViewModels.Welcome
 {
