@@ -504,6 +504,7 @@ namespace Counting
                     setBusy(true, Resources.messageWaitOpen);
                     ret = await scale.open(ComPortText);
                     setBusy(false, null);
+                    enableButtons(ret >= 0);
                     if (ret >= 0)
                     {
                         Logging.LogFile.WriteLine("Open \"" + ComPortText + "\": OK");
@@ -599,6 +600,7 @@ namespace Counting
             {
                 setBusy(true, Resources.MessageWorking);
                 // The flag flips only after all checks have passed.
+                if (!countingActive) unitWeight = wert / ReferenceAmount;
                 countingActive = !countingActive;
                 if (countingActive)
                 {
@@ -770,8 +772,9 @@ namespace Counting
             string[] portNames = SerialPort.GetPortNames();
             try
             {
-                var searcher = new ManagementObjectSearcher("root\\CIMV2", "SELECT Caption FROM Win32_PnPEntity WHERE Caption LIKE '%(COM%'");
-                foreach (ManagementObject item in searcher.Get())
+                using (var searcher = new ManagementObjectSearcher("root\\CIMV2", "SELECT Caption FROM Win32_PnPEntity WHERE Caption LIKE '%(COM%'"))
+                using (ManagementObjectCollection results = searcher.Get())
+                foreach (ManagementObject item in results)
                 {
                     var captionObj = item["Caption"];
                     var caption = captionObj.ToString();
