@@ -51,7 +51,7 @@ namespace Counting
             {
                 close();
             }
-            int hnd = 0;
+            int hnd = scaleHnd;
             if (scaleHnd == 0)
             {
                 try
@@ -77,6 +77,8 @@ namespace Counting
                 catch (Exception ex)
                 {
                     Console.WriteLine("exception while opening the scale: {0}", ex);
+                    inCommunication = false;
+                    hnd = -(int) scaleError.ERROR_OPEN;
                 }
             }
             return hnd;
@@ -329,6 +331,10 @@ namespace Counting
                     if (getAnswer(RecBuffer.ToString(), 2).CompareTo("#ERROR") == 0)
                     {
                         scalev.result = scaleError.ERROR_FATAL;
+                    }
+                    else
+                    {
+                        scalev.v32 = (value == 1 ? 2 : 1);
                     }
                 }
             }
