@@ -58,7 +58,7 @@ namespace Logging
             m_protocolEnabled = false;
             try
             {
-                StreamReader sr = new StreamReader(IniFileName);
+                using (StreamReader sr = new StreamReader(IniFileName))
                 while ((line = sr.ReadLine()) != null)
                 {
                     if (line.Contains("[" + m_Name + "]"))
