@@ -60,6 +60,7 @@ namespace MyComportTimer
                 // The first tick comes after 2 ms so the port list fills almost at once. Later
                 // ticks use the 2000 ms interval set at the end of the handler.
                 timerComPort = new System.Timers.Timer(TIMER_INTERVALL_FIRST);
+                timerComPort.AutoReset = false;
                 timerComPort.Elapsed += OnSetupComPorts;
             }
             timerComPort.Enabled = true;
@@ -77,6 +78,8 @@ namespace MyComportTimer
             // stop this event handler
             timerComPort.Enabled = false;
             
+            try
+            {
             // read current list of installed and connected serial ports
             string[] portNames = SerialPort.GetPortNames();
 
@@ -118,10 +121,14 @@ namespace MyComportTimer
                 firstCall = false;
             }
 
+            }
+            finally
+            {
             // exit this event handler
             timerComPort.Interval = TIMER_INTERVALL_AWAKE;
             timerComPort.Enabled = true;
             isInAction = false;
+            }
         }
 
 
@@ -206,7 +213,7 @@ namespace MyComportTimer
                     // The prefix match lets a saved plain name such as "COM3" select the extended
                     // entry "COM3 - USB Serial Device". The check is skipped when the saved value
                     // is null or has 3 characters or fewer.
-                    if (prevPort != null && prevPort.Length > 3 && s.StartsWith(prevPort)) _selectedPort = s;
+                    if (prevPort != null && prevPort.Length > 3 && (s == prevPort || s.StartsWith(prevPort + " "))) _selectedPort = s;
                 }
             }
             catch (Exception e)
@@ -259,11 +266,11 @@ namespace MyComportTimer
             {
                 // Device captions come from WMI. A failure here leaves the bare names in place, so
                 // the list still works without captions.
-                ManagementObjectSearcher searcher = new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_PnPEntity");
-
-                foreach (ManagementObject queryObj in searcher.Get())
+                using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_PnPEntity"))
+                using (ManagementObjectCollection results = searcher.Get())
+                foreach (ManagementObject queryObj in results) using (queryObj)
                 {
-                    string  caption = queryObj["Caption"].ToString();
+                    string  caption = System.Convert.ToString(queryObj["Caption"]);
                     if (caption.Contains("(COM"))
                     {
                         for (int i = 0; i < _portNames.Length; i++)
@@ -316,7 +323,7 @@ namespace MyComportTimer
             {
 
                 // search the minimum element in the array
-                short min = 255;
+                short min = short.MaxValue;
                 short j_loc = 0;
                 short min_loc = 0;
                 foreach (string s in portNames)
@@ -330,10 +337,10 @@ namespace MyComportTimer
 
                 // move the minimum to the output and blank the minimum
                 rp[count++] = portNames[min_loc];
-                // Overwriting the picked slot with "COM255" takes it out of later passes, since
-                // only a number below 255 can become the new minimum. The input array is changed
-                // in place, so callers must not reuse it afterwards.
-                portNames[min_loc] = "COM255";
+                // Overwriting the picked slot with the largest short number takes it out of later
+                // passes, since only a number below it can become the new minimum. The input array
+                // is changed in place, so callers must not reuse it afterwards.
+                portNames[min_loc] = "COM" + short.MaxValue;
             }
 
             return rp;
