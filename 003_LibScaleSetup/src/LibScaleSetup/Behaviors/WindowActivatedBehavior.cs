@@ -43,8 +43,13 @@ namespace LibScaleSetup.Behaviors
         {
             base.OnDetaching();
 
-            // Unsubscribes from the window found by the last successful attach attempt.
-            window.Activated -= OnWindowActivated;
+            AssociatedObject.Loaded -= OnAssociatedObjectLoaded;
+
+            // Unsubscribes from the window found by the last successful attach attempt, if any.
+            if (window != null)
+            {
+                window.Activated -= OnWindowActivated;
+            }
         }
 
         #endregion
