@@ -74,7 +74,7 @@ namespace Logging
 
             try
             {
-                StreamReader inputFile = new StreamReader(IniFileName);
+                using (StreamReader inputFile = new StreamReader(IniFileName))
                 while ((currentLine = inputFile.ReadLine()) != null)
                 {
                     if (currentLine.Contains("[" + m_Name + "]"))
