@@ -64,6 +64,7 @@ namespace MyComportTimer
                 // ms.
                 timerComPort = new Timer(2.0)
                 {
+                    AutoReset = false
                 };
                 timerComPort.Elapsed += OnSetupComPorts;
             }
@@ -169,7 +170,7 @@ namespace MyComportTimer
                     // A prefix match ties the stored raw name to a captioned entry, e.g. "COM3"
                     // selects "COM3 - USB Serial Port"; without a match the first entry stays
                     // selected.
-                    if (prevPort != null && prevPort.Length > 3 && item.StartsWith(prevPort))
+                    if (prevPort != null && prevPort.Length > 3 && (item == prevPort || item.StartsWith(prevPort + " ")))
                     {
                         _selectedPort = item;
                     }
@@ -220,8 +221,10 @@ namespace MyComportTimer
             {
                 // Plug-and-play devices whose caption names a COM port in parentheses, e.g. "USB
                 // Serial Port (COM3)".
-                ManagementObjectSearcher searcher = new ManagementObjectSearcher("root\\CIMV2", "SELECT Caption FROM Win32_PnPEntity WHERE Caption LIKE '%(COM%'");
-                foreach (ManagementObject queryObj in searcher.Get())
+                using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("root\\CIMV2", "SELECT Caption FROM Win32_PnPEntity WHERE Caption LIKE '%(COM%'"))
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                foreach (ManagementObject queryObj in results)
                 {
                     ManagementObject mo = queryObj as ManagementObject;
                     string name = mo["Caption"].ToString();
@@ -243,6 +246,7 @@ namespace MyComportTimer
                         }
                     }
                 }//foreach
+                }
             }
             catch (ManagementException e)
             {
