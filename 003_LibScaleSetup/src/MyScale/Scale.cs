@@ -81,7 +81,9 @@ namespace MyScale
                 }
                 catch (Exception e)
                 {
+                    inCommunication = false;
                     Console.WriteLine("exception while opening the scale: {0}", e);
+                    hnd = -(int)scaleError.ERROR_OPEN;
                 }
             }
 
@@ -101,6 +103,7 @@ namespace MyScale
          */
         public scaleError close()
         {
+            _mutex.Wait();
             try
             {
                 // The driver close is called only when a handle is held. State is reset and
@@ -114,8 +117,12 @@ namespace MyScale
             {
                 Console.WriteLine("exception while closing the scale: {0}", e);
             }
-            scaleHnd = 0;
-            comPortAct = "";
+            finally
+            {
+                scaleHnd = 0;
+                comPortAct = "";
+                _mutex.Release();
+            }
             return scaleError.SUCCESS;
         }
 
@@ -421,13 +428,17 @@ namespace MyScale
             }
             int outVal = -1;
             /* protect from two threaads execute that piece of code */
-            await _mutex.WaitAsync();
+            await _mutex.WaitAsync().ConfigureAwait(false);
             try
             {
                 // The semaphore is held across the awaited driver call and released in finally,
                 // even if the driver throws.
+                if (scaleHnd == 0)
+                {
+                    return scaleError.ERROR_NOT_OPENED;
+                }
                 var scaleTask = Task.Factory.StartNew(() => { return DllWrapper.Scal_cli.ScaleCommand(scaleHnd, command, response); });
-                await scaleTask;
+                await scaleTask.ConfigureAwait(false);
                 outVal = scaleTask.Result;
             }
             catch (Exception e)
