@@ -17,9 +17,15 @@ namespace Ixtera.GARVEREN.Behaviors
         {
             base.OnAttached();
             // The search waits for Loaded because a ScrollViewer that comes from a control
-            // template may not be in the tree before then. The handler stays subscribed, so every
-            // later Loaded repeats the restyling.
+            // template may not be in the tree before then. The handler stays subscribed while
+            // attached, so every later Loaded repeats the restyling.
             this.AssociatedObject.Loaded += this.AssociatedObject_Loaded;
+        }
+
+        protected override void OnDetaching()
+        {
+            this.AssociatedObject.Loaded -= this.AssociatedObject_Loaded;
+            base.OnDetaching();
         }
 
         public string ResourceName
