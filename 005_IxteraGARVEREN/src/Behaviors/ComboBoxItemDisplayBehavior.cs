@@ -40,7 +40,7 @@ namespace Ixtera.GARVEREN.Behaviors
         /// nor SelectionBoxEmptyItemTemplate is set, no empty entry is added at all.
         /// </summary>
         public static readonly DependencyProperty EmptyItemObjectProperty =
-            DependencyProperty.Register("EmptyItemObjectObject", typeof(object),
+            DependencyProperty.Register("EmptyItemObject", typeof(object),
                                         typeof(ComboBoxItemDisplayBehavior), new PropertyMetadata(null));
 
         /// <summary>
@@ -236,6 +236,7 @@ namespace Ixtera.GARVEREN.Behaviors
             base.OnDetaching();
             // Removing a handler that was never added is a no-op, so this is fine when Loaded
             // never fired.
+            AssociatedObject.Loaded -= AssociatedObjectOnLoaded;
             AssociatedObject.SelectionChanged -= AssociatedObjectOnSelectionChanged;
 
             // Reset TemplateSelector
@@ -302,12 +303,11 @@ namespace Ixtera.GARVEREN.Behaviors
 
                 var newBinding = new Binding();
 
-                // When the original binding already has a converter, the new binding gets no
-                // converter at all.
-                if (binding.Converter == null)
-                {
-                    newBinding.Converter = converter;
-                }
+                // When the original binding already has a converter, it runs first and the
+                // given converter is applied to its result.
+                newBinding.Converter = binding.Converter == null
+                                           ? converter
+                                           : new ChainedConverter(binding.Converter, binding.ConverterParameter, binding.ConverterCulture, converter);
 
                 newBinding.Path = binding.Path;
                 newBinding.ElementName = binding.ElementName;
@@ -769,13 +769,11 @@ namespace Ixtera.GARVEREN.Behaviors
 
                 if (list != null)
                 {
-                    var objects = list.OfType<object>();
-                    var newList = new[]
-                        {
-                            emptyItem
-                        };
+                    var newList = new CompositeCollection();
+                    newList.Add(emptyItem);
+                    newList.Add(new CollectionContainer { Collection = list });
 
-                    return newList.Concat(objects);
+                    return newList;
                 }
 
                 // Values that are not IEnumerable, including null, pass through unchanged.
@@ -791,6 +789,38 @@ namespace Ixtera.GARVEREN.Behaviors
                 return DependencyProperty.UnsetValue;
             }
             #endregion
+        }
+
+        private class ChainedConverter : IValueConverter
+        {
+            private readonly IValueConverter first;
+            private readonly object firstParameter;
+            private readonly CultureInfo firstCulture;
+            private readonly IValueConverter second;
+
+            public ChainedConverter(IValueConverter first, object firstParameter, CultureInfo firstCulture, IValueConverter second)
+            {
+                this.first = first;
+                this.firstParameter = firstParameter;
+                this.firstCulture = firstCulture;
+                this.second = second;
+            }
+
+            public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+            {
+                var intermediate = first.Convert(value, targetType, firstParameter, firstCulture ?? culture);
+                if (intermediate == DependencyProperty.UnsetValue || intermediate == Binding.DoNothing)
+                    return intermediate;
+                return second.Convert(intermediate, targetType, parameter, culture);
+            }
+
+            public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+            {
+                var intermediate = second.ConvertBack(value, targetType, parameter, culture);
+                if (intermediate == DependencyProperty.UnsetValue || intermediate == Binding.DoNothing)
+                    return intermediate;
+                return first.ConvertBack(intermediate, targetType, firstParameter, firstCulture ?? culture);
+            }
         }
         #endregion
     }
