@@ -23,6 +23,17 @@ namespace Ixtera.GARVEREN.Behaviors
 			fe.Loaded += OnLoaded;
 		}
 
+		protected override void OnDetaching()
+		{
+			FrameworkElement fe = AssociatedObject as FrameworkElement;
+			if (fe != null)
+			{
+				fe.Loaded -= OnLoaded;
+				fe.IsEnabledChanged -= OnIsEnabledChanged;
+			}
+			base.OnDetaching();
+		}
+
 		/// <summary>
 		/// Do set focus when loaded
 		/// </summary>
