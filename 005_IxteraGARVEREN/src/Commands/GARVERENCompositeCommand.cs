@@ -139,9 +139,10 @@ namespace Ixtera.GARVEREN.Commands
         {
             // Skips raising when no handler is subscribed, since invoking a null delegate would
             // throw.
-            if (HandlerList != null)
+            PropertyChangedEventHandler handler = HandlerList;
+            if (handler != null)
             {
-                HandlerList(this, new PropertyChangedEventArgs(prop));
+                handler(this, new PropertyChangedEventArgs(prop));
             }
         }
     }
