@@ -23,6 +23,7 @@ namespace Ixtera.GARVEREN.Controls
         public bool ShowOpenFileDialog(FileDialogArgs fileDialogArgs)
         {
             this.FileName = string.Empty;
+            this.FileNames = new string[0];
             OpenFileDialog openFileDialog = new OpenFileDialog();
 
             openFileDialog.Multiselect = fileDialogArgs.MultiSelect;
