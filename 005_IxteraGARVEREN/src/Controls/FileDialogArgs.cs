@@ -138,12 +138,12 @@ namespace Ixtera.GARVEREN.Controls
                     break;
 
                 case FileType.Any:
-                    this.Filter = "*";
+                    filterPattern = "*";
                     DefaultExtension = "*";
                     break;
             }
 
-            return filterPattern.Split(';').Select(format => string.Format("(*.{0})|*{0}", format));
+            return filterPattern.Split(';').Select(format => string.Format("(*.{0})|*.{0}", format));
         }
 
         private IEnumerable<FileType> GetFlags(Enum e)
