@@ -41,7 +41,10 @@ namespace Ixtera.GARVEREN.Converter
 
                 if (parameter is string)
                 {
-                    Enum.TryParse((string)parameter, out comparisonType);
+                    if (!Enum.TryParse((string)parameter, out comparisonType))
+                    {
+                        comparisonType = ComparisonType;
+                    }
                 }
                 else if (parameter is int)
                 {
