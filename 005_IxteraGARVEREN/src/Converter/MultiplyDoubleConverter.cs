@@ -147,7 +147,9 @@ namespace Ixtera.GARVEREN.Converter
                 operation = (CalcOperation)parameter;
                 par = GetDefaultParameter(operation);
             }
-            else if (parameter is string && Enum.TryParse((string)parameter, true, out parsedOperation))
+            else if (parameter is string
+                && !double.TryParse((string)parameter, NumberStyles.Float | NumberStyles.AllowThousands, culture, out par)
+                && Enum.TryParse((string)parameter, true, out parsedOperation))
             {
                 operation = parsedOperation;
                 par = GetDefaultParameter(operation);
