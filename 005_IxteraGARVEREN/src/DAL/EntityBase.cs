@@ -107,6 +107,7 @@ namespace Ixtera.GARVEREN.DAL
             // copy the base properties
             this.CreateDateTime = source.CreateDateTime;
             this.CreateUser = source.CreateUser;
+            this.Inactive = source.Inactive;
             this.UpdateDateTime = source.UpdateDateTime;
             this.UpdateUser = source.UpdateUser;
             this.CRCCheck = source.CRCCheck;
