@@ -84,16 +84,17 @@ namespace Ixtera.GARVEREN.Extensions
                             string itemValues = String.Empty;
                             string otherItemValues = String.Empty;
 
-                            // Non-empty values are concatenated into one string per item, with no
-                            // separators, and the two strings are compared. Example: values 1 and
-                            // 23 give 123. Null and empty-string values are left out.
+                            // Non-empty values are concatenated into one string per item, each
+                            // prefixed with its length and every property closed by ';', and the
+                            // two strings are compared. Example: values 1 and 23 give 1:1;2:23;.
+                            // Null and empty-string values leave only the ';'.
                             foreach (var propertyInfo in propertyInfos)
                             {
                                 var value1 = GetPropertyValue(item, propertyInfo.Name);
 
                                 if ((value1 != null) && (value1.ToString() != String.Empty))
                                 {
-                                    itemValues = itemValues + value1;
+                                    itemValues = itemValues + value1.ToString().Length + ":" + value1;
                                     sameItem = true;
                                 }
 
@@ -101,9 +102,12 @@ namespace Ixtera.GARVEREN.Extensions
 
                                 if ((value2 != null) && (value2.ToString() != String.Empty))
                                 {
-                                    otherItemValues = otherItemValues + value2;
+                                    otherItemValues = otherItemValues + value2.ToString().Length + ":" + value2;
                                     sameItem = true;
                                 }
+
+                                itemValues = itemValues + ";";
+                                otherItemValues = otherItemValues + ";";
                             }
 
                             // sameItem is set when any value on either side is non-empty, so two
@@ -217,8 +221,8 @@ namespace Ixtera.GARVEREN.Extensions
             else
             {
                 // Names are resolved against the runtime type with GetProperty, in the order
-                // given.
-                listPropertyInfos.AddRange(propertyNames.Select(type.GetProperty));
+                // given. Names the type does not have are skipped.
+                listPropertyInfos.AddRange(propertyNames.Select(type.GetProperty).Where(p => p != null));
             }
 
             return listPropertyInfos;
@@ -234,7 +238,8 @@ namespace Ixtera.GARVEREN.Extensions
         {
             // Resolves the property again by name on the object's own type each time, so it reads
             // from otherItem's type even if that differs from item's.
-            return src.GetType().GetProperty(propName).GetValue(src, null);
+            var property = src.GetType().GetProperty(propName);
+            return property == null ? null : property.GetValue(src, null);
         }
     }
 }
