@@ -37,9 +37,9 @@ namespace Ixtera.GARVEREN.Externals
 
             foreach (string argument in args)
             {
-                if (argument.Contains(key))
+                string[] arg = argument.Split(KEY_VALUE_SEPARATOR);
+                if (arg.Length == 1 ? argument.Contains(key) : arg[0] == key)
                 {
-                    string[] arg = argument.Split(KEY_VALUE_SEPARATOR);
                     if (arg.Length == 1)
                     {
                         return UnPackArgumentValue(arg[0]);
