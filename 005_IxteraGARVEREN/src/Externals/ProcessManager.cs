@@ -16,11 +16,18 @@ namespace Ixtera.GARVEREN.Externals
                 Process[] processes = Process.GetProcessesByName(processName);
                 foreach (var p in processes)
                 {
-                    if (p != null && 
-                        p.MainModule.FileName == filePath &&
-                        p.SessionId == Process.GetCurrentProcess().SessionId)
+                    try
                     {
-                        return p;
+                        if (p != null && 
+                            p.MainModule.FileName == filePath &&
+                            p.SessionId == Process.GetCurrentProcess().SessionId)
+                        {
+                            return p;
+                        }
+                    }
+                    catch (Exception)
+                    {
+                        //// process cannot be inspected, skip it.
                     }
                 }
             }
@@ -44,13 +51,13 @@ namespace Ixtera.GARVEREN.Externals
 
         public static void TryKillProcesses()
         {
-            foreach (var process in runningProcesses)
-            {
-                KillProcesses(process.Key, process.Value);
-            }
-
             lock (lockObject)
             {
+                foreach (var process in runningProcesses)
+                {
+                    KillProcesses(process.Key, process.Value);
+                }
+
                 runningProcesses.Clear();
             }
         }
@@ -77,11 +84,18 @@ namespace Ixtera.GARVEREN.Externals
             Process[] processes = Process.GetProcessesByName(processName);
             foreach (var p in processes)
             {
-                if (p != null &&
-                    p.MainModule.FileName == filePath &&
-                    p.SessionId == Process.GetCurrentProcess().SessionId)
+                try
                 {
-                    KillProcess(p);
+                    if (p != null &&
+                        p.MainModule.FileName == filePath &&
+                        p.SessionId == Process.GetCurrentProcess().SessionId)
+                    {
+                        KillProcess(p);
+                    }
+                }
+                catch (Exception)
+                {
+                    //// process cannot be inspected, skip it.
                 }
             }
         }
