@@ -8,11 +8,13 @@ namespace Ixtera.GARVEREN.Externals
     {
         public void StartProcess(string progName)
         {
-            Process prog = new Process();
-            ProcessStartInfo procInfo = new ProcessStartInfo(progName);
-            procInfo.WindowStyle = ProcessWindowStyle.Maximized;
-            prog.StartInfo = procInfo;
-            prog.Start();
+            using (Process prog = new Process())
+            {
+                ProcessStartInfo procInfo = new ProcessStartInfo(progName);
+                procInfo.WindowStyle = ProcessWindowStyle.Maximized;
+                prog.StartInfo = procInfo;
+                prog.Start();
+            }
         }
 
         public void StartProcess(string progName, string param)
