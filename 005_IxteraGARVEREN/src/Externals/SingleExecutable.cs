@@ -1,5 +1,6 @@
 using Ixtera.GARVEREN.Infrastructure;
 using System;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.Reflection;
 using System.Runtime.InteropServices;
@@ -81,9 +82,9 @@ namespace Ixtera.GARVEREN.Externals
             {
                 if (runningProcess.Id != process.Id)
                 {
-                    if (runningProcess.MainModule.FileName == entryAssemblyLocation)
+                    if (runningProcess.SessionId == process.SessionId)
                     {
-                        if (runningProcess.SessionId == process.SessionId)
+                        if (GetMainModuleFileName(runningProcess) == entryAssemblyLocation)
                         {
                             //// We found the running instance
                             handle = runningProcess.MainWindowHandle;
@@ -94,6 +95,18 @@ namespace Ixtera.GARVEREN.Externals
             }
 
             return handle;
+        }
+
+        private static string GetMainModuleFileName(Process process)
+        {
+            try
+            {
+                return process.MainModule.FileName;
+            }
+            catch (Win32Exception)
+            {
+                return null;
+            }
         }
     }
 }
