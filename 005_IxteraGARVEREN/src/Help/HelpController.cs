@@ -480,7 +480,7 @@ namespace Ixtera.GARVEREN.Help
                     var helpViewerProcess = ProcessManager.GetFirstOrDefaultProcess(helpViewerFileName, HelpViewerProcessName);
                     if (helpViewerProcess != null && helpViewerProcess.MainWindowTitle == "Help")
                     {
-                        var icon = System.Drawing.Icon.ExtractAssociatedIcon(System.Reflection.Assembly.GetEntryAssembly().ManifestModule.Name);
+                        var icon = System.Drawing.Icon.ExtractAssociatedIcon(System.Reflection.Assembly.GetEntryAssembly().Location);
                         if (icon == null)
                         {
                             break;
@@ -527,15 +527,17 @@ icon.Handle);
                         && !Enum.TryParse(configHelpKeyModifier, out keyModifiers))
                     {
                         throw new ArgumentException(
-                            "The application help key modifier '{0}' not supported! Use the System.Windows.Input.ModifierKeys values.",
-                            configHelpKeyModifier);
+                            string.Format(
+                                "The application help key modifier '{0}' not supported! Use the System.Windows.Input.ModifierKeys values.",
+                                configHelpKeyModifier));
                     }
                 }
                 else
                 {
                     throw new ArgumentException(
-                        "The application help key '{0}' not supported! Use the System.Windows.Input.Key values.",
-                        configHelpKey);
+                        string.Format(
+                            "The application help key '{0}' not supported! Use the System.Windows.Input.Key values.",
+                            configHelpKey));
                 }
 
 
