@@ -2,6 +2,7 @@ namespace Ixtera.GARVEREN.Help
 {
     using System;
     using System.Collections.Generic;
+    using System.Linq;
     using System.Runtime.Serialization;
 
     /// <summary>
@@ -82,7 +83,7 @@ namespace Ixtera.GARVEREN.Help
         public bool Equals(HelpSource first, HelpSource second)
         {
 
-            return this.GetHashCode(first) == this.GetHashCode(second);
+            return string.Equals(first.File, second.File) && first.Topics.SequenceEqual(second.Topics);
         }
 
         public int GetHashCode(HelpSource obj)
