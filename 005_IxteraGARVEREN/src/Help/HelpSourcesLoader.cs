@@ -87,7 +87,7 @@ namespace Ixtera.GARVEREN.Help
                 if (!string.IsNullOrEmpty(baseDir))
                 {
                     // Remove the drive from the base directory.
-                    baseDir = baseDir.Substring(baseDir.IndexOf(Path.VolumeSeparatorChar) + 1);
+                    baseDir = baseDir.Substring(baseDir.IndexOf(Path.VolumeSeparatorChar) + 1).TrimStart(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
                 }
                 else
                 {
