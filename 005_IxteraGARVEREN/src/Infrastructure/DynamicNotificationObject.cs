@@ -174,7 +174,7 @@ namespace Ixtera.GARVEREN.Infrastructure
         {
           // Empty text is treated as a request for null: if the annotations accept it the property
           // is set to null, otherwise the validation message is stored and the write is refused.
-          if(value.ToString() == "")
+          if(value == null || value.ToString() == "")
           {
             //check to see if value is nullable and if the null value can be set
             var emptyValidationResult = DataAnnotationValidator.Validate(property, value, new ValidationContext(this, null, null) { DisplayName = property.Name, MemberName = property.Name });
@@ -307,12 +307,13 @@ namespace Ixtera.GARVEREN.Infrastructure
     private object GetValue(string propertyName)
     {
       object result = null;
-      // Looks the name up among this object's own declared properties through TypeDescriptor, not
-      // the bound object's, so members that exist only dynamically read as null.
-      var propertyDescriptor = TypeDescriptor.GetProperties(GetType()).Find(propertyName, false);
+      // Looks the name up through TypeDescriptor among the bound object's properties, or this
+      // object's own when nothing is bound, so dictionary-only members read as null.
+      var source = boundObject ?? this;
+      var propertyDescriptor = TypeDescriptor.GetProperties(source.GetType()).Find(propertyName, false);
       if(propertyDescriptor != null)
       {
-        result = propertyDescriptor.GetValue(this);
+        result = propertyDescriptor.GetValue(source);
       }
 
       return result;
