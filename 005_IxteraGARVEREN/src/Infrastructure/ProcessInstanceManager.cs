@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
 
@@ -58,17 +59,17 @@ namespace Ixtera.GARVEREN.Infrastructure
             // elsewhere are ignored.
             foreach (Process process in Process.GetProcessesByName(currentProcess.ProcessName))
             {
-                // MainModule can throw for processes of other users or bitness, which aborts the
-                // whole scan.
-                if (process.MainModule.FileName == currentProcess.MainModule.FileName &&
+                // MainModule can throw for processes of other users or bitness; those are skipped.
+                string fileName = GetMainModuleFileName(process);
+                if (fileName == currentProcess.MainModule.FileName &&
                     process.MachineName == currentProcess.MachineName)
                 {
                     // The current process also matches, so the first match is recorded and only a
                     // second one with the same path counts as another instance.
-                    if (!processesFilenames.Contains(process.MainModule.FileName))
+                    if (!processesFilenames.Contains(fileName))
                     {
                         // is not in the list, add it
-                        processesFilenames.Add(process.MainModule.FileName);
+                        processesFilenames.Add(fileName);
                     }
                     else
                     {
@@ -96,7 +97,7 @@ namespace Ixtera.GARVEREN.Infrastructure
             {
                 // don't find yourself and match filenames
                 if (process.Id != currentProcess.Id &&
-                    process.MainModule.FileName == currentProcess.MainModule.FileName &&
+                    GetMainModuleFileName(process) == currentProcess.MainModule.FileName &&
                     process.MainWindowHandle != IntPtr.Zero)
                 {
                     hWnd = process.MainWindowHandle;
@@ -107,6 +108,25 @@ namespace Ixtera.GARVEREN.Infrastructure
             // IntPtr.Zero when no other instance has a window, which callers treat as nothing to
             // switch to.
             return hWnd;
+        }
+
+        /// <summary>
+        /// Gets the main module file name of a process, or null when it cannot be read.
+        /// </summary>
+        private static string GetMainModuleFileName(Process process)
+        {
+            try
+            {
+                return process.MainModule.FileName;
+            }
+            catch (Win32Exception)
+            {
+                return null;
+            }
+            catch (InvalidOperationException)
+            {
+                return null;
+            }
         }
     }
     #endregion
