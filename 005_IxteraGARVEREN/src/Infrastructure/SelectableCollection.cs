@@ -95,13 +95,18 @@ namespace Ixtera.GARVEREN.Infrastructure
         {
           if(selectedItems.Count > 0)
           {
+            DetachExistingItemsFromEvents(selectedItems);
             selectedItems.Clear();
             RaisePropertyChanged("SelectedItems");
           }
         }
         else
         {
+          selectedItems.CollectionChanged -= OnSelectedItemsCollectionChanged;
+          DetachExistingItemsFromEvents(selectedItems);
           selectedItems = value;
+          AttachExistingItemsToEvents(selectedItems);
+          selectedItems.CollectionChanged += OnSelectedItemsCollectionChanged;
           RaisePropertyChanged("SelectedItems");
         }
       }
@@ -134,6 +139,7 @@ namespace Ixtera.GARVEREN.Infrastructure
     {
       if(SelectedItems.Count > 0)
       {
+        DetachExistingItemsFromEvents(SelectedItems);
         SelectedItems.Clear();
       }
     }
@@ -148,6 +154,7 @@ namespace Ixtera.GARVEREN.Infrastructure
       {
         var itemsToSelect = Items.Where(item => !SelectedItems.Contains(item)).ToList();
 
+        DetachExistingItemsFromEvents(SelectedItems);
         SelectedItems.Clear();
         foreach (var item in itemsToSelect)
         {
@@ -156,9 +163,16 @@ namespace Ixtera.GARVEREN.Infrastructure
       }
     }
 
+    protected override void ClearItems()
+    {
+      DetachExistingItemsFromEvents(this);
+      base.ClearItems();
+    }
+
     public void SelectAllItems()
     {
       // Clear raises Reset before the items are added back through AddRange.
+      DetachExistingItemsFromEvents(SelectedItems);
       SelectedItems.Clear();
       SelectedItems.AddRange(Items);
     }
@@ -197,6 +211,15 @@ namespace Ixtera.GARVEREN.Infrastructure
       {
         item.PropertyChanged += InvokeRaisePropertyChanged;
         ((INotifyDataChanged)item).DataChanged += InvokeRaiseDataChanged;
+      }
+    }
+
+    private void DetachExistingItemsFromEvents(IEnumerable<T> existingItems)
+    {
+      foreach (INotifyPropertyChanged item in existingItems)
+      {
+        item.PropertyChanged -= InvokeRaisePropertyChanged;
+        ((INotifyDataChanged)item).DataChanged -= InvokeRaiseDataChanged;
       }
     }
 
@@ -253,7 +276,7 @@ namespace Ixtera.GARVEREN.Infrastructure
 
           return;
         case NotifyCollectionChangedAction.Reset:
-          foreach (var item in Items)
+          foreach (var item in (IEnumerable<T>)sender)
           {
             item.PropertyChanged -= InvokeRaisePropertyChanged;
             item.DataChanged -= InvokeRaiseDataChanged;
