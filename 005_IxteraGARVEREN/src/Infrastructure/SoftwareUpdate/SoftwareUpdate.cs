@@ -333,7 +333,7 @@ namespace Ixtera.GARVEREN.Infrastructure.SoftwareUpdate
 
         private void OnGetUpdateCompleted(object sender, AsyncCompletedEventArgs asyncCompletedEventArgs)
         {
-            if (asyncCompletedEventArgs.Error != null)
+            if (asyncCompletedEventArgs.Error != null || asyncCompletedEventArgs.Cancelled)
             {
                 if (asyncCompletedEventArgs.Cancelled)
                 {
