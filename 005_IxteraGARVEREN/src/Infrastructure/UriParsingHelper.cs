@@ -142,8 +142,11 @@ namespace Ixtera.GARVEREN.Infrastructure
             flag = false;
           }
 
-          builder.Append(Uri.EscapeDataString(pair.Key));
-          builder.Append('=');
+          if(pair.Key != null)
+          {
+            builder.Append(Uri.EscapeDataString(pair.Key));
+            builder.Append('=');
+          }
           builder.Append(Uri.EscapeDataString(pair.Value));
         }
       }
