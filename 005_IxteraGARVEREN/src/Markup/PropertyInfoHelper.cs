@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using Ixtera.GARVEREN.ExceptionHandling;
@@ -30,6 +31,7 @@ namespace Ixtera.GARVEREN.Markup
             {
                 if (currentProperty == null)
                 {
+                    propertyCache.Clear();
                     throw new PropertyNotFoundException(lastPropertyName);
                 }
 
@@ -56,6 +58,11 @@ namespace Ixtera.GARVEREN.Markup
                     }
 
                     var collectionPropertyInfo = GetPropertyInfo("Item", currentProperty);
+                    var indexParameterInfos = collectionPropertyInfo?.GetIndexParameters();
+                    if (indexParameterInfos != null && indexParameterInfos.Length == 1)
+                    {
+                        indexParameter = Convert.ChangeType(indexParameter, indexParameterInfos[0].ParameterType, CultureInfo.InvariantCulture);
+                    }
                     var cachedCollectionPropertyInfos = new PropertyInfos(collectionPropertyInfo, indexParameter);
                     currentProperty = ResolvePropertyValue(cachedCollectionPropertyInfos, currentProperty);
                     propertyCache.Add(cachedCollectionPropertyInfos);
@@ -87,7 +94,7 @@ namespace Ixtera.GARVEREN.Markup
 
         static object ResolvePropertyValue(PropertyInfos propertyInfos, object property)
         {
-            if (propertyInfos != null && propertyInfos.PropertyInfo != default(PropertyInfo))
+            if (property != null && propertyInfos != null && propertyInfos.PropertyInfo != default(PropertyInfo))
             {
                 return propertyInfos.PropertyInfo.GetValue(property, propertyInfos.Parameters);
             }
