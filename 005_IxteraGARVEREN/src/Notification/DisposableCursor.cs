@@ -12,6 +12,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Input;
 using System.Windows.Threading;
 
@@ -34,11 +35,15 @@ namespace Ixtera.GARVEREN.Notification
         /// </summary>
         private static readonly ConcurrentDictionary<DisposableCursor, Cursor> currentDisposableCursors = new ConcurrentDictionary<DisposableCursor, Cursor>();
 
+        private static long cursorSequence;
+
         #endregion
 
         #region Fields
 
         private Dispatcher dispatcher;
+
+        private long creationOrder;
 
         #endregion
 
@@ -49,11 +54,14 @@ namespace Ixtera.GARVEREN.Notification
         /// </summary>
         /// <param name="dispatcher">Instance of <see cref="Dispatcher" /></param>
         protected DisposableCursor(Dispatcher dispatcher)
-            : this()
         {
-            // Runs after this(), so the initial cursor was already applied directly on the
-            // constructing thread before the dispatcher is stored.
+            // The dispatcher is stored before the initial cursor is applied, so that change is
+            // queued through it.
             this.dispatcher = dispatcher;
+            this.creationOrder = Interlocked.Increment(ref cursorSequence);
+            Cursor newCursor = this.GetCursor();
+            currentDisposableCursors.TryAdd(this, newCursor);
+            this.SetMouseCursor(newCursor);
         }
 
         /// <summary>
@@ -63,6 +71,7 @@ namespace Ixtera.GARVEREN.Notification
         {
             // GetCursor is a virtual call made from the base constructor, so the body of a derived
             // constructor has not run yet when it is called.
+            this.creationOrder = Interlocked.Increment(ref cursorSequence);
             Cursor newCursor = this.GetCursor();
             currentDisposableCursors.TryAdd(this, newCursor);
             this.SetMouseCursor(newCursor);
@@ -119,9 +128,9 @@ namespace Ixtera.GARVEREN.Notification
                     currentDisposableCursors.TryRemove(disposableCursor.Key, out removedValue);
                 }
 
-                // The last remaining entry supplies the cursor to restore; with none left, the
-                // default pair leads to a null override.
-                KeyValuePair<DisposableCursor, Cursor> currentCursor = currentDisposableCursors.LastOrDefault();
+                // The most recently created remaining entry supplies the cursor to restore; with
+                // none left, the default pair leads to a null override.
+                KeyValuePair<DisposableCursor, Cursor> currentCursor = currentDisposableCursors.OrderBy(a => a.Key.creationOrder).LastOrDefault();
 
                 // ReSharper disable once CompareNonConstrainedGenericWithNull
                 if (currentCursor.Equals(default(KeyValuePair<DisposableCursor, Cursor>)) || !currentDisposableCursors.TryGetValue(currentCursor.Key, out mouseCursor))
