@@ -18,6 +18,12 @@ namespace Ixtera.GARVEREN.Pipes
     /// </summary>
     public class EventPipe : Pipe
     {
+        private object subscribedObject;
+
+        private EventInfo subscribedEvent;
+
+        private Delegate subscribedHandler;
+
         #region Public Properties
 
         public static readonly DependencyProperty CommandParameterProperty = DependencyProperty.Register("CommandParameter", typeof(object), typeof(EventPipe), new PropertyMetadata(null));
@@ -56,6 +62,13 @@ namespace Ixtera.GARVEREN.Pipes
         protected override void OnAttached()
         {
             base.OnAttached();
+            if (subscribedEvent != null)
+            {
+                subscribedEvent.RemoveEventHandler(subscribedObject, subscribedHandler);
+                subscribedEvent = null;
+                subscribedObject = null;
+                subscribedHandler = null;
+            }
             TryAddEventHandler();
         }
 
@@ -103,7 +116,11 @@ namespace Ixtera.GARVEREN.Pipes
                 EventInfo eventInfo = AssociatedObject.GetType().GetEvent(EventName, BindingFlags.Public | BindingFlags.Instance);
                 if (eventInfo != null)
                 {
-                    eventInfo.AddEventHandler(AssociatedObject, GetNewEventHandler(eventInfo));
+                    Delegate handler = GetNewEventHandler(eventInfo);
+                    eventInfo.AddEventHandler(AssociatedObject, handler);
+                    subscribedObject = AssociatedObject;
+                    subscribedEvent = eventInfo;
+                    subscribedHandler = handler;
                 }
             }
         }
