@@ -129,10 +129,12 @@ namespace Ixtera.GARVEREN.Printing
         public IEnumerable<ManagementObject> GetPrinters()
         {
             // WQL query over every installed printer, run anew on each call.
-            ManagementObjectSearcher mos = new ManagementObjectSearcher("select * from Win32_Printer");
-
-            // ToList runs the query now and returns a snapshot, not a live view.
-            return mos.Get().Cast<ManagementObject>().ToList();
+            using (ManagementObjectSearcher mos = new ManagementObjectSearcher("select * from Win32_Printer"))
+            using (ManagementObjectCollection results = mos.Get())
+            {
+                // ToList runs the query now and returns a snapshot, not a live view.
+                return results.Cast<ManagementObject>().ToList();
+            }
         }
 
         /// <summary>
@@ -184,15 +186,17 @@ namespace Ixtera.GARVEREN.Printing
         {
             // The dialog is shown modally, and its PrinterSettings are returned only when the user
             // confirms.
-            PrintDialog dialog = new PrintDialog();
-            DialogResult result = dialog.ShowDialog();
-            if (result == DialogResult.OK || result == DialogResult.Yes)
+            using (PrintDialog dialog = new PrintDialog())
             {
-                return dialog.PrinterSettings;
-            }
+                DialogResult result = dialog.ShowDialog();
+                if (result == DialogResult.OK || result == DialogResult.Yes)
+                {
+                    return dialog.PrinterSettings;
+                }
 
-            // Cancel or any other result gives null, so callers must check before printing.
-            return null;
+                // Cancel or any other result gives null, so callers must check before printing.
+                return null;
+            }
         }
 
         #endregion
