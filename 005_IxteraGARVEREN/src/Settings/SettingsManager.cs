@@ -54,6 +54,12 @@ namespace Ixtera.GARVEREN.Settings
 					settingInfo.SettingID = key;
 					settingInfo.Application = settingScopeParameter.Application;
 					settingInfo.User = settingScopeParameter.User;
+					if (settingScope == SettingScope.User)
+					{
+						// Make sure the combined user settings entry is cached before removing the key
+						this.RestoreUserAppSettings(key);
+					}
+
 					lock (this.lockObject)
 					{
 						srv.Delete(settingInfo);
@@ -62,6 +68,16 @@ namespace Ixtera.GARVEREN.Settings
 						if (this.usersSettings.ContainsKey(this.UserName) && this.usersSettings[this.UserName].ContainsKey(key))
 						{
 							this.usersSettings[this.UserName].Remove(key);
+							if (settingScope == SettingScope.User)
+							{
+								// Store remaining user settings in their single entry
+								SettingInfo userAppSettingInfo = new SettingInfo(SettingScope.User);
+								userAppSettingInfo.SettingID = this.USER_APP_SETTINGS_ID;
+								userAppSettingInfo.Application = this.ApplicationName;
+								userAppSettingInfo.User = this.UserName;
+								userAppSettingInfo.SetContent(this.usersSettings[this.UserName]);
+								this.SaveSettings(userAppSettingInfo);
+							}
 						}
 					}
 				}
