@@ -29,7 +29,7 @@ namespace Ixtera.GARVEREN.Validation
 
             if (value == null) return false;
 
-            var currencyDecimal = Thread.CurrentThread.CurrentCulture.NumberFormat.CurrencyDecimalSeparator;
+            var currencyDecimal = Thread.CurrentThread.CurrentCulture.NumberFormat.NumberDecimalSeparator;
 
             // Example: "1.5" with zero allowed decimals fails here, before any parsing.
             if (value.Contains(currencyDecimal) &&
@@ -38,7 +38,7 @@ namespace Ixtera.GARVEREN.Validation
 
             // Example: "." with minimum 2 fails because 2 < 1 is false, while minimum 0.5 and
             // maximum 10 pass.
-            if (value == Thread.CurrentThread.CurrentCulture.NumberFormat.CurrencyDecimalSeparator)
+            if (value == currencyDecimal)
             {
                 return (numberOfAllowedDecimalPoints == null || numberOfAllowedDecimalPoints > zero)
                        && (minimum == null || minimum < plus)
@@ -47,7 +47,7 @@ namespace Ixtera.GARVEREN.Validation
 
             // "-." can only become a value between -1 and 0, so it needs a minimum below 0 and a
             // maximum above -1.
-            if (value == Thread.CurrentThread.CurrentCulture.NumberFormat.NegativeSign + Thread.CurrentThread.CurrentCulture.NumberFormat.CurrencyDecimalSeparator)
+            if (value == Thread.CurrentThread.CurrentCulture.NumberFormat.NegativeSign + currencyDecimal)
             {
                 return (numberOfAllowedDecimalPoints == null || numberOfAllowedDecimalPoints > zero)
                        && (minimum == null || minimum < zero)
