@@ -3,8 +3,9 @@
  * it again when WCF releases it. The dispatcher calls GetInstance whenever it needs a new service
  * object, and the overload that takes a message just forwards to the simpler one. The container is
  * shared by every call, so retrieval is serialized by locking on the container itself.
- * ReleaseInstance works on its own and does not use the container.
+ * ReleaseInstance hands each object back to the container, which decides whether to dispose it.
  */
+using System.Collections.Generic;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.ServiceModel.Dispatcher;
@@ -23,6 +24,11 @@ namespace Ixtera.GARVEREN.Wcf
         /// The container for exports that are composed with this provider.
         /// </summary>
         private readonly CompositionContainer container;
+
+        /// <summary>
+        /// The exports handed out, keyed by their service object, so they can be released again.
+        /// </summary>
+        private readonly Dictionary<object, Lazy<TComposableType>> exports = new Dictionary<object, Lazy<TComposableType>>();
 
         /// <summary>
         /// A null container is accepted here. It only fails later, when GetInstance tries to lock
@@ -47,13 +53,15 @@ namespace Ixtera.GARVEREN.Wcf
             // container object waits behind these calls too.
             lock (container)
             {
-                var instance = container.GetExportedValue<TComposableType>();
+                var export = container.GetExport<TComposableType>();
+                var instance = export.Value;
                 // An export can be found but still give a null value. This guard turns that case
                 // into an exception, so WCF never gets a null service object.
                 if (instance == null)
                 {
                     throw new System.InvalidOperationException();
                 }
+                exports[instance] = export;
                 return instance;
             }
         }
@@ -78,11 +86,16 @@ namespace Ixtera.GARVEREN.Wcf
         /// <param name="instance">The service object to be recycled.</param>
         public void ReleaseInstance(InstanceContext instanceContext, object instance)
         {
-            // Only instances that implement IDisposable are disposed. Any other instance is simply
-            // dropped.
-            var can = instance as IDisposable;
-            if (can != null)
-                can.Dispose();
+            // The container disposes non-shared parts and keeps shared parts alive.
+            lock (container)
+            {
+                Lazy<TComposableType> export;
+                if (instance != null && exports.TryGetValue(instance, out export))
+                {
+                    exports.Remove(instance);
+                    container.ReleaseExport(export);
+                }
+            }
         }
     }
 }
