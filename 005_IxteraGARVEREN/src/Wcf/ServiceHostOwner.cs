@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.ComponentModel.Composition;
 using System.ComponentModel.Composition.Hosting;
 using System.ComponentModel.Composition.Primitives;
@@ -157,7 +158,7 @@ namespace Ixtera.GARVEREN.Wcf
             if (smb == null)
             {
                 smb = new ServiceMetadataBehavior();
-                smb.HttpGetEnabled = true;
+                smb.HttpGetEnabled = host.BaseAddresses.Any(a => a.Scheme == Uri.UriSchemeHttp);
                 smb.MetadataExporter = new WsdlExporter();
                 ServiceHost.Description.Behaviors.Add(smb);
             }
@@ -231,10 +232,11 @@ namespace Ixtera.GARVEREN.Wcf
             }
 
             DataContractResolver dataContractResolver = null;
+            CompositionContainer container = null;
             if (composeService)
             {
                 var catalog = new AggregateCatalog(new DirectoryCatalog(".\\"));
-                var container = new CompositionContainer(catalog);
+                container = new CompositionContainer(catalog);
 
                 if (!IsServiceFactoryInContainer(container))
                 {
@@ -256,7 +258,9 @@ namespace Ixtera.GARVEREN.Wcf
                 wCFConfigurationDTO.BaseAddress = AddTailingBackslash(wCFConfigurationDTO.BaseAddress) + ServiceType.Name + "/";
                 Binding binding = GetBinding(wCFConfigurationDTO);
                 var baseAddress = new Uri(wCFConfigurationDTO.BaseAddress);
-                ServiceHost = new ServiceHost(ServiceType, baseAddress);
+                ServiceHost = composeService
+                    ? CreateGenericComposedServiceHost(typeof(ComposedServiceHost<>), serviceInterface, ServiceType, container, new[] { baseAddress }) as ServiceHost
+                    : new ServiceHost(ServiceType, baseAddress);
 
                 try
                 {
@@ -267,7 +271,8 @@ namespace Ixtera.GARVEREN.Wcf
                 {
                 }
 
-                ServiceHost.AddServiceEndpoint("IMetadataExchange", MetadataExchangeBindings.CreateMexHttpBinding(), "mex");
+                Binding mexBinding = baseAddress.Scheme == Uri.UriSchemeNetTcp ? MetadataExchangeBindings.CreateMexTcpBinding() : MetadataExchangeBindings.CreateMexHttpBinding();
+                ServiceHost.AddServiceEndpoint("IMetadataExchange", mexBinding, "mex");
                 ServiceHost.AddServiceEndpoint(serviceInterface, binding, baseAddress);
             }
 
