@@ -16,6 +16,7 @@ namespace Ixtera.GARVEREN.WCF
     using System.Configuration;
     using System.Net;
     using System.Reflection;
+    using System.Runtime.CompilerServices;
     using System.ServiceModel;
     using System.ServiceModel.Channels;
     using System.ServiceModel.Configuration;
@@ -217,6 +218,7 @@ namespace Ixtera.GARVEREN.WCF
         /// <summary>
         /// This method will initialize ChannelEndpoints property with a list of ChannelEndpointElement if it is null
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         private static void GetClientEndpoints()
         {
             // The empty sequence is assigned first, so a missing client section leaves an empty
@@ -248,6 +250,7 @@ namespace Ixtera.GARVEREN.WCF
         /// System.ServiceModel.NetTcpBinding. Only types directly in that namespace can be found,
         /// and no match throws ArgumentException.
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         private static System.Type GetBindingTypeByName(string bindingName)
         {
             Type result = null;
