@@ -53,11 +53,11 @@ namespace Ixtera.GARVEREN.WCF
         }
 
         /// <summary>
-        /// The inline option makes the match case-insensitive. The pattern is not anchored, so any
-        /// value that contains one of the three names passes, for example "xNetTcpBindingx". The
+        /// The inline option makes the match case-insensitive. The pattern is anchored, so the
+        /// value must be exactly one of the three names. The
         /// declared default is WSHttpBinding.
         /// </summary>
-        [RegexStringValidator(@"(?i-msnx:NetTcpBinding|WSHttpBinding|BasicHttpBinding)")]
+        [RegexStringValidator(@"^(?i-msnx:NetTcpBinding|WSHttpBinding|BasicHttpBinding)$")]
         [ConfigurationProperty(BindingPropertyName, IsRequired = false, IsKey = false, IsDefaultCollection = false, DefaultValue = "WSHttpBinding") ]
         [Description("The Binding. (NetTcpBinding|WSHttpBinding|BasicHttpBinding).")]
         public string Binding
