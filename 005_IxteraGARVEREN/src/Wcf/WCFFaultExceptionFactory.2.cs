@@ -3,7 +3,7 @@
  * back out of caught exceptions. ThrowServiceFaultException(Exception) fills the detail with the
  * exception's source, message and type. It also builds the fault reason by recursively writing the
  * exception and its inner exceptions, each indented by nesting depth. That depth lives in the
- * static exceptionLevel counter, which every caller and thread shares and which each throw resets
+ * static exceptionLevel counter, which is kept separately per thread and which each throw resets
  * to zero first.
  */
 namespace Ixtera.GARVEREN.WCF
@@ -21,6 +21,7 @@ namespace Ixtera.GARVEREN.WCF
         /// Current recursion depth in GetExceptionDetails; it is 1 while the outermost exception is
         /// being written.
         /// </summary>
+        [ThreadStatic]
         private static int exceptionLevel = 0;
 
         #endregion FIELDS
@@ -154,16 +155,9 @@ namespace Ixtera.GARVEREN.WCF
             while (innerEx != null)
             {
                 GetExceptionDetails(innerEx, sb);
-                // At the outermost level, the recursive call has already written the nested chain,
+                // At every level, the recursive call has already written the nested chain,
                 // so the loop ends after one pass.
-                if (exceptionLevel <= 1)
-                {
-                    innerEx = null;
-                }
-                else
-                {
-                    innerEx = innerEx.InnerException;
-                }
+                innerEx = null;
             }
 
             // Count
