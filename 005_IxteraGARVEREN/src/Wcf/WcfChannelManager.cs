@@ -155,6 +155,7 @@ namespace Ixtera.GARVEREN.Wcf
                     }
                 }
                 service = channelFactory.CreateChannel();
+                ((ICommunicationObject)service).Closed += (sender, args) => channelFactory.Abort();
             }
 
             return service;
@@ -182,8 +183,11 @@ namespace Ixtera.GARVEREN.Wcf
         {
             Type bindingType = null;
 
-            if (bindingsTypes.ContainsKey(bindingName))
-                return bindingsTypes[bindingName];
+            lock (bindingsTypes)
+            {
+                if (bindingsTypes.ContainsKey(bindingName))
+                    return bindingsTypes[bindingName];
+            }
 
             var currentAssemblies = AppDomain.CurrentDomain.GetAssemblies();
 
@@ -193,7 +197,10 @@ namespace Ixtera.GARVEREN.Wcf
                 bindingType = assembly.GetType("System.ServiceModel." + bindingName, false, true);
                 if (bindingType != null)
                 {
-                    bindingsTypes.Add(bindingName, bindingType);
+                    lock (bindingsTypes)
+                    {
+                        bindingsTypes[bindingName] = bindingType;
+                    }
                     return bindingType;
                 }
             }
