@@ -8,6 +8,7 @@ namespace Ixtera.GARVEREN.Wcf
     [Obsolete("Use your own FaultContracts!")]
     public static class WcfFaultExceptionFactory
     {
+        [ThreadStatic]
         private static int exceptionLevel;
 
         #region public_methods
@@ -105,7 +106,7 @@ namespace Ixtera.GARVEREN.Wcf
             sb.Append(indent + "TargetSite: " + ex.TargetSite + GetNewLines(1));
 
             Exception innerException = ex.InnerException;
-            while (innerException != null)
+            if (innerException != null)
             {
                 GetExceptionDetails(innerException, sb);
                 if (exceptionLevel > 1)
