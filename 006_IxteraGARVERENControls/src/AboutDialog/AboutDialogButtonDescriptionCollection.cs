@@ -72,6 +72,7 @@ namespace Ixtera.GARVEREN.Controls.AboutDialog
         public void Clear()
         {
             this.items.Clear();
+            this.RaisePropertyChanged(nameof(Count));
             this.CollectionChanged?.Invoke(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
         }
 
@@ -98,6 +99,7 @@ namespace Ixtera.GARVEREN.Controls.AboutDialog
         public void Insert(int index, IAboutDialogButtonDescription item)
         {
             this.items.Insert(index, item);
+            this.RaisePropertyChanged(nameof(Count));
             this.CollectionChanged?.Invoke(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, item, index));
         }
 
@@ -106,6 +108,7 @@ namespace Ixtera.GARVEREN.Controls.AboutDialog
             var result = this.items.Remove(item);
             if (result)
             {
+                this.RaisePropertyChanged(nameof(Count));
                 this.CollectionChanged?.Invoke(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Remove, item));
             }
 
@@ -116,6 +119,7 @@ namespace Ixtera.GARVEREN.Controls.AboutDialog
         {
             var item = this.items[index];
             this.items.RemoveAt(index);
+            this.RaisePropertyChanged(nameof(Count));
             this.CollectionChanged?.Invoke(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Remove, item, index));
         }
 
