@@ -126,7 +126,7 @@ namespace Ixtera.GARVEREN.Controls.AboutDialog.ViewModels
         {
             // Builds a mailto target from SendEmailTo, the subject from GetEmailSubject and a
             // percent-escaped body from the formatter, then lets the process starter open it.
-            this.processStarter.StartProcess($"mailto:{this.AboutDialogArgs.SendEmailTo}&subject={this.GetEmailSubject()}&body={Uri.EscapeDataString(this.GetFormattedContent()).Replace('\n', '^')}");
+            this.processStarter.StartProcess($"mailto:{this.AboutDialogArgs.SendEmailTo}?subject={Uri.EscapeDataString(this.GetEmailSubject() ?? string.Empty)}&body={Uri.EscapeDataString(this.GetFormattedContent()).Replace('\n', '^')}");
         }
 
         internal void OnShowSystemInfo()
@@ -214,6 +214,7 @@ namespace Ixtera.GARVEREN.Controls.AboutDialog.ViewModels
             if (latentKey != null)
             {
                 path = latentKey.GetValue("Path");
+                latentKey.Dispose();
             }
 
             if (path == null)
@@ -222,6 +223,7 @@ namespace Ixtera.GARVEREN.Controls.AboutDialog.ViewModels
                 if (latentKey != null)
                 {
                     path = latentKey.GetValue("MSInfo");
+                    latentKey.Dispose();
                     if (path != null)
                     {
                         strPath = Path.Combine(path.ToString(), "MSInfo32.exe");
