@@ -53,6 +53,8 @@ namespace Ixtera.GARVEREN.Controls
             this.Click += this.OnClick;
         }
 
+        private RoutedEventHandler activateHandler;
+
         /// <summary>
         /// Gets a caption text for the item.
         /// </summary>
@@ -93,6 +95,12 @@ namespace Ixtera.GARVEREN.Controls
         {
             if (d is ApplicationMenuItem self)
             {
+                if (self.activateHandler != null)
+                {
+                    self.Click -= self.activateHandler;
+                    self.activateHandler = null;
+                }
+
                 if (self.DataContext is IApplicationMenuItem item)
                 {
                     var captionBinding = new Binding
@@ -129,7 +137,8 @@ namespace Ixtera.GARVEREN.Controls
                     };
                     BindingOperations.SetBinding(self, DescriptionProperty, descriptionBinding);
 
-                    self.Click += (sender, args) => item.OnActivate();
+                    self.activateHandler = (sender, args) => item.OnActivate();
+                    self.Click += self.activateHandler;
                 }
             }
         }
