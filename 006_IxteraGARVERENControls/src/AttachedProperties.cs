@@ -411,7 +411,9 @@ namespace Ixtera.GARVEREN.Controls
                 dataGrid.Sorting -= HandleCustomSorting;
             }
 
-            dataGrid.Loaded += DataGridOnLoaded;
+            dataGrid.Loaded -= DataGridOnLoaded;
+            if (newAllowCustomSort)
+                dataGrid.Loaded += DataGridOnLoaded;
         }
 
         private static void DataGridOnLoaded(object sender, EventArgs eventArgs)
@@ -483,7 +485,9 @@ namespace Ixtera.GARVEREN.Controls
             var dataGrid = dependencyObject as DataGrid;
             if (dataGrid != null)
             {
-                dataGrid.MouseDoubleClick += OnDataGridMouseDoubleClick;
+                dataGrid.MouseDoubleClick -= OnDataGridMouseDoubleClick;
+                if (dependencyPropertyChangedEventArgs.NewValue != null)
+                    dataGrid.MouseDoubleClick += OnDataGridMouseDoubleClick;
             }
         }
 
@@ -500,7 +504,7 @@ namespace Ixtera.GARVEREN.Controls
                     if (dataGrid != null)
                     {
                         var commmand = GetDataGridRowDoubleClickCommand(dataGrid);
-                        var commandParameter = GetDataGridRowDoubleClickCommandParameter(dataGrid);
+                        var commandParameter = dataGrid.GetValue(DataGridRowDoubleClickCommandParameterProperty);
                         if (commmand != null && commmand.CanExecute(commandParameter))
                         {
                             commmand.Execute(commandParameter);
