@@ -11,6 +11,7 @@ namespace Ixtera.GARVEREN.Controls.Behaviors
 	public class ApplicationMenuItemAnimationBehavior : Behavior<FrameworkElement>
 	{
 		private FrameworkElement animationGrid;
+		private Button button;
 		private int focusCount;
 		private Storyboard hideInfoText;
 		private Storyboard showInfoText;
@@ -28,6 +29,14 @@ namespace Ixtera.GARVEREN.Controls.Behaviors
 			if (animationGrid != null)
 			{
 				animationGrid.SizeChanged -= OnAnimationGridSizeChanged;
+			}
+
+			AssociatedObject.MouseEnter -= ShowInfoText;
+			AssociatedObject.MouseLeave -= HideInfoText;
+			if (button != null)
+			{
+				button.GotKeyboardFocus -= ShowInfoText;
+				button.LostKeyboardFocus -= HideInfoText;
 			}
 		}
 
@@ -77,7 +86,7 @@ namespace Ixtera.GARVEREN.Controls.Behaviors
 				AssociatedObject.MouseEnter += ShowInfoText;
 				AssociatedObject.MouseLeave += HideInfoText;
 
-				var button = FindParent<Button>(AssociatedObject);
+				button = FindParent<Button>(AssociatedObject);
 				if (button != null)
 				{
 					button.GotKeyboardFocus += ShowInfoText;
