@@ -76,11 +76,13 @@ namespace Ixtera.GARVEREN.Controls.Behaviors
 			var window = AssociatedObject;
 			if (window != null)
 			{
-				configuration.Add(WINDOW_MAXIMIZED, window.WindowState);
-				configuration.Add(WINDOW_WIDTH, window.ActualWidth);
-				configuration.Add(WINDOW_HEIGHT, window.ActualHeight);
-				configuration.Add(WINDOW_LEFT, window.Left);
-				configuration.Add(WINDOW_TOP, window.Top);
+				var minimized = window.WindowState == WindowState.Minimized;
+				var bounds = minimized ? window.RestoreBounds : new Rectangle(window.Left, window.Top, window.ActualWidth, window.ActualHeight);
+				configuration.Add(WINDOW_MAXIMIZED, minimized ? WindowState.Normal : window.WindowState);
+				configuration.Add(WINDOW_WIDTH, bounds.Width);
+				configuration.Add(WINDOW_HEIGHT, bounds.Height);
+				configuration.Add(WINDOW_LEFT, bounds.X);
+				configuration.Add(WINDOW_TOP, bounds.Y);
 			}
 
 			return configuration;
