@@ -97,9 +97,9 @@ namespace Ixtera.GARVEREN.Controls.Behaviors
             }
 
             var newPositionOnScreen = windowOnScreenPosition - halfExpandSize;
-            if (newPositionOnScreen < 0.0)
+            if (newPositionOnScreen < screenOffset)
             {
-                newPositionOnScreen = 0.0;
+                newPositionOnScreen = screenOffset;
             }
             return newPositionOnScreen;
         }
@@ -130,6 +130,7 @@ namespace Ixtera.GARVEREN.Controls.Behaviors
         {
             this.AssociatedObject.SizeChanged -= this.OnSizeChanged;
             this.AssociatedObject.LocationChanged -= this.OnLocationChanged;
+            this.AssociatedObject.ContentRendered -= this.OnContentRendered;
 
             base.OnDetaching();
         }
