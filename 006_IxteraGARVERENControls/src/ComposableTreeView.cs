@@ -290,11 +290,17 @@ namespace Ixtera.GARVEREN.Controls
             {
                 if (ItemContainerGenerator.ContainerFromItem(item) is TreeViewItem treeViewItem)
                 {
-                    treeViewItem.Expanded += (s, e) => ManageExpanded(treeViewItem);
+                    treeViewItem.Expanded -= OnTreeViewItemExpanded;
+                    treeViewItem.Expanded += OnTreeViewItemExpanded;
                 }
             }
 
             SelectDefaultItem();
+        }
+
+        private void OnTreeViewItemExpanded(object sender, RoutedEventArgs e)
+        {
+            ManageExpanded((TreeViewItem)sender);
         }
 
         protected override void OnGotFocus(RoutedEventArgs e)
@@ -368,7 +374,9 @@ namespace Ixtera.GARVEREN.Controls
 
             sectionsToAdd.ForEach(adminSections.Add);
             sectionsToRemove.ForEach(r => adminSections.Remove(r));
-            adminSections.ToList().Sort((x, y) => string.Compare(x.GetType().Name, y.GetType().Name, StringComparison.InvariantCulture));
+            var sortedSections = adminSections.OrderBy(x => x.Instance, new ComposableTreeViewItemComparer()).ToList();
+            adminSections.Clear();
+            sortedSections.ForEach(adminSections.Add);
         }
 
         private void SelectDefaultItem()
