@@ -791,7 +791,7 @@ namespace Ixtera.GARVEREN.Controls
         /// </param>
         protected override void OnIsKeyboardFocusWithinChanged(DependencyPropertyChangedEventArgs e)
         {
-            base.OnIsKeyboardFocusedChanged(e);
+            base.OnIsKeyboardFocusWithinChanged(e);
 
             // If there's focus and the focused element is the DataGridRow and the selected items are not, then focus on the selected items.
             System.Windows.Controls.DataGridRow focusedRow = Keyboard.FocusedElement as System.Windows.Controls.DataGridRow;
@@ -2202,6 +2202,8 @@ namespace Ixtera.GARVEREN.Controls
 
             private readonly bool aggregateChanges;
 
+            private readonly bool wasSuppressed;
+
             private readonly DataGrid parent;
 
             #endregion
@@ -2223,6 +2225,7 @@ namespace Ixtera.GARVEREN.Controls
             public ColumnChangeDisposable(DataGrid parent, bool aggregateChanges)
             {
                 this.parent = parent;
+                this.wasSuppressed = parent.suppressColumnDisplayChange;
                 this.parent.suppressColumnDisplayChange = true;
                 this.aggregateChanges = aggregateChanges;
             }
@@ -2239,6 +2242,11 @@ namespace Ixtera.GARVEREN.Controls
             /// </summary>
             public void Dispose()
             {
+                if (wasSuppressed)
+                {
+                    return;
+                }
+
                 parent.suppressColumnDisplayChange = false;
                 if (parent.hasColumnDisplayChanges && aggregateChanges)
                 {
