@@ -444,8 +444,10 @@ namespace Ixtera.GARVEREN.Controls
             {
                 case NotifyCollectionChangedAction.Remove:
                 case NotifyCollectionChangedAction.Replace:
-                case NotifyCollectionChangedAction.Move:
                     RemoveInternalChildRange(args.Position.Index, args.ItemUICount);
+                    break;
+                case NotifyCollectionChangedAction.Move:
+                    RemoveInternalChildRange(args.OldPosition.Index, args.ItemUICount);
                     break;
                 case NotifyCollectionChangedAction.Reset:
                     RemoveInternalChildRange(0, InternalChildren.Count);
@@ -651,7 +653,8 @@ namespace Ixtera.GARVEREN.Controls
 
                         if (dataGridColumn.IsFrozen && !scrollFrozenColumns)
                         {
-                            var globalFrozenPanelOrigin = new Point(HorizontalOffset, 0);
+                            var frozenOffset = columnMeasurement.Take(col).Sum(it => it.ActualWidth);
+                            var globalFrozenPanelOrigin = new Point(HorizontalOffset + frozenOffset, 0);
 
                             // create a rectangle that covers the header row of this column
                             previousFrozenRect = new Rect(
@@ -659,7 +662,7 @@ namespace Ixtera.GARVEREN.Controls
                                 new Size(columnMeasurement[col].ActualWidth, rowMeasurement.Sum()));
 
                             // update the 'original' column width hint
-                            previousRect = new Rect(previousRect.Location, previousFrozenRect.Size);
+                            previousRect = new Rect(previousRect.Location, new Size(frozenOffset + previousFrozenRect.Width, previousFrozenRect.Height));
                             nonfrozenColumnsWidth += columnMeasurement[col].ActualWidth;
 
                             cell?.Arrange(previousFrozenRect);
