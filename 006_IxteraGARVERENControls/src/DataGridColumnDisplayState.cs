@@ -266,7 +266,10 @@ namespace Ixtera.GARVEREN.Controls
         {
             // Returns a separate object with the same indices. The caller can change the copy
             // without altering the state stored on the element.
-            return new DataGridColumnDisplayState(GetDisplayState(element));
+            DataGridColumnDisplayState displayState = GetDisplayState(element);
+            return displayState == null
+                ? (DataGridColumnDisplayState)OnCoerceDisplayState(element, null)
+                : new DataGridColumnDisplayState(displayState);
         }
 
         internal static void SetDisplayState(DependencyObject element, DataGridColumnDisplayState value)
