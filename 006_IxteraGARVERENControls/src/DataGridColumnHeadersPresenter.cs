@@ -300,6 +300,9 @@ namespace Ixtera.GARVEREN.Controls
             if( ParentDataGrid == null )
                 return; // we don't need to do something when not in datagrid environment
 
+            if( isColumnHeaderDragging )
+                FinishColumnHeaderDrag( true );
+
             if( columnHeaderDragIndicator != null )
             {
                 RemoveVisualChild( columnHeaderDragIndicator );
