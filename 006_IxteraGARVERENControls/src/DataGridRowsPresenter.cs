@@ -309,7 +309,15 @@ namespace Ixtera.GARVEREN.Controls
                 offset = 0;
             }
 
-            horizontalOffset = offset;
+            if (horizontalOffset != offset)
+            {
+                horizontalOffset = offset;
+
+                if (ScrollViewer != null)
+                {
+                    ScrollViewer.InvalidateScrollInfo();
+                }
+            }
         }
 
         private void UpdateHorizontalOffset(double delta)
