@@ -83,8 +83,10 @@ namespace Ixtera.GARVEREN.Controls
             }
             else if (e.Key == Key.Escape)
             {
+                bool wasInEditMode = IsInEditMode;
                 SetCurrentValue(EditableTextBlock.IsInEditModeProperty, false);
-                Text = this.oldText;
+                if (wasInEditMode)
+                    Text = this.oldText;
                 e.Handled = true;
             }
         }
