@@ -50,12 +50,13 @@ namespace Ixtera.GARVEREN.Controls.Extensions
                 {
                     string[] words = run.Text.Split();
 
-                    foreach (string word in words)
+                    for (int i = 0; i < words.Length; i++)
                     {
+                        string word = words[i];
                         double currentLineHeight = lineHeights.Last();
 
                         //append trailing whitespace to all but last word in text block
-                        String whitespace = (word != words.Last()) ? " " : String.Empty;
+                        String whitespace = (i != words.Length - 1) ? " " : String.Empty;
 
                         FormattedText formatttedText = CreateFormattedText(run, word + whitespace);
 
