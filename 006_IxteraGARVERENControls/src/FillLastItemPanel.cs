@@ -72,7 +72,7 @@ namespace Ixtera.GARVEREN.Controls
                             item.Arrange(new Rect(point, new Size(item.DesiredSize.Width, GetLastChildHeight(column, maxHeight))));
                         }
 
-                        x += item.DesiredSize.Width;
+                        x += column.Max(element => element.DesiredSize.Width);
                     }
                 }
             }
