@@ -468,7 +468,11 @@ namespace Ixtera.GARVEREN.Controls
                     if (dependencyPropertyChangedEventArgs.OldValue != null)
                     {
                         var oldCountConverted = " " + dependencyPropertyChangedEventArgs.OldValue;
-                        var filterSelectionText = filterSelectionHeader.ToString().TrimEnd(oldCountConverted.ToCharArray());
+                        var filterSelectionText = filterSelectionHeader.ToString();
+                        if (filterSelectionText.EndsWith(oldCountConverted, StringComparison.Ordinal))
+                        {
+                            filterSelectionText = filterSelectionText.Substring(0, filterSelectionText.Length - oldCountConverted.Length);
+                        }
                         filterControl.FilterSelectionHeader = filterSelectionText + " " + filterSelectionCountDisplay;
                     }
                     else
@@ -536,6 +540,12 @@ namespace Ixtera.GARVEREN.Controls
                 if (newCollection != null)
                 {
                     newCollection.CollectionChanged += filterControl.ItemsSource_CollectionChanged;
+                }
+                else
+                {
+                    filterControl.filterPredicates.Clear();
+                    SetFilterCount(filterControl, 0);
+                    filterControl.ResetAllFilters.RaiseCanExecuteChanged();
                 }
 
                 if (filterControl.Filters != null)
@@ -787,7 +797,10 @@ namespace Ixtera.GARVEREN.Controls
                 }
             }
 
-            ItemsSource.Filter = null;
+            if (ItemsSource != null)
+            {
+                ItemsSource.Filter = null;
+            }
             this.filterPredicates.Clear();
 
             FilterControl.SetFilterCount(this, 0);
@@ -808,7 +821,7 @@ namespace Ixtera.GARVEREN.Controls
                     newItem.FilterReset += OnFilterControlFilterReset;
                     newItem.IsVisibleChanged += this.FilterControlFilterVisibilityChanged;
 
-                    var visibleFilters = Filters.Count(filter => filter.Visibility == Visibility.Visible);
+                    var visibleFilters = Filters.Take(Filters.IndexOf(newItem) + 1).Count(filter => filter.Visibility == Visibility.Visible);
                     if (visibleFilters > MaxVisibleFilters)
                     {
                         newItem.Visibility = Visibility.Collapsed;
