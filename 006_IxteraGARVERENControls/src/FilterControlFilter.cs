@@ -9,6 +9,7 @@ using System.Reflection;
 using System.ComponentModel;
 using System.Linq;
 using System.Text;
+using System.Globalization;
 
 namespace Ixtera.GARVEREN.Controls
 {
@@ -352,6 +353,7 @@ namespace Ixtera.GARVEREN.Controls
                 if (propertyStrings.Any())
                 {
                     var lastPropertyValue = property;
+                    var resolvedInfos = new List<PropertyInfos>();
 
                     foreach (var propertyString in propertyStrings)
                     {
@@ -375,7 +377,7 @@ namespace Ixtera.GARVEREN.Controls
                                     StringSplitOptions.RemoveEmptyEntries);
                                 var baseProperty = this.GetPropertyInfo(indexedProperties[0], lastPropertyValue);
                                 var basePropertyInfos = new PropertyInfos(baseProperty);
-                                this.propertyInfoCache.Add(basePropertyInfos);
+                                resolvedInfos.Add(basePropertyInfos);
                                 lastPropertyValue = ResolvePropertyValue(basePropertyInfos, lastPropertyValue);
                                 indexParameter = indexedProperties[1];
                             }
@@ -385,21 +387,28 @@ namespace Ixtera.GARVEREN.Controls
                             }
 
                             var property2 = this.GetPropertyInfo("Item", lastPropertyValue);
+                            if (property2 != null)
+                            {
+                                var indexParameters = property2.GetIndexParameters();
+                                if (indexParameters.Length == 1 && !indexParameters[0].ParameterType.IsInstanceOfType(indexParameter))
+                                    indexParameter = Convert.ChangeType(indexParameter, indexParameters[0].ParameterType, CultureInfo.InvariantCulture);
+                            }
                             var property2Infos = new PropertyInfos(property2, indexParameter);
                             lastPropertyValue = ResolvePropertyValue(property2Infos, lastPropertyValue);
-                            this.propertyInfoCache.Add(property2Infos);
+                            resolvedInfos.Add(property2Infos);
                         }
                         else
                         {
                             var propertyInfo = this.GetPropertyInfo(propertyString, lastPropertyValue);
                             var propertyInfos = new PropertyInfos(propertyInfo);
                             lastPropertyValue = ResolvePropertyValue(propertyInfos, lastPropertyValue);
-                            this.propertyInfoCache.Add(propertyInfos);
+                            resolvedInfos.Add(propertyInfos);
                         }
 
                         lastPropertyName = propertyString;
                     }
 
+                    this.propertyInfoCache.AddRange(resolvedInfos);
                     return lastPropertyValue;
                 }
             }
