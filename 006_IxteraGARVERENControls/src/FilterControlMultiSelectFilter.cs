@@ -334,11 +334,10 @@ namespace Ixtera.GARVEREN.Controls
       {
         List<object> filterValue = new List<object>();
 
-        // The value is rebuilt from items whose container exists and is selected, in list order.
+        // The value is rebuilt from the selected items, in list order.
         foreach (var item in listBox.Items)
         {
-          ListBoxItem listBoxItem = listBox.ItemContainerGenerator.ContainerFromItem(item) as ListBoxItem;
-          if(listBoxItem?.IsSelected == true)
+          if(listBox.SelectedItems.Contains(item))
           {
             filterValue.Add(item);
           }
@@ -375,7 +374,7 @@ namespace Ixtera.GARVEREN.Controls
         {
           var convertedValue = GetConvertedPropertyValue(objectInList);
 
-          if (convertedValue == item)
+          if (Equals(convertedValue, item))
           {
             found = true;
 
