@@ -229,7 +229,18 @@ namespace Ixtera.GARVEREN.Controls
     private static void OnStageServicePropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
     {
       FlipControl flipControl = d as FlipControl;
-      if (flipControl == null || e.NewValue == null)
+      if (flipControl == null)
+      {
+        return;
+      }
+
+      IStageService oldService = e.OldValue as IStageService;
+      if (oldService != null)
+      {
+        oldService.ModuleIsEnabledChanged -= flipControl.OnModuleIsEnabledChanged;
+      }
+
+      if (e.NewValue == null)
       {
         return;
       }
