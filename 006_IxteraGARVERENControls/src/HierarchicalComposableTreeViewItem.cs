@@ -205,7 +205,7 @@ namespace Ixtera.GARVEREN.Controls
         /// <param name="notifyCollectionChangedEventArgs">The <see cref="NotifyCollectionChangedEventArgs" /> instance containing the event data.</param>
         private void OnSubSectionsChanged(object sender, NotifyCollectionChangedEventArgs notifyCollectionChangedEventArgs)
         {
-            if (notifyCollectionChangedEventArgs?.OldItems != null)
+            if (notifyCollectionChangedEventArgs?.OldItems != null || notifyCollectionChangedEventArgs?.Action == NotifyCollectionChangedAction.Reset)
             {
                 this.ClearSubscriptions();
 
@@ -217,7 +217,7 @@ namespace Ixtera.GARVEREN.Controls
                 }
             }
 
-            if (notifyCollectionChangedEventArgs?.NewItems != null)
+            else if (notifyCollectionChangedEventArgs?.NewItems != null)
             {
                 foreach (var item in notifyCollectionChangedEventArgs.NewItems.Cast<HierarchicalComposableTreeViewItem>())
                 {
