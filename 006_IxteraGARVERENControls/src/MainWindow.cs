@@ -296,7 +296,7 @@ namespace Ixtera.GARVEREN.Controls
                 var imports = GetImports(d);
                 if (imports?.QuickAccessItems != null)
                 {
-                    basevalue = imports.QuickAccessItems;
+                    basevalue = imports.QuickAccessItems.ToList();
                 }
             }
 
