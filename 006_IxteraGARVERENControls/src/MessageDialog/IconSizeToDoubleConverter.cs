@@ -18,7 +18,7 @@ namespace Ixtera.GARVEREN.Controls.MessageDialog
         /// <returns>The size of the Icon.</returns>
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            return 32;
+            return 32d;
         }
 
         /// <summary>
