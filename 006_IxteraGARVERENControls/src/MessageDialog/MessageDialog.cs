@@ -477,7 +477,7 @@ namespace Ixtera.GARVEREN.Controls.MessageDialog
 
         private bool CanShowHelp()
         {
-            return messageDialogArgs != null && messageDialogArgs.ShowHelp != null;
+            return (messageDialogArgs != null && messageDialogArgs.ShowHelp != null) || ShowHelp != null;
         }
 
         private void closeButton_Click(object sender, RoutedEventArgs e)
@@ -670,9 +670,10 @@ namespace Ixtera.GARVEREN.Controls.MessageDialog
 
         private void ShowHelp_Click(object sender, RoutedEventArgs args)
         {
-            if (messageDialogArgs.ShowHelp != null)
+            var showHelp = messageDialogArgs != null && messageDialogArgs.ShowHelp != null ? messageDialogArgs.ShowHelp : ShowHelp;
+            if (showHelp != null)
             {
-                messageDialogArgs.ShowHelp();
+                showHelp();
             }
         }
     }
