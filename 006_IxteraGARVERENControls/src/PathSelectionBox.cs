@@ -243,11 +243,11 @@ namespace Ixtera.GARVEREN.Controls
             }
             else //Else, Use simple binding
             {
-                // Each call creates a new command object, so the class-level binding only matches
+                // Each call creates a new command object, so the instance binding only matches
                 // presses from this instance's button. Those presses route up to this control and
                 // run this instance's OnOpenDialog.
                 RoutedUICommand routedUiCommand = new RoutedUICommand("OpenDialog", "Open Dialog", typeof(PathSelectionBox));
-                CommandManager.RegisterClassCommandBinding(typeof(PathSelectionBox), new CommandBinding(routedUiCommand, OnOpenDialog));
+                CommandBindings.Add(new CommandBinding(routedUiCommand, OnOpenDialog));
                 PART_Button.Command = routedUiCommand;
             }
 
@@ -292,7 +292,7 @@ namespace Ixtera.GARVEREN.Controls
         /// <summary>
         /// Returns null for a null or empty InitialDirectory, and both dialogs then receive that
         /// null. Otherwise every doubled backslash becomes a single one, so C:\\Data\\In becomes
-        /// C:\Data\In.
+        /// C:\Data\In, while a leading UNC pair of backslashes is kept.
         /// </summary>
         private string GetInitialDirectory()
         {
@@ -304,7 +304,12 @@ namespace Ixtera.GARVEREN.Controls
             // WPF handles storing only one slash, but when copying path from Explorer
             // there might be two slashes present. So we fix this in case of UNC paths.
             string initialDirectory = InitialDirectory;
+            bool isUncPath = initialDirectory.StartsWith("\\\\");
             initialDirectory = initialDirectory.Replace("\\\\", "\\");
+            if (isUncPath)
+            {
+                initialDirectory = "\\\\" + initialDirectory.TrimStart('\\');
+            }
 
             return initialDirectory;
         }
@@ -391,6 +396,7 @@ namespace Ixtera.GARVEREN.Controls
             {
                 Text = folderDialog.SelectedPath;
             }
+            folderDialog.Dispose();
             PART_Button.Focus();
         }
     }
