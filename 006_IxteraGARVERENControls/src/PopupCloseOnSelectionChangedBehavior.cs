@@ -66,6 +66,12 @@ namespace Ixtera.GARVEREN.Controls
         private static void OnSelectorPropertyChanged(DependencyObject obj, DependencyPropertyChangedEventArgs e)
         {
             PopupCloseOnSelectionChangedBehavior behavior = obj as PopupCloseOnSelectionChangedBehavior;
+            Selector oldSelector = e.OldValue as Selector;
+            if (behavior != null && oldSelector != null)
+            {
+                oldSelector.SelectionChanged -= behavior.selectorOnSelectionChangedAction;
+            }
+
             if (behavior != null && behavior.Selector != null)
             {
                 behavior.Selector.SelectionChanged -= behavior.selectorOnSelectionChangedAction;
