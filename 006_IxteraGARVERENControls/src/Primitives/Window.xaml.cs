@@ -53,6 +53,7 @@ namespace Ixtera.GARVEREN.Controls.Primitives
             var resizeModePropertyDescriptor =
                 DependencyPropertyDescriptor.FromProperty(System.Windows.Window.ResizeModeProperty, typeof(Window));
             resizeModePropertyDescriptor.AddValueChanged(this, OnResizeModeChanged);
+            this.Closed += (s, e) => resizeModePropertyDescriptor.RemoveValueChanged(this, OnResizeModeChanged);
         }
 
         public override void OnApplyTemplate()
@@ -131,8 +132,7 @@ namespace Ixtera.GARVEREN.Controls.Primitives
         private static void SetChromeButtonVisibility(Window window)
         {
             // Skipped while a drag is under way, so a ResizeMode change during a drag leaves the
-            // buttons as they were. CanResizeWithGrip has no case, so it also leaves them
-            // unchanged.
+            // buttons as they were. CanResizeWithGrip shows both buttons, as CanResize does.
             if (window != null && !window.windowDragMoveBehavior.IsDragging)
             {
                 switch (window.ResizeMode)
@@ -164,6 +164,7 @@ namespace Ixtera.GARVEREN.Controls.Primitives
                         break;
 
                     case ResizeMode.CanResize:
+                    case ResizeMode.CanResizeWithGrip:
                         if (window.maximizeButton != null)
                         {
                             window.maximizeButton.Visibility = Visibility.Visible;
