@@ -356,9 +356,13 @@ namespace Ixtera.GARVEREN.Controls
 
             // Loaded drives the first width adjustment, because the
             // IsWidthDependingOnMenuItemWidth callback does not fire for its default value. The
-            // preview handler swallows double clicks anywhere on the control.
+            // preview handler swallows double clicks on the quick-access button while
+            // PreventMouseDoubleClickFromBubbling is true.
             Loaded += OnLoaded;
-            PreviewMouseLeftButtonDown += OnPreviewMouseLeftButtonDown;
+            if (PreventMouseDoubleClickFromBubbling)
+            {
+                PART_QuickAccessButton.PreviewMouseLeftButtonDown += OnPreviewMouseLeftButtonDown;
+            }
         }
 
         /// <summary>
@@ -393,7 +397,10 @@ namespace Ixtera.GARVEREN.Controls
                     PART_Popup.IsOpen = false;
                 }
                 // Escape closes the popup and hands focus to the toggle button.
-                PART_ToggleButton.Focus();
+                if (PART_ToggleButton != null)
+                {
+                    PART_ToggleButton.Focus();
+                }
             }
             else if (e.Key == Key.Down)
             {
