@@ -39,7 +39,9 @@ namespace Ixtera.GARVEREN.Controls
             nameof(SearchScopeDisplayMemberPath),
             typeof(string),
             typeof(SearchBox),
-            new PropertyMetadata(default(string?)));
+            new PropertyMetadata(
+                default(string?),
+                OnSearchScopeDisplayMemberPathChanged));
 
         public static readonly DependencyProperty SearchScopesProperty = DependencyProperty.Register(
             nameof(SearchScopes),
@@ -333,6 +335,13 @@ namespace Ixtera.GARVEREN.Controls
                     d.SetCurrentValue(SelectedSearchScopeProperty, current);
                 }
             }
+        }
+
+        private static void OnSearchScopeDisplayMemberPathChanged(
+            DependencyObject d,
+            DependencyPropertyChangedEventArgs e)
+        {
+            d.CoerceValue(SearchScopeWatermarkDisplayMemberPathProperty);
         }
 
         private static void OnSearchScopeWatermarkDisplayMemberPathChanged(
