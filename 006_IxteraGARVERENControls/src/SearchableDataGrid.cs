@@ -761,6 +761,11 @@ namespace Ixtera.GARVEREN.Controls
             }
             else
             {
+                if (SearchScopes == null)
+                {
+                    return baseFilter;
+                }
+
                 var combined = this.CombinePredicates<object>(false, SearchScopes.Where(it => !string.IsNullOrEmpty(it.MemberName)).Select(it =>
                     CreateFilter(it.MemberName)).ToArray());
 
