@@ -395,7 +395,7 @@ namespace Ixtera.GARVEREN.Controls
         /// <param name="newValue">The new value for the property</param>
         private void ChangeMaxToActualItemCountInformationVisible(bool newValue)
         {
-            MaxToActualItemCountInformationVisible = newValue;            
+            SetCurrentValue(MaxToActualItemCountInformationVisibleProperty, newValue);
         }
 
         /// <summary>
@@ -488,6 +488,10 @@ namespace Ixtera.GARVEREN.Controls
             if (MaxListItemsCount > 0)
             {
                 MaxSelectionValueReached = MaxListItemsCount <= ItemsCount;
+                if (ItemsCount > 0)
+                {
+                    InvalidateProperty(MaxToActualItemCountInformationVisibleProperty);
+                }
             }
             else
             {
