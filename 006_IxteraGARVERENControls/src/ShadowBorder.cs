@@ -497,6 +497,7 @@ namespace Ixtera.GARVEREN.Controls
             }
 
             border.CreateEdgeBrushes();
+            border.CreateCornerBrushes();
         }
 
         private static void OnOffsetPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
@@ -699,35 +700,35 @@ namespace Ixtera.GARVEREN.Controls
                 case ShadowDirection.TopLeft:
                     thickness = new Thickness(GetValue(ShadowDepth, Left), GetValue(ShadowDepth, Top),
                         GetValue(Offset, Right), GetValue(Offset, Bottom));
-                    extraMargin = DrawShadowOutsideControl ? GetValue(-ShadowDepth, Left) : 0;
-                    thicknessOffsetY = DrawShadowOutsideControl ? GetValue(-ShadowDepth, Top) : 0;
-                    Margin = new Thickness(extraMargin, thicknessOffsetY, GetValue(-Offset, Right),
-                        GetValue(-Offset, Bottom));
+                    extraMargin = DrawShadowOutsideControl ? -GetValue(ShadowDepth, Left) : 0;
+                    thicknessOffsetY = DrawShadowOutsideControl ? -GetValue(ShadowDepth, Top) : 0;
+                    Margin = new Thickness(extraMargin, thicknessOffsetY, -GetValue(Offset, Right),
+                        -GetValue(Offset, Bottom));
                     break;
 
                 case ShadowDirection.TopRight:
                     thickness = new Thickness(GetValue(Offset, Left), GetValue(ShadowDepth, Top),
                         GetValue(ShadowDepth, Right), GetValue(Offset, Bottom));
-                    extraMargin = DrawShadowOutsideControl ? GetValue(-ShadowDepth, Top) : 0;
-                    thicknessOffsetY = DrawShadowOutsideControl ? GetValue(-ShadowDepth, Right) : 0;
-                    Margin = new Thickness(GetValue(-Offset, left), extraMargin, thicknessOffsetY,
-                        GetValue(-Offset, Bottom));
+                    extraMargin = DrawShadowOutsideControl ? -GetValue(ShadowDepth, Top) : 0;
+                    thicknessOffsetY = DrawShadowOutsideControl ? -GetValue(ShadowDepth, Right) : 0;
+                    Margin = new Thickness(-GetValue(Offset, left), extraMargin, thicknessOffsetY,
+                        -GetValue(Offset, Bottom));
                     break;
 
                 case ShadowDirection.BottomRight:
                     thickness = new Thickness(GetValue(Offset, Left), GetValue(Offset, Top),
                         GetValue(ShadowDepth, Right), GetValue(ShadowDepth, Bottom));
-                    extraMargin = DrawShadowOutsideControl ? GetValue(-ShadowDepth, Right) : 0;
-                    thicknessOffsetY = DrawShadowOutsideControl ? GetValue(-ShadowDepth, Bottom) : 0;
-                    Margin = new Thickness(GetValue(-Offset, Left), GetValue(-Offset, Top), extraMargin, thicknessOffsetY);
+                    extraMargin = DrawShadowOutsideControl ? -GetValue(ShadowDepth, Right) : 0;
+                    thicknessOffsetY = DrawShadowOutsideControl ? -GetValue(ShadowDepth, Bottom) : 0;
+                    Margin = new Thickness(-GetValue(Offset, Left), -GetValue(Offset, Top), extraMargin, thicknessOffsetY);
                     break;
 
                 case ShadowDirection.BottomLeft:
                     thickness = new Thickness(GetValue(ShadowDepth, Left), GetValue(Offset, Top),
                         GetValue(Offset, Right), GetValue(ShadowDepth, Bottom));
-                    extraMargin = DrawShadowOutsideControl ? GetValue(-ShadowDepth, Left) : 0;
-                    thicknessOffsetY = DrawShadowOutsideControl ? GetValue(-ShadowDepth, Bottom) : 0;
-                    Margin = new Thickness(extraMargin, GetValue(-Offset, Top), GetValue(-Offset, Right),
+                    extraMargin = DrawShadowOutsideControl ? -GetValue(ShadowDepth, Left) : 0;
+                    thicknessOffsetY = DrawShadowOutsideControl ? -GetValue(ShadowDepth, Bottom) : 0;
+                    Margin = new Thickness(extraMargin, -GetValue(Offset, Top), -GetValue(Offset, Right),
                         thicknessOffsetY);
                     break;
             }
