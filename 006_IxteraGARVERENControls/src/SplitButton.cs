@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.ObjectModel;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
@@ -498,12 +499,13 @@ namespace Ixtera.GARVEREN.Controls
 
             if (dependencyPropertyChangedEventArgs.OldValue == null &&
                 dependencyPropertyChangedEventArgs.NewValue != null &&
-                control?.Items.Count > 0)
+                control?.Items?.Count > 0)
             {
                 throw new InvalidOperationException("Items collection must be empty before using ItemsSource");
             }
 
-            control?.SetCurrentValue(ItemsProperty, dependencyPropertyChangedEventArgs.NewValue);
+            var newValue = dependencyPropertyChangedEventArgs.NewValue;
+            control?.SetCurrentValue(ItemsProperty, newValue as IList ?? (newValue as IEnumerable)?.Cast<object>().ToList());
         }
     }
 }
