@@ -465,7 +465,11 @@ namespace Ixtera.GARVEREN.Controls
           otherB = (DateTime?)d.GetValue(ValueProperty);
         }
 
-        if (IsDropDownRefreshNeeded(e.OldValue, e.NewValue, otherA, otherB))
+        var sameDateAsValue = e.Property == MinimumProperty
+          ? IsOnSameDate(e.NewValue, otherA ?? otherB)
+          : e.Property == MaximumProperty && IsOnSameDate(e.NewValue, otherB ?? otherA);
+
+        if (IsDropDownRefreshNeeded(e.OldValue, e.NewValue, otherA, otherB) || sameDateAsValue)
         {
           picker.RefreshItemsSource();
         }
@@ -668,7 +672,7 @@ namespace Ixtera.GARVEREN.Controls
         if (AllowNull)
         {
           text = null;
-          SetValue(null);
+          Value = null;
         }
         else
         {
@@ -677,11 +681,11 @@ namespace Ixtera.GARVEREN.Controls
           // otherwise set it to 0
           if (Value.HasValue && Minimum.HasValue && Value.Value.Date == Minimum.Value.Date)
           {
-            SetValue(Minimum.Value.TimeOfDay);
+            TimeSpanValue = Minimum.Value.TimeOfDay;
           }
           else
           {
-            SetValue(TimeSpan.Zero);
+            TimeSpanValue = TimeSpan.Zero;
           }
 
         }
