@@ -13,7 +13,7 @@ namespace Ixtera.GARVEREN.Controls.TimerPickerComboBox.Internals
     /// </summary>
     internal class TotalHoursTimeSpanFormatProvider : IFormatProvider, ICustomFormatter
     {
-        private const string TrailingFractionRegexFormat = @"((\\{0})?|'.?')?f*$";
+        private const string TrailingFractionRegexFormat = @"((\\{0}|\\\.)?|'.?')?f*$";
         private static readonly Regex LeadingHoursRegex = new Regex(@"(-?\d+)(.+)", RegexOptions.Compiled);
         private static readonly ConcurrentDictionary<string, Regex> TrailingFractionRegexes = new ConcurrentDictionary<string, Regex>();
 
@@ -122,8 +122,9 @@ namespace Ixtera.GARVEREN.Controls.TimerPickerComboBox.Internals
         internal bool TryParseExact(string input, string format, IFormatProvider formatProvider, out TimeSpan result)
         {
             var hoursImposedByFormat = TimeSpan.Zero;
+            var negativeHours = false;
             TimeSpan timeSpan;
-            if (format.ToUpper().StartsWith("H"))
+            if (format.StartsWith("H"))
             {
                 var match = LeadingHoursRegex.Match(input);
                 if (match.Success)
@@ -133,10 +134,11 @@ namespace Ixtera.GARVEREN.Controls.TimerPickerComboBox.Internals
 
                     input = match.Groups[2].Value;
                     hoursImposedByFormat = TimeSpan.FromHours(hours);
-                    format = format.Replace("HH", string.Empty);
+                    negativeHours = match.Groups[1].Value.StartsWith("-");
+                    format = format.TrimStart('H');
                 }
             }
-            else if (format.ToUpper().Contains("H"))
+            else if (format.Contains("H"))
             {
                 throw new FormatException("Can only parse TimeSpan if 'H' is at the beginning!");
             }
@@ -144,7 +146,7 @@ namespace Ixtera.GARVEREN.Controls.TimerPickerComboBox.Internals
             if (!TimeSpan.TryParseExact(input, format, formatProvider, out timeSpan))
             {
                 var success = false;
-                while (format.EndsWith("ff"))
+                while (!success && format.EndsWith("ff"))
                 {
                     format = format.Remove(format.Length - 1);
                     success = TimeSpan.TryParseExact(input, format, formatProvider, out timeSpan);
@@ -163,7 +165,7 @@ namespace Ixtera.GARVEREN.Controls.TimerPickerComboBox.Internals
                 }
             }
 
-            if (hoursImposedByFormat.TotalHours < 0)
+            if (negativeHours)
             {
                 result = hoursImposedByFormat - timeSpan;
             }
@@ -193,7 +195,7 @@ namespace Ixtera.GARVEREN.Controls.TimerPickerComboBox.Internals
 
         private static Regex GetTrailingFractionRegex(System.Globalization.NumberFormatInfo info)
         {
-            return TrailingFractionRegexes.GetOrAdd(info.NumberDecimalSeparator, s => new Regex(string.Format(TrailingFractionRegexFormat, s), RegexOptions.Compiled | RegexOptions.Singleline));
+            return TrailingFractionRegexes.GetOrAdd(info.NumberDecimalSeparator, s => new Regex(string.Format(TrailingFractionRegexFormat, Regex.Escape(s)), RegexOptions.Compiled | RegexOptions.Singleline));
         }
     }
 }
