@@ -42,7 +42,7 @@ namespace Ixtera.GARVEREN.Controls
 			var convertible = value as IConvertible;
 			if (convertible == null)
 			{
-				throw new System.ArgumentException(string.Format("Cannot convert '{0}'", value.GetType().FullName));
+				throw new System.ArgumentException(string.Format("Cannot convert '{0}'", value == null ? "null" : value.GetType().FullName));
 			}
 			var result = convertible.ToDouble(culture);
 			if (!double.IsNaN(this.MaxValue)
