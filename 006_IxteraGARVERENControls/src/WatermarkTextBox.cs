@@ -120,14 +120,12 @@ namespace Ixtera.GARVEREN.Controls
                 typeof(Style),
                 typeof(WatermarkTextBox),
                 new PropertyMetadata(null));
-            // There is no change callback, so switching this on or off shows in
-            // ResetButtonVisibility only at the next refresh, such as a text, focus, enablement,
-            // read-only, padding or offset change, or Loaded.
+            // Switching this on or off runs the refresh, so ResetButtonVisibility follows at once.
             ShowResetButtonProperty = DependencyProperty.Register(
                 "ShowResetButton",
                 typeof(bool),
                 typeof(WatermarkTextBox),
-                new PropertyMetadata(false));
+                new PropertyMetadata(false, OnDependencyPropertyChanged));
             // Unit needs no callback: its position comes from UnitMargin, which never reads the
             // unit string itself.
             UnitProperty = DependencyProperty.Register(
