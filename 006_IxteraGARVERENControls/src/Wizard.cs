@@ -6,6 +6,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Markup;
 using System.Threading.Tasks;
+using System.Runtime.ExceptionServices;
 using Ixtera.GARVEREN.Commands;
 using Ixtera.GARVEREN.Controls.Resources;
 using Ixtera.SAINT.Wizard;
@@ -623,6 +624,11 @@ namespace Ixtera.GARVEREN.Controls
                     }
                     pendingNextTask = null;
                     UpdateProgressCanExecute();
+                    if (task.Exception != null)
+                    {
+                        var nextError = ExceptionDispatchInfo.Capture(task.Exception.InnerException ?? task.Exception);
+                        Dispatcher.BeginInvoke(new Action(() => nextError.Throw()));
+                    }
                 }, TaskScheduler.FromCurrentSynchronizationContext());
 
                 UpdateProgressCanExecute();
