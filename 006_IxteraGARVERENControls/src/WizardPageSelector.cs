@@ -112,7 +112,11 @@ namespace Ixtera.GARVEREN.Controls
 				AttachToWizardPagesIsVisibleChangedEvent(e.NewItems);
 			}
 
-			SelectFirstPage();
+			if (SelectedItem == null || !Items.Contains(SelectedItem))
+			{
+				SelectFirstPage();
+			}
+			UpdateStepCounter();
 		}
 
 		protected override void OnItemsSourceChanged(IEnumerable oldValue, IEnumerable newValue)
