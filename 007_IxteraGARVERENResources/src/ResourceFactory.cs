@@ -109,6 +109,7 @@ namespace Ixtera.GARVEREN.Resources
             var icon = Properties.Resources.ixtera16;
             if (name == "ixtera32.ico")
             {
+                icon.Dispose();
                 icon = Properties.Resources.ixtera32;
             }
 
@@ -123,6 +124,8 @@ namespace Ixtera.GARVEREN.Resources
 
             // Without this call every icon request would leak one GDI handle.
             DeleteObject(hBitmap);
+            bitmap.Dispose();
+            icon.Dispose();
 
             return imageSource;
         }
