@@ -7,7 +7,7 @@ namespace Ixtera.GARVEREN.Skins.Hid.Converter {
         public object Convert( object value, Type targetType, object parameter, CultureInfo culture ) {
             double result = 0;
 
-            double.TryParse(parameter.ToString(), out result);
+            double.TryParse(System.Convert.ToString(parameter, CultureInfo.InvariantCulture), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out result);
 
             return (double)value + result;
         }
@@ -15,7 +15,7 @@ namespace Ixtera.GARVEREN.Skins.Hid.Converter {
         public object ConvertBack( object value, Type targetType, object parameter, CultureInfo culture ) {
             double result = 0;
 
-            double.TryParse(parameter.ToString(), out result);
+            double.TryParse(System.Convert.ToString(parameter, CultureInfo.InvariantCulture), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out result);
 
             return (double)value - result;
         }
