@@ -67,8 +67,9 @@ namespace Ixtera.GARVEREN.Skins.BRALERIA.Converter
         }
 
         /// <summary>
-        /// Reads either time span text or a plain number taken as hours; for example "1.5" parses
-        /// as a span of days, so hour values must be unambiguous. Anything else gives 0.
+        /// Reads either time span text or a plain number taken as hours; without the TotalHours
+        /// parameter "1.5" parses as a span of days, so hour values must be unambiguous. With
+        /// TotalHours a plain number is always read as hours. Anything else gives 0.
         /// </summary>
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
@@ -79,13 +80,19 @@ namespace Ixtera.GARVEREN.Skins.BRALERIA.Converter
 
             var str = value.ToString();
 
+            double d;
+            if (string.Equals(System.Convert.ToString(parameter), "TotalHours")
+                && double.TryParse(str, NumberStyles.Float | NumberStyles.AllowThousands, culture, out d))
+            {
+                return TimeSpan.FromHours(d).TotalMilliseconds;
+            }
+
             TimeSpan t;
             if (TimeSpan.TryParse(str, culture, out t))
             {
                 return t.TotalMilliseconds;
             }
 
-            double d;
             if (double.TryParse(str, out d))
             {
                 return TimeSpan.FromHours(d).TotalMilliseconds;
