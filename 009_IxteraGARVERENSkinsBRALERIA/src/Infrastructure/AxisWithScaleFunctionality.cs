@@ -61,8 +61,8 @@ namespace Ixtera.GARVEREN.Skins.BRALERIA.Infrastructure
 
             if (this.categoryAxis != null && this.categoryAxis.ItemsSource != null)
             {
-                // An empty items source makes Last throw; First behaves the same in GetFirstValue.
-                return this.categoryAxis.ItemsSource.Cast<object>().Last();
+                // An empty items source yields null; GetFirstValue behaves the same.
+                return this.categoryAxis.ItemsSource.Cast<object>().LastOrDefault();
             }
 
             return null;
@@ -82,7 +82,7 @@ namespace Ixtera.GARVEREN.Skins.BRALERIA.Infrastructure
 
             if (this.categoryAxis != null && this.categoryAxis.ItemsSource != null)
             {
-                return this.categoryAxis.ItemsSource.Cast<object>().First();
+                return this.categoryAxis.ItemsSource.Cast<object>().FirstOrDefault();
             }
 
             return null;
