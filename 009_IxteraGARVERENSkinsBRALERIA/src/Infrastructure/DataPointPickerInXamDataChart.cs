@@ -312,6 +312,11 @@ namespace Ixtera.GARVEREN.Skins.BRALERIA.Infrastructure
         /// </summary>
         private Tuple<Point?, int?, bool> CheckValue(ref int min, ref int max, Point pointRelativeToChart, IAxisWithScaleFunctionality xAxisWrapper, IAxisWithScaleFunctionality yAxisWrapper, IList<ISimpleDataPoint> dataPointList)
         {
+            if (dataPointList.Count == 0)
+            {
+                return new Tuple<Point?, int?, bool>(null, null, false);
+            }
+
             double max_x = dataPointList[max].X;
             double min_x = dataPointList[min].X;
             
@@ -325,11 +330,20 @@ namespace Ixtera.GARVEREN.Skins.BRALERIA.Infrastructure
             int middle = min + ((max - min) / 2);
 
             // Stops once the range has shrunk to two neighbours. For example, min = 4 and max = 5
-            // give middle = 4. The point at middle is returned with the flag false, meaning it is
+            // give middle = 4. Both end points are tested first. If neither is hit, the point at
+            // middle is returned with the flag false, meaning it is
             // the nearest candidate but was not hit by the search rec. Callers that test only
             // Item1 != null treat this as found.
             if (middle == min || middle == max)
             {
+                if (LiesWithinSearchRec(dataPointList[max].Point, pointRelativeToChart, xAxisWrapper, yAxisWrapper))
+                {
+                    return new Tuple<Point?, int?, bool>(dataPointList[max].Point, max, true);
+                }
+                if (LiesWithinSearchRec(dataPointList[min].Point, pointRelativeToChart, xAxisWrapper, yAxisWrapper))
+                {
+                    return new Tuple<Point?, int?, bool>(dataPointList[min].Point, min, true);
+                }
                 return new Tuple<Point?, int?, bool>(dataPointList[middle].Point, middle, false);
             }
 
