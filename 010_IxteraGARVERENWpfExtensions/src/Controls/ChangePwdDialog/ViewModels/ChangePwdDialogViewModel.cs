@@ -1044,6 +1044,9 @@ namespace Ixtera.GARVEREN.WpfExtensions.Controls.ChangePwdDialog.ViewModels
                             return;
                         }
 
+                        this.IsPasswordChangeEnabled = false;
+                        this.CanEnterPwd = false;
+
                         if (this.model.OnOK != null)
                         {
                             this.model.OnOK();
