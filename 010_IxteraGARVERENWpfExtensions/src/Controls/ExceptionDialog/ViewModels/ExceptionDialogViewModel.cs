@@ -157,7 +157,7 @@ namespace Ixtera.GARVEREN.WpfExtensions.Controls.ExceptionDialog.ViewModels
 
             set
             {
-                this.RaisePropertyChanged("Source");
+                this.RaisePropertyChanged("Data");
             }
         }
 
