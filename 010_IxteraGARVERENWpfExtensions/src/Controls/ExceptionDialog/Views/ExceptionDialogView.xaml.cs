@@ -175,7 +175,7 @@ namespace Ixtera.GARVEREN.WpfExtensions.Controls.ExceptionDialog.Views
 
             if (this.Top - offset > 0)
             {
-                if (this.Top + this.startWH + offset > System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Height)
+                if (this.Top + this.startWH + offset > System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Height && this.Top - expandedH300 > 0)
                 {
                     offset = expandedH300;
                 }
