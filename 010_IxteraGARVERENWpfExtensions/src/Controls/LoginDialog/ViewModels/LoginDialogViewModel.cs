@@ -804,8 +804,14 @@ namespace Ixtera.GARVEREN.WpfExtensions.Controls.LoginDialog.ViewModels
             
             encruptPwd = PasswordCryptographer.EncryptStatic(this.Password);
 
-            this.user = securityService.Login(this.UserName.Trim(), encruptPwd);
-            this.serviceFactory.CloseService(securityService);
+            try
+            {
+                this.user = securityService.Login(this.UserName.Trim(), encruptPwd);
+            }
+            finally
+            {
+                this.serviceFactory.CloseService(securityService);
+            }
 
             if (this.user.IsLoginSuccessful && encruptPwd != null)
             {
