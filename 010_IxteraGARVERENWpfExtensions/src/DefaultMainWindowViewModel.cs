@@ -80,13 +80,15 @@ namespace Ixtera.GARVEREN.WpfExtensions
                         try
                         {
                             hBitmap = bitmap.GetHbitmap();
-                            return Imaging.CreateBitmapSourceFromHIcon(hBitmap,
+                            return Imaging.CreateBitmapSourceFromHBitmap(hBitmap, IntPtr.Zero,
                                 System.Windows.Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
                         }
                         finally
                         {
                             if (hBitmap != IntPtr.Zero)
                                 DeleteObject(hBitmap);
+                            bitmap.Dispose();
+                            icon.Dispose();
                         }
                     }
                 }
