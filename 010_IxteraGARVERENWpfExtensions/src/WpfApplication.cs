@@ -219,6 +219,8 @@ namespace Ixtera.GARVEREN.WpfExtensions
 
         protected override void OnExit(ExitEventArgs e)
         {
+            base.OnExit(e);
+
             if (this.serviceFactory == null)
                 return; // We are shutting down already...
 
@@ -310,6 +312,8 @@ namespace Ixtera.GARVEREN.WpfExtensions
                 this.CloseProgressNotification();
                 Environment.Exit(0);
             }
+
+            base.OnStartup(e);
         }
 
         protected virtual void RegisterSystemEventHandler()
@@ -443,7 +447,11 @@ namespace Ixtera.GARVEREN.WpfExtensions
                 if (result != null)
                     return result;
 
-                result = this.FindProgressNotificationControl(child as DependencyObject);
+                var childObject = child as DependencyObject;
+                if (childObject == null)
+                    continue;
+
+                result = this.FindProgressNotificationControl(childObject);
 
                 if (result != null)
                     return result;
