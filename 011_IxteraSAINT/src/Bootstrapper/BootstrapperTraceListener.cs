@@ -174,7 +174,7 @@ namespace Ixtera.SAINT.Bootstrapper
 
         BootstrapperApplication IBootstrapperTraceListener.Bootstrapper
         {
-            get => reference.Target as BootstrapperApplication;
+            get => reference?.Target as BootstrapperApplication;
             set => reference = new WeakReference(value);
         }
 
@@ -211,8 +211,12 @@ namespace Ixtera.SAINT.Bootstrapper
 
         private void Write(TraceEventType type, string message)
         {
-            var bootstrapperApplication = (reference ?? (reference = new WeakReference(BootstrapperReference.Current))).Target
+            var bootstrapperApplication = (reference != null ? reference.Target : BootstrapperReference.Current)
                 as BootstrapperApplication;
+            if (reference == null && bootstrapperApplication != null)
+            {
+                reference = new WeakReference(bootstrapperApplication);
+            }
 
             if (bootstrapperApplication == null)
             {
