@@ -80,7 +80,7 @@ namespace Ixtera.SAINT.Bootstrapper.Legacy
 
             var builder = new System.Data.SqlClient.SqlConnectionStringBuilder
             {
-                DataSource = server + "\\" + SqlInstance,
+                DataSource = string.IsNullOrEmpty(SqlInstance) ? server : server + "\\" + SqlInstance,
                 Pooling = true,
                 MultipleActiveResultSets = true
             };
