@@ -189,7 +189,7 @@ namespace Ixtera.SAINT.Bootstrapper.Ui.Builders
                 ? prerequisites[installType]
                 : new List<Func<IBootstrapper, ValidationResult>> { x => ValidationResult.Success };
 
-            var viewModel = new ViewModels.UninstallUpgradeWelcomePageViewModel(wizard, bootstrapper, upgradeWelcomeText, "Upgrade",
+            var viewModel = new ViewModels.UninstallUpgradeWelcomePageViewModel(wizard, bootstrapper, upgradeWelcomeText ?? welcomeText, "Upgrade",
                 preRequisitItem, isRebootRequired, true);
 
             var welcomePage = new UninstallUpgradeWelcomePage()
