@@ -74,6 +74,10 @@ namespace Ixtera.SAINT.Bootstrapper.Ui.ViewModels.Finish
             {
                 Bootstrapper.Engine.Log(Microsoft.Tools.WindowsInstallerXml.Bootstrapper.LogLevel.Error, string.Format("No default program found to execute '{0}'\r\n{1}.", fullPath, exp));
             }
+            finally
+            {
+                psi.Dispose();
+            }
         }
     }
 }
