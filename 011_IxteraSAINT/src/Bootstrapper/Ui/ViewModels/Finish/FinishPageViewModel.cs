@@ -130,6 +130,10 @@ namespace Ixtera.SAINT.Bootstrapper.Ui.ViewModels.Finish
             {
                 LogFiles = Directory.GetFiles(logFileFolder, logFileWildcardName + "*.log").Select(it => new LogFile(it)).ToList();
             }
+            else
+            {
+                LogFiles = new List<LogFile>();
+            }
             foreach (string customLogFile in customLogFiles)
             {
                 string fullCustomLogFile = Bootstrapper.Engine.FormatString(customLogFile);
@@ -252,9 +256,10 @@ namespace Ixtera.SAINT.Bootstrapper.Ui.ViewModels.Finish
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
-                // ignored
+                Bootstrapper.Engine.Log(LogLevel.Error, $"Could not save the log files: {ex.Message}");
+                System.Windows.MessageBox.Show(ex.Message);
             }
         }
 
