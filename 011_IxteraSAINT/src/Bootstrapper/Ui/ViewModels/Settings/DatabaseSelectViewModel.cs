@@ -361,7 +361,8 @@ namespace Ixtera.SAINT.Bootstrapper.Ui.ViewModels.Settings
 
             public override int GetHashCode()
             {
-                return ((ServerName?.ToUpperInvariant().GetHashCode() ?? 0)*397) ^ ((InstanceName?.ToUpperInvariant().GetHashCode() ?? 0));
+                var instance = DefaultInstanceName.Equals(InstanceName, StringComparison.OrdinalIgnoreCase) ? string.Empty : (InstanceName ?? string.Empty);
+                return ((ServerName?.ToUpperInvariant().GetHashCode() ?? 0)*397) ^ instance.ToUpperInvariant().GetHashCode();
             }
 
             public override string ToString()
@@ -521,7 +522,7 @@ namespace Ixtera.SAINT.Bootstrapper.Ui.ViewModels.Settings
         private IEnumerable<ExistingServer> LoadSqlServersViaUdp()
         {
             return SqlDataSourceEnumerator.Instance.GetDataSources().Rows.Cast<DataRow>().Select(it => new ExistingServer(it["ServerName"] as string, it["InstanceName"] as string, it["Version"] as string))
-                .Where(it => !string.IsNullOrEmpty(it.ServerName) && !string.IsNullOrEmpty(it.InstanceName)).ToList();
+                .Where(it => !string.IsNullOrEmpty(it.ServerName)).ToList();
         }
 
         private IEnumerable<ExistingServer> LoadSqlServersViaWmi()
@@ -557,9 +558,20 @@ namespace Ixtera.SAINT.Bootstrapper.Ui.ViewModels.Settings
             //  Ordering of async calls to ensure WMI results are shown before UDP
             var wmiResultTask = Task.Factory.StartNew(LoadSqlServersViaWmi);
             var udpResultTask = Task.Factory.StartNew(LoadSqlServersViaUdp);
-            Task.WaitAll(wmiResultTask, udpResultTask);
-            OrderedInsert(wmiResultTask.Result);
-            OrderedInsert(udpResultTask.Result);
+            InsertProbeResult(wmiResultTask, "WMI");
+            InsertProbeResult(udpResultTask, "network");
+        }
+
+        private void InsertProbeResult(Task<IEnumerable<ExistingServer>> task, string source)
+        {
+            try
+            {
+                OrderedInsert(task.Result);
+            }
+            catch (AggregateException ex)
+            {
+                Bootstrapper.Engine.Log(LogLevel.Error, $"SQL Server search via {source} failed\r\n{ex}");
+            }
         }
 
         private void SetDatabaseSelection()
