@@ -106,7 +106,10 @@ namespace Ixtera.SAINT.Bootstrapper.Ui.ViewModels.Settings {
         object IAdditionalViewProvider.ViewModel => this.launchType == LaunchType.Install ? (object)this : null;
 
         private void ExecuteInstallCommand() {
-            foreach (var stvm in this.settingsTabViewModels[this.installType].Where(it => it.IsVisible)) {
+            var tabs = this.settingsTabViewModels.ContainsKey(this.installType)
+                ? this.settingsTabViewModels[this.installType]
+                : this.settingsTabViewModels[InstallType.Client];
+            foreach (var stvm in tabs.Where(it => it.IsVisible)) {
                 if (!stvm.Save()) {
                     return;
                 }
