@@ -119,8 +119,10 @@ namespace Ixtera.SAINT.Bootstrapper.Ui.ViewModels
         private void ExecuteEulaCommand()
         {
             string eulaPath = Path.Combine(Path.GetDirectoryName(GetType().Assembly.Location), eula);
-            var process = new Process {StartInfo = {FileName = eulaPath}};
-            process.Start();
+            using (var process = new Process {StartInfo = {FileName = eulaPath}})
+            {
+                process.Start();
+            }
         }
 
         private void ExecuteRestartCommand()
