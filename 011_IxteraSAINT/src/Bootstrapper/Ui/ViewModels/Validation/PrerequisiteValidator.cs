@@ -180,7 +180,11 @@ namespace Ixtera.SAINT.Bootstrapper.Ui.ViewModels.Validation
     {
       var tcs = new TaskCompletionSource<object>();
       if (milliseconds > 0)
-        new Timer(_ => tcs.SetResult(null)).Change(milliseconds, Timeout.Infinite);
+      {
+        Timer timer = null;
+        timer = new Timer(_ => { timer.Dispose(); tcs.SetResult(null); });
+        timer.Change(milliseconds, Timeout.Infinite);
+      }
       else
         tcs.SetResult(null);
       return tcs.Task;
@@ -257,8 +261,11 @@ namespace Ixtera.SAINT.Bootstrapper.Ui.ViewModels.Validation
           var index = i;
           tasks[i].ContinueWith(t =>
           {
-            completed[index] = true;
-            frame.Continue = completed.Any(it => it == false);
+            lock (completed)
+            {
+              completed[index] = true;
+              frame.Continue = completed.Any(it => it == false);
+            }
             
           });
         }
