@@ -182,9 +182,10 @@ namespace Ixtera.SAINT.Bootstrapper.Ui.ViewModels.Welcome
           FileName = Path.Combine (Path.GetDirectoryName (this.GetType ().Assembly.Location), this.eula)
         };
 
-      Process process = new Process { StartInfo = startInfo };
-
-      process.Start ();
+      using ( Process process = new Process { StartInfo = startInfo } )
+      {
+        process.Start ();
+      }
     }
 
     /// <summary>
