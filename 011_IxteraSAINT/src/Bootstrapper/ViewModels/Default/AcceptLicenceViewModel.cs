@@ -134,7 +134,10 @@ namespace Ixtera.SAINT.Bootstrapper.ViewModels.Default
                         var textRange = new TextRange(flowDocument.ContentStart, flowDocument.ContentEnd);
                         // The stream is loaded as RTF into a detached FlowDocument. Reading Text
                         // afterwards drops all formatting.
-                        textRange.Load(new StreamReader(fullFileName).BaseStream, DataFormats.Rtf);
+                        using (var reader = new StreamReader(fullFileName))
+                        {
+                            textRange.Load(reader.BaseStream, DataFormats.Rtf);
+                        }
 
                         this.Licence = textRange.Text;
                     }
