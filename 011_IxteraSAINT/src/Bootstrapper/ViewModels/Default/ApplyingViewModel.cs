@@ -346,11 +346,14 @@ namespace Ixtera.SAINT.Bootstrapper.ViewModels.Default
                 this.Failed = true;
             }
 
-            // Caching counts as done, so from here on the shown progress is at least 50. For
-            // example, execute 0 gives (100 + 0) / 2 = 50.
-            this._cacheProgress = 100;
-            // An empty id resets the message to the plain "Processing..." text.
-            this.UpdateProgress(string.Empty);
+            lock (this)
+            {
+                // Caching counts as done, so from here on the shown progress is at least 50. For
+                // example, execute 0 gives (100 + 0) / 2 = 50.
+                this._cacheProgress = 100;
+                // Only the progress is refreshed; the message keeps naming the executing package.
+                this.Progress = (this._cacheProgress + this._executeProgress) / 2;
+            }
         }
 
         private void OnError(object sender, ErrorEventArgs e)
