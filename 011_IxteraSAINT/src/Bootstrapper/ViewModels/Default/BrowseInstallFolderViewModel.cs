@@ -76,8 +76,8 @@ namespace Ixtera.SAINT.Bootstrapper.ViewModels.Default
             this.InstallFolder = this.bootstrapperApplication.Engine.FormatString(installFolderValue);
 
             // The first command is Next because of the yield order in InitializeMaskCommands;
-            // reordering those commands would hide a different button.
-            this.MaskCommands.First().IsControlVisible = false;
+            // reordering those commands would affect a different button.
+            this.MaskCommands.First().IsControlVisible = true;
         }
 
         /// <summary>
