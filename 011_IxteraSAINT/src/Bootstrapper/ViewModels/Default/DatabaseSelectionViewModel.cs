@@ -1072,7 +1072,15 @@ namespace Ixtera.SAINT.Bootstrapper.ViewModels.Default
       IsLoadingServers = true;
       var wmiTask = Task.Factory.StartNew(LoadSqlServersViaWmi);
       var udpTask = Task.Factory.StartNew(LoadSqlServersViaUdp);
-      Task.WaitAll(wmiTask, udpTask);
+      try
+      {
+        Task.WaitAll(wmiTask, udpTask);
+      }
+      catch (AggregateException)
+      {
+        // A failed discovery method leaves only the servers found by the other one.
+      }
+
       IsLoadingServers = false;
     }
 
