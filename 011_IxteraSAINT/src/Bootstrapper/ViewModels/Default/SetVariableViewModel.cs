@@ -69,6 +69,12 @@ namespace Ixtera.SAINT.Bootstrapper.ViewModels.Default
         /// </summary>
         public override void OnDialogMaskActivated()
         {
+            if (!this.bootstrapperApplication.Engine.StringVariables.Contains(this.VariableName))
+            {
+                this.VariableValue = string.Empty;
+                return;
+            }
+
             var configuredValue = this.bootstrapperApplication.Engine.StringVariables[this.VariableName];
             // Expands variable references in the stored value so the user edits the concrete text,
             // for example a path instead of a bracketed reference.
