@@ -33,11 +33,13 @@ namespace Ixtera.SAINT.Bootstrapper.Views.Default
         private void BrowseButtonClicked(object sender, RoutedEventArgs e)
         {
             BrowseInstallFolderViewModel viewModel = (BrowseInstallFolderViewModel)this.DataContext;
-            var dialog = new FolderBrowserDialog();
-            dialog.SelectedPath = viewModel.InstallFolder;
-            if (dialog.ShowDialog() == DialogResult.OK)
+            using (var dialog = new FolderBrowserDialog())
             {
-                viewModel.InstallFolder = dialog.SelectedPath;
+                dialog.SelectedPath = viewModel.InstallFolder;
+                if (dialog.ShowDialog() == DialogResult.OK)
+                {
+                    viewModel.InstallFolder = dialog.SelectedPath;
+                }
             }
         }
 
