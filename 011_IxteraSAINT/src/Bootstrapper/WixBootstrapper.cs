@@ -605,7 +605,7 @@ namespace Ixtera.SAINT.Bootstrapper
 
 		private IEnumerable<string> GetAssembliesFromConfig(string configFile)
 		{
-			var fileContents = File.OpenText(configFile).ReadToEnd();
+			var fileContents = File.ReadAllText(configFile);
 			var r = new Regex(@"public\s+static\s+(?:IEnumerable|IList|List)<String>\s+GetReferencedAssemblies\(\)\s*\{((?:[^{}]|(?<counter>\{)|(?<-counter>\}))+(?(counter)(?!)))\}", RegexOptions.IgnoreCase);
 			var m = r.Match(fileContents);
 			if (m.Success && m.Groups.Count > 0)
