@@ -100,6 +100,7 @@ namespace Ixtera.SAINT.BorderlessWindow
         protected override void OnClosed(EventArgs e)
         {
             borderlessWindowBehavior.Detach();
+            DependencyPropertyDescriptor.FromProperty(Window.ResizeModeProperty, typeof(Window)).RemoveValueChanged(this, OnResizeModeChanged);
             base.OnClosed(e);
         }
 
@@ -118,8 +119,7 @@ namespace Ixtera.SAINT.BorderlessWindow
             // this check, both buttons would be hidden for the length of every drag.
             if (window != null && !window.windowDragMoveBehavior.IsDragging)
             {
-                // CanResizeWithGrip matches no case, so the buttons keep whatever visibility they
-                // had. For example, they stay hidden after an earlier switch to NoResize.
+                // CanResizeWithGrip shows both buttons, as CanResize does.
                 switch (window.ResizeMode)
                 {
                     case ResizeMode.NoResize:
@@ -135,6 +135,7 @@ namespace Ixtera.SAINT.BorderlessWindow
                         break;
 
                     case ResizeMode.CanResize:
+                    case ResizeMode.CanResizeWithGrip:
                         if (window.maximizeButton != null) window.maximizeButton.Visibility = Visibility.Visible;
                         if (window.minimizeButton != null) window.minimizeButton.Visibility = Visibility.Visible;
                         break;
