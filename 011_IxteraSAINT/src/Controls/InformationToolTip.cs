@@ -158,10 +158,13 @@ namespace Ixtera.SAINT.Controls
 
             if (PopupLocation == Controls.PopupLocation.XMouseYCenterTarget)
             {
+                pTarget.MouseMove -= OnPlacementTargetMouseMove;
                 pTarget.MouseMove += OnPlacementTargetMouseMove;
             }
             else if (PopupLocation == Controls.PopupLocation.FollowMouseAndStayOpen || PopupLocation == Controls.PopupLocation.FollowMouseAndStayOpenNoPin)
             {
+                pTarget.MouseMove -= MouseMoveOnFollowMouse;
+                pTarget.MouseEnter -= pTarget_MouseEnter;
                 pTarget.MouseMove += MouseMoveOnFollowMouse;
                 pTarget.MouseEnter += pTarget_MouseEnter;
                 PlacementTarget.SetValue(ToolTipService.ShowDurationProperty, int.MaxValue);
