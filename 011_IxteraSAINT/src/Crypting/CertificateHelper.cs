@@ -157,10 +157,18 @@ namespace Ixtera.SAINT.Crypting
 
             // Will be set to point to a crypt message of some sort, used for b64 and certs.
 
-            if (!WinCrypt.CryptQueryObject(1, Marshal.StringToHGlobalUni(filename), 1792, 14, 0, out msgAndCertEncodingType, out contentFormatType, out formatType,
-                 ref certStore, ref p7msg, ref context))
+            IntPtr fileNamePtr = Marshal.StringToHGlobalUni(filename);
+            try
             {
-                throw new Win32Exception(Marshal.GetLastWin32Error());
+                if (!WinCrypt.CryptQueryObject(1, fileNamePtr, 1792, 14, 0, out msgAndCertEncodingType, out contentFormatType, out formatType,
+                     ref certStore, ref p7msg, ref context))
+                {
+                    throw new Win32Exception(Marshal.GetLastWin32Error());
+                }
+            }
+            finally
+            {
+                Marshal.FreeHGlobal(fileNamePtr);
             }
 
             int signerInfoSize = 0;
