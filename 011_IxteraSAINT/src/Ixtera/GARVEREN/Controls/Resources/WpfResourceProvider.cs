@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Globalization;
 using System.Linq;
+using System.Windows;
 
 #endregion
 
@@ -26,8 +27,14 @@ namespace Ixtera.GARVEREN.Controls.Resources
             }
 
             var memberInfo = typeof(TResourceKey).GetMember(resourceKey.ToString(CultureInfo.InvariantCulture)).FirstOrDefault();
+            var description = memberInfo == null ? null : memberInfo.GetCustomAttributes(typeof(DescriptionAttribute), false).FirstOrDefault() as DescriptionAttribute;
 
-            if (memberInfo != null && memberInfo.GetCustomAttributes(typeof(DescriptionAttribute), false).FirstOrDefault() != null && resource != null) 
+            if (description != null)
+            {
+                resource = Application.Current?.TryFindResource(description.Description) as TResource;
+            }
+
+            if (description != null && resource != null) 
             {
                 Styles.Add(resourceKey, resource);
             }
