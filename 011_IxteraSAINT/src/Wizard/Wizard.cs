@@ -59,6 +59,10 @@ namespace Ixtera.SAINT.Wizard
         private Task<bool> pendingCancelTask;
         private Action pendingNextAction;
         private Task<bool> pendingNextTask;
+        private NotifyCollectionChangedEventHandler pagesCollectionChangedHandler;
+        private CanExecuteChangedEventHandler nextCanExecuteChangedHandler;
+        private CanExecuteChangedEventHandler backCanExecuteChangedHandler;
+        private CanExecuteChangedEventHandler cancelCanExecuteChangedHandler;
 
         #endregion
 
@@ -71,6 +75,10 @@ namespace Ixtera.SAINT.Wizard
 
         public Wizard()
         {
+            pagesCollectionChangedHandler = OnWizardPageCollectionCollectionChanged2(this);
+            nextCanExecuteChangedHandler = RaiseWizardPageNextCommandCanExecuteChanged(this);
+            backCanExecuteChangedHandler = RaiseWizardPageBackCommandCanExecuteChanged(this);
+            cancelCanExecuteChangedHandler = RaiseWizardPageCancelCommandCanExecuteChanged(this);
             Pages = new ObservableCollection<WizardPage>();
             CurrentPage = null;
             AttachToWizardNavigationHandler(DataContext as IWizardNavigation);
@@ -343,13 +351,13 @@ namespace Ixtera.SAINT.Wizard
                 var oldWizardPages = dependencyPropertyChangedEventArgs.OldValue as ObservableCollection<WizardPage>;
                 if (oldWizardPages != null)
                 {
-                    oldWizardPages.CollectionChanged -= OnWizardPageCollectionCollectionChanged2(wizard);
+                    oldWizardPages.CollectionChanged -= wizard.pagesCollectionChangedHandler;
                     wizard.DetachFromWizardPagesCanExectueChangedEvents(oldWizardPages);
                 }
 
                 if (newWizardPages != null)
                 {
-                    newWizardPages.CollectionChanged += OnWizardPageCollectionCollectionChanged2(wizard);
+                    newWizardPages.CollectionChanged += wizard.pagesCollectionChangedHandler;
                     wizard.AttachToWizardPagesCanExectueChangedEvents(newWizardPages);
                 }
             }
@@ -407,9 +415,9 @@ namespace Ixtera.SAINT.Wizard
         {
             foreach (WizardPage wp in wizardPages)
             {
-                wp.CanExecuteNextCommandChanged += RaiseWizardPageNextCommandCanExecuteChanged(this);
-                wp.CanExecuteBackCommandChanged += RaiseWizardPageBackCommandCanExecuteChanged(this);
-                wp.CanExecuteCancelCommandChanged += RaiseWizardPageCancelCommandCanExecuteChanged(this);
+                wp.CanExecuteNextCommandChanged += nextCanExecuteChangedHandler;
+                wp.CanExecuteBackCommandChanged += backCanExecuteChangedHandler;
+                wp.CanExecuteCancelCommandChanged += cancelCanExecuteChangedHandler;
             }
         }
 
@@ -459,9 +467,9 @@ namespace Ixtera.SAINT.Wizard
         {
             foreach (WizardPage wp in wizardPages)
             {
-                wp.CanExecuteNextCommandChanged -= RaiseWizardPageNextCommandCanExecuteChanged(this);
-                wp.CanExecuteBackCommandChanged -= RaiseWizardPageBackCommandCanExecuteChanged(this);
-                wp.CanExecuteCancelCommandChanged -= RaiseWizardPageCancelCommandCanExecuteChanged(this);
+                wp.CanExecuteNextCommandChanged -= nextCanExecuteChangedHandler;
+                wp.CanExecuteBackCommandChanged -= backCanExecuteChangedHandler;
+                wp.CanExecuteCancelCommandChanged -= cancelCanExecuteChangedHandler;
             }
         }
 
