@@ -68,7 +68,7 @@ namespace DllWrapper
       {
         // The path is relative, so the settings file is looked up in the current working
         // directory; if it is missing or unreadable, logging stays off.
-        StreamReader a = new StreamReader(IniFileName);
+        using (StreamReader a = new StreamReader(IniFileName))
         while ((s = a.ReadLine()) != null)
         {
           // Any other section header ends the scal_net section, so PROTOCOL=ON counts only between
