@@ -76,6 +76,8 @@ namespace MyComportTimer
             isInAction = true;
             // Stopped while working so that a slow WMI query cannot let ticks overlap.
             timerComPort.Enabled = false;
+            try
+            {
             string[] portNames = SerialPort.GetPortNames();
 
             portNames = sortStrings(3, portNames);
@@ -110,10 +112,13 @@ namespace MyComportTimer
                 Logging.LogFile.WriteLine("End of setupComPorts");
                 firstCall = false;
             }
-
+            }
+            finally
+            {
             timerComPort.Interval = 2000;
             timerComPort.Enabled = true;
             isInAction = false;
+            }
         }
 
         private bool isSubsetOfOldPorts(string[] portNames)
@@ -273,7 +278,7 @@ namespace MyComportTimer
             Int16 ind = 0;
             for (Int16 cnt = 0; cnt < portNames.Length; cnt++)
             {
-                Int16 num = 255;
+                Int16 num = Int16.MaxValue;
 
                 ind = 0;
                 Int16 count = 0;
@@ -289,7 +294,7 @@ namespace MyComportTimer
                     ind++;
                 }
                 tmp[cur++] = portNames[count];
-                portNames[count] = "COM255";
+                portNames[count] = "COM" + Int16.MaxValue;
             }
             return tmp;
         }
