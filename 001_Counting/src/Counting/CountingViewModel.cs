@@ -445,7 +445,7 @@ namespace Counting
                 // example, a saved "COM3 - USB Serial Port" selects that entry. Saved values of
                 // three characters or fewer are ignored, and an empty port list leaves the
                 // selection empty.
-                if (_comport != null && _comport.Length > 3 && portName.StartsWith(_comport)) _newPort = portName;
+                if (_comport != null && _comport.Length > 3 && (portName == _comport || portName.StartsWith(_comport + " "))) _newPort = portName;
             }
             Logging.LogFile.WriteLine("_newPort: " + _newPort);
 
