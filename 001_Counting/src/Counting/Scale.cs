@@ -101,6 +101,7 @@ namespace Counting
         /// </summary>
         public scaleError close()
         {
+            _mutex.Wait();
             try
             {
                 if (scaleHnd != 0)
@@ -112,8 +113,12 @@ namespace Counting
             {
                 Console.WriteLine("exception while closing the scale: {0}", ex);
             }
-            scaleHnd = 0;
-            comPortAct = "";
+            finally
+            {
+                scaleHnd = 0;
+                comPortAct = "";
+                _mutex.Release();
+            }
             return scaleError.SUCCESS;
         }
 
@@ -533,12 +538,16 @@ namespace Counting
                 return scaleError.ERROR_NOT_OPENED;
             }
             int err = -1;
-            await _mutex.WaitAsync();
+            await _mutex.WaitAsync().ConfigureAwait(false);
 
             try
             {
+                if (scaleHnd == 0)
+                {
+                    return scaleError.ERROR_NOT_OPENED;
+                }
                 Task<int> scaleTask = Task<int>.Factory.StartNew(() => Scal_cli.ScaleCommand(scaleHnd, command, response));
-                await scaleTask;
+                await scaleTask.ConfigureAwait(false);
                 err = scaleTask.Result;
                 Console.WriteLine("Command: " + command + " returned: " + response.ToString());
             }
