@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Linq;
 using System.Net;
+using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
@@ -208,6 +209,7 @@ namespace Ixtera.GARVEREN.Wcf
             throw new ArgumentException(string.Format("Could not find binding '{0}'", bindingName));
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         internal static void GetClientEndpoints()
         {
             if (ChannelEndpoints == null)
