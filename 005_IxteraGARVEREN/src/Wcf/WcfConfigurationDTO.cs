@@ -137,7 +137,7 @@ namespace Ixtera.GARVEREN.Wcf
         [Description("The Binding. (NetTcpBinding|WSHttpBinding|BasicHttpBinding).")]
         [System.Configuration.ConfigurationProperty(BindingPropertyName, IsRequired = false, IsKey = false,
             IsDefaultCollection = false, DefaultValue = "WSHttpBinding")]
-        [RegexStringValidator("(?i-msnx:NetTcpBinding|WSHttpBinding|BasicHttpBinding)")]
+        [RegexStringValidator("^(?i-msnx:NetTcpBinding|WSHttpBinding|BasicHttpBinding)$")]
         public string Binding
         {
             get { return (string)base[BindingPropertyName]; }
