@@ -122,6 +122,7 @@ namespace Ixtera.GARVEREN.WCF
                 // The factory is not kept. The returned channel is the only handle, and it is the
                 // object later passed to CloseService.
                 result = channelFactory.CreateChannel();
+                ((ICommunicationObject)result).Closed += (sender, args) => channelFactory.Abort();
             }
             return result;
         }
