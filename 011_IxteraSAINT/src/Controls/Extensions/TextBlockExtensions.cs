@@ -37,13 +37,14 @@ namespace Ixtera.SAINT.Controls.Extensions
                 {
                     var words = run.Text.Split();
 
-                    foreach (var word in words)
+                    for (var i = 0; i < words.Length; i++)
                     {
+                        var word = words[i];
                         const double epsilon = 0.001;
                         var lineHeight = lineHeights.Last();
                         FormattedText testFormattedText = null;
 
-                        if (word != words.Last())
+                        if (i != words.Length - 1)
                         {
                             testFormattedText = CreateFormattedText(run, word + " ");
                         }
