@@ -139,16 +139,7 @@ namespace Ixtera.GARVEREN.Controls
         // Attempt to avoid infinite loop by unsubscribing to selection changed event while deselecting list box items.
         PART_FilterSelectionBox.SelectionChanged -= PART_FilterSelectionBoxSelectionChanged;
 
-        // Only items whose containers exist are touched. ContainerFromItem returns null for items
-        // not yet generated.
-        foreach (object item in PART_FilterSelectionBox.Items)
-        {
-          ListBoxItem listBoxItem = PART_FilterSelectionBox.ItemContainerGenerator.ContainerFromItem(item) as ListBoxItem;
-          if (listBoxItem != null && listBoxItem.IsSelected)
-          {
-            listBoxItem.IsSelected = false;
-          }
-        }
+        PART_FilterSelectionBox.SelectedItems.Clear();
 
         PART_FilterSelectionBox.SelectionChanged += PART_FilterSelectionBoxSelectionChanged;
       }
