@@ -13,7 +13,7 @@ namespace Ixtera.GARVEREN.Skins.BRALERIA.Converter
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
             var dbl = 0.0;
-            double.TryParse(parameter.ToString(), out dbl);
+            double.TryParse(System.Convert.ToString(parameter, CultureInfo.InvariantCulture), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out dbl);
 
             return (double)value + dbl;
         }
@@ -21,7 +21,7 @@ namespace Ixtera.GARVEREN.Skins.BRALERIA.Converter
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
             var dbl = 0.0;
-            double.TryParse(parameter.ToString(), out dbl);
+            double.TryParse(System.Convert.ToString(parameter, CultureInfo.InvariantCulture), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out dbl);
 
             return (double)value - dbl;
         }
