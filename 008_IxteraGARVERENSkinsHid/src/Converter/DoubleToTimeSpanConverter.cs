@@ -45,6 +45,11 @@ namespace Ixtera.GARVEREN.Skins.Hid.Converter {
             if ( value != null ) {
                 var input = value.ToString();
 
+                if ( string.Equals( System.Convert.ToString( parameter ), "TotalHours" )
+                    && double.TryParse( input, NumberStyles.Float | NumberStyles.AllowThousands, culture, out var hours ) ) {
+                    return TimeSpan.FromHours( hours ).TotalMilliseconds;
+                }
+
                 if( TimeSpan.TryParse(input, culture, out var timeSpanValue ) ) {
                     return timeSpanValue.TotalMilliseconds;
                 }
