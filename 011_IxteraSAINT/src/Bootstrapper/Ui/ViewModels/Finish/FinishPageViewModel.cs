@@ -279,7 +279,7 @@ namespace Ixtera.SAINT.Bootstrapper.Ui.ViewModels.Finish
 
             public void Execute(object parameter)
             {
-                Process.Start(Path);
+                Process.Start(Path)?.Dispose();
             }
 
 
