@@ -128,7 +128,10 @@ namespace Ixtera.SAINT.Bootstrapper.Ui.ViewModels.Settings {
         }
 
         private void RestoreDefaults() {
-            foreach (var stvm in this.settingsTabViewModels[this.installType]) {
+            var tabs = this.settingsTabViewModels.ContainsKey(this.installType)
+                ? this.settingsTabViewModels[this.installType]
+                : this.settingsTabViewModels[InstallType.Client];
+            foreach (var stvm in tabs) {
                 stvm.RestoreDefaults();
             }
         }
