@@ -379,7 +379,10 @@ namespace Ixtera.SAINT.Bootstrapper.ViewModels.Default
         {
             // The message switches to the new package as soon as it starts, before any execute
             // progress arrives for it.
-            this.UpdateProgress(executePackageBeginEventArgs.PackageId);
+            lock (this)
+            {
+                this.UpdateProgress(executePackageBeginEventArgs.PackageId);
+            }
         }
 
         private void OnExecutePackageComplete(object sender, ExecutePackageCompleteEventArgs e)
