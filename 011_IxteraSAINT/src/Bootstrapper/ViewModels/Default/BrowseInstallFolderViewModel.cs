@@ -70,7 +70,9 @@ namespace Ixtera.SAINT.Bootstrapper.ViewModels.Default
         /// </summary>
         public override void OnDialogMaskActivated()
         {
-            var installFolderValue = this.bootstrapperApplication.Engine.StringVariables[this.variableName];
+            var installFolderValue = this.bootstrapperApplication.Engine.StringVariables.Contains(this.variableName)
+                ? this.bootstrapperApplication.Engine.StringVariables[this.variableName]
+                : string.Empty;
             // The stored value may contain variable references, for example
             // [ProgramFilesFolder]App, so it is expanded to a concrete path before being shown.
             this.InstallFolder = this.bootstrapperApplication.Engine.FormatString(installFolderValue);
