@@ -47,13 +47,15 @@ namespace Ixtera.SAINT.Bootstrapper.Ui.ViewModels.Settings
         [SuppressMessage("Microsoft.Security", "CA2122:DoNotIndirectlyExposeMethodsWithLinkDemands"), SuppressMessage("Microsoft.Security", "CA2103:ReviewImperativeSecurity")]
         private void ExecuteDirectorySelect()
         {
-            var dlg = new FolderBrowserDialog
+            using (var dlg = new FolderBrowserDialog
             {
                 SelectedPath = Directory.Exists(InstallFolder) ? InstallFolder : Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles)
-            };
-            var result = dlg.ShowDialog();
-            if (result != DialogResult.OK) return;
-            InstallFolder = dlg.SelectedPath;
+            })
+            {
+                var result = dlg.ShowDialog();
+                if (result != DialogResult.OK) return;
+                InstallFolder = dlg.SelectedPath;
+            }
         }
 
         protected override bool OnValidate()
