@@ -475,6 +475,11 @@ namespace Ixtera.GARVEREN.Controls
                 }
                 pendingCancelTask = null;
                 UpdateProgressCanExecute();
+                if (task.Exception != null)
+                {
+                    var cancelError = ExceptionDispatchInfo.Capture(task.Exception.InnerException ?? task.Exception);
+                    Dispatcher.BeginInvoke(new Action(() => cancelError.Throw()));
+                }
             }, TaskScheduler.FromCurrentSynchronizationContext());
 
             UpdateProgressCanExecute();
@@ -594,6 +599,11 @@ namespace Ixtera.GARVEREN.Controls
                     }
                     pendingBackTask = null;
                     UpdateProgressCanExecute();
+                    if (task.Exception != null)
+                    {
+                        var backError = ExceptionDispatchInfo.Capture(task.Exception.InnerException ?? task.Exception);
+                        Dispatcher.BeginInvoke(new Action(() => backError.Throw()));
+                    }
                 }, TaskScheduler.FromCurrentSynchronizationContext());
 
                 UpdateProgressCanExecute();
