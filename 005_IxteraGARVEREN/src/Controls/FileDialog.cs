@@ -35,6 +35,7 @@ namespace Ixtera.GARVEREN.Controls
         public bool ShowSaveFileDialog(FileDialogArgs fileDialogArgs)
         {
             this.FileName = string.Empty;
+            this.FileNames = new string[0];
             SaveFileDialog saveFileDialog = new SaveFileDialog();
             this.SetArgs(saveFileDialog, fileDialogArgs);
 
