@@ -19,20 +19,22 @@ namespace Ixtera.GARVEREN.Externals
 
         public void StartProcess(string progName, string param)
         {
-            Process prog = new Process();
-            ProcessStartInfo procInfo;
-            if (progName == "")
+            using (Process prog = new Process())
             {
-                procInfo = new ProcessStartInfo(param);
-            }
-            else
-            {
-                procInfo = new ProcessStartInfo(progName, param);
-            }
+                ProcessStartInfo procInfo;
+                if (progName == "")
+                {
+                    procInfo = new ProcessStartInfo(param);
+                }
+                else
+                {
+                    procInfo = new ProcessStartInfo(progName, param);
+                }
 
-            procInfo.WindowStyle = ProcessWindowStyle.Maximized;
-            prog.StartInfo = procInfo;
-            prog.Start();
+                procInfo.WindowStyle = ProcessWindowStyle.Maximized;
+                prog.StartInfo = procInfo;
+                prog.Start();
+            }
         }
     }
 }
