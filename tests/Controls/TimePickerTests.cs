@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Reflection;
 using Ixtera.GARVEREN.Controls;
 using Xunit;
@@ -37,6 +38,17 @@ namespace Ixtera.Tests.Controls
             Assert.False(TryParse("12:xx:07", PickerFormat, out result));
             Assert.Equal(TimeSpan.Zero, result);
             Assert.Throws<FormatException>(() => TryParse("05:26", @"mm\:HH", out _));
+        }
+
+        [Fact]
+        public void ParseReadsNegativeHoursFractionsAndStandardHourFormats()
+        {
+            Assert.True(TryParse("-00:30:00", PickerFormat, out var negative));
+            Assert.Equal(TimeSpan.FromMinutes(-30), negative);
+            Assert.True(TryParse("01:02:03.55", @"HH\:mm\:ss\.fff", out var fraction));
+            Assert.Equal(new TimeSpan(0, 1, 2, 3, 550), fraction);
+            Assert.True(TryParse("05:26", @"hh\:mm", out var standard));
+            Assert.Equal(new TimeSpan(5, 26, 0), standard);
         }
 
         [Fact]

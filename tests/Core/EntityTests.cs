@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Ixtera.GARVEREN.DAL;
 using Ixtera.GARVEREN.Extensions;
+using Ixtera.GARVEREN.Infrastructure;
 using Xunit;
 
 namespace Ixtera.Tests.Core
@@ -39,6 +41,22 @@ namespace Ixtera.Tests.Core
         }
 
         [Fact]
+        public void DeselectingKeepsForwardingChangesOfTheListedArticles()
+        {
+            var bolt = NewArticle("Bolt");
+            var nut = NewArticle("Nut");
+            var articles = new SelectableCollection<Article>(new[] { bolt, nut });
+            articles.SelectedItems.Add(bolt);
+            articles.DeselectItems();
+
+            var changed = new List<string>();
+            articles.SubscribeToPropertyChangedEvent((sender, args) => changed.Add(args.PropertyName));
+            nut.Name = "Washer";
+
+            Assert.Contains("Name", changed);
+        }
+
+        [Fact]
         public void SynchronizeTakesTheServerStateAndRefusesFailures()
         {
             var saved = NewArticle("Bolt");
@@ -65,6 +83,19 @@ namespace Ixtera.Tests.Core
             Assert.True(deleted.Inactive);
             Assert.Equal(0, failed.CRCCheck);
             Assert.Equal(EntityState.Added, invalid.State);
+        }
+
+        [Fact]
+        public void SynchronizeFromAnotherEntityTakesItsInactiveFlag()
+        {
+            var local = NewArticle("Bolt");
+            var server = NewArticle("Bolt");
+            server.Inactive = true;
+
+            local.Synchronize(server);
+
+            Assert.True(local.Inactive);
+            Assert.Equal(EntityState.Unchanged, local.State);
         }
     }
 }

@@ -8,6 +8,7 @@ using Ixtera.GARVEREN.Extensions;
 using Ixtera.GARVEREN.Logging;
 using Ixtera.GARVEREN.ServiceLocation;
 using Ixtera.GARVEREN.Settings;
+using Ixtera.GARVEREN.Wcf;
 using SettingsServer;
 using Xunit;
 
@@ -33,6 +34,32 @@ namespace Ixtera.Tests.Core
                 Assert.Equal(1, server.Service.Count);
                 Assert.Equal(CommunicationState.Closed, ((ICommunicationObject)proxy).State);
             }
+        }
+
+        public interface IGreeter
+        {
+        }
+
+        [Export(typeof(IGreeter))]
+        public sealed class Greeter : IGreeter, IDisposable
+        {
+            public bool Disposed;
+
+            public void Dispose()
+            {
+                Disposed = true;
+            }
+        }
+
+        [Fact]
+        public void ReleasedSharedServiceObjectStaysUsable()
+        {
+            var provider = new ComposedInstanceProvider<IGreeter>(new CompositionContainer(new TypeCatalog(typeof(Greeter))));
+            var first = (Greeter)provider.GetInstance(null);
+            provider.ReleaseInstance(null, first);
+
+            Assert.False(first.Disposed);
+            Assert.Same(first, provider.GetInstance(null));
         }
 
         [Fact]

@@ -35,6 +35,23 @@ namespace Ixtera.Tests.Core
         }
 
         [Fact]
+        public void DeletedUserSettingStaysDeletedAfterTheNextStart()
+        {
+            using (new SettingsHost(SettingsHost.DefaultAddress))
+            {
+                var manager = CreateManager("anna");
+                manager.SaveUserSetting("Zoom", "150");
+                manager.SaveUserSetting("Theme", "dark");
+
+                manager.DeleteSetting(SettingScope.User, "Zoom");
+
+                var next = CreateManager("anna");
+                Assert.Null(next.ReadUserSetting<string>("Zoom"));
+                Assert.Equal("dark", next.ReadUserSetting<string>("Theme"));
+            }
+        }
+
+        [Fact]
         public void ApplicationSettingIsDeletedOnTheServer()
         {
             using (new SettingsHost(SettingsHost.DefaultAddress))

@@ -1,4 +1,5 @@
 using System;
+using Ixtera.GARVEREN.Externals;
 using Ixtera.GARVEREN.Infrastructure;
 using Xunit;
 
@@ -18,6 +19,16 @@ namespace Ixtera.Tests.Core
                     Assert.False(second.IsFirstInstance);
                 }
             }
+        }
+
+        [Fact]
+        public void ExtractArgumentReturnsTheValueOfTheExactKey()
+        {
+            var arguments = new ProcessArguments();
+            arguments.AddArgument("olduserid", "ben");
+            arguments.AddArgument("userid", "anna");
+
+            Assert.Equal("anna", ProcessArguments.ExtractArgument(arguments.ToString().Split(' '), "userid"));
         }
     }
 }

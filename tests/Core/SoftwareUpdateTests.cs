@@ -13,6 +13,7 @@ namespace Ixtera.Tests.Core
         {
             public Func<UpdateInfo> Locator;
             public Exception GetError;
+            public bool Pending;
 
             public event AsyncCompletedEventHandler GetUpdateCompleted;
 
@@ -25,12 +26,18 @@ namespace Ixtera.Tests.Core
 
             public void GetUpdateAsync(UpdateInfo updateInfo)
             {
+                if (Pending)
+                {
+                    return;
+                }
+
                 GetUpdateProgressChanged?.Invoke(this, new ProgressChangedEventArgs(100, null));
                 GetUpdateCompleted?.Invoke(this, new AsyncCompletedEventArgs(GetError, false, null));
             }
 
             public void CancelGetUpdateAsync(UpdateInfo updateInfo)
             {
+                GetUpdateCompleted?.Invoke(this, new AsyncCompletedEventArgs(null, true, null));
             }
 
             public string GetLocalPath()
@@ -80,6 +87,20 @@ namespace Ixtera.Tests.Core
 
             update.GetUpdateAsync();
             Assert.Equal(SoftwareUpdateState.ReadyToInstall, update.State);
+        }
+
+        [Fact]
+        public void CancelledFetchCanBeStartedAgain()
+        {
+            var info = new UpdateInfo("setup.exe", new Version(2, 0), UpdateLocation.Remote);
+            var provider = new TestUpdateProvider { Locator = () => info, Pending = true };
+            var update = new SoftwareUpdate(provider, new LoggerFacade());
+            Check(update);
+
+            update.GetUpdateAsync();
+            Assert.Equal(SoftwareUpdateState.Getting, update.State);
+            update.CancelGetUpdateAsync();
+            Assert.Equal(SoftwareUpdateState.ReadyToGet, update.State);
         }
 
         [Fact]

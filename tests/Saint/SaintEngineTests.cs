@@ -100,6 +100,21 @@ namespace Ixtera.Tests.Saint
         }
 
         [Fact]
+        public void MfcsMigrationOfADefaultInstanceNamesTheServerAlone()
+        {
+            var engine = new BurnEngine.Engine(new BurnEngine.BundleDescription());
+            var variables = new EngineWrapper(CreateApplication(engine));
+            var oldFile = "<MfcsSettings><InstallFolder>C:\\Mfcs</InstallFolder><SqlInstance /><SqlServerName>localhost</SqlServerName></MfcsSettings>";
+
+            var settings = (MfcsSettings)new XmlSerializer(typeof(MfcsSettings)).Deserialize(new StringReader(oldFile));
+            settings.Restore(variables);
+
+            var connection = new System.Data.SqlClient.SqlConnectionStringBuilder((string)engine["SqlConnectionString"]);
+            Assert.Equal("localhost", connection.DataSource);
+            Assert.True(connection.IntegratedSecurity);
+        }
+
+        [Fact]
         public void BundleDataIsReadFromBootstrapperApplicationData()
         {
             var data = Ixtera.SAINT.Bootstrapper.ApplicationData.ApplicationData.Deserialize(Path.Combine(DataFolder, "BootstrapperApplicationData.xml"));

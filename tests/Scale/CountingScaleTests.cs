@@ -49,6 +49,22 @@ namespace Ixtera.Tests.Scale
         }
 
         [Fact]
+        public async Task ToggleUnitReportsTheNewUnitAndOpenAgainKeepsTheHandle()
+        {
+            var scale = new Counting.Scale();
+            ScaleCollection.Load("0");
+            int hnd = await scale.open(ScaleCollection.Port);
+            Assert.True(hnd > 0);
+            // Asking again for the port that is already open gives the same handle.
+            Assert.Equal(hnd, await scale.open(ScaleCollection.Port));
+            var first = await scale.toggleUnit();
+            Assert.Equal(scaleError.SUCCESS, first.result);
+            Assert.Equal(2, first.v32);
+            Assert.Equal(1, (await scale.toggleUnit()).v32);
+            scale.close();
+        }
+
+        [Fact]
         public async Task OpenFailsOnAnotherPortOrNone()
         {
             var scale = new Counting.Scale();

@@ -70,6 +70,40 @@ namespace Ixtera.Tests.Skins
             Assert.False(picked.Item3);
         }
 
+        [Fact]
+        public void CursorOnTheLastPointPicksIt()
+        {
+            // (50, 40) lies at pixel (100, 60); the search narrows to (40, 60) and (50, 40).
+            var picked = this.Pick(100, 60);
+
+            Assert.Equal(new Point(50, 40), picked.Item1);
+            Assert.Equal(4, picked.Item2);
+            Assert.True(picked.Item3);
+        }
+
+        [Fact]
+        public void EmptySeriesPicksNothingInTheSortedSearch()
+        {
+            var picked = new DataPointPickerInXamDataChart(this.viewer).GetItemInSortedArray(new Point(60, 60), this.axes[0], this.axes[1], new List<ISimpleDataPoint>());
+
+            Assert.Null(picked.Item1);
+            Assert.Null(picked.Item2);
+            Assert.False(picked.Item3);
+        }
+
+        [Fact]
+        public void CategoryAxisWithoutItemsHasNoFirstOrLastValue()
+        {
+            var axis = AxisWithScaleFunctionality.GetAxis(new CategorySeries
+            {
+                XAxis = new CategoryAxisBase { ItemsSource = new object[0] },
+                YAxis = new NumericYAxis()
+            })[0];
+
+            Assert.Null(axis.GetFirstValue());
+            Assert.Null(axis.GetLastValue());
+        }
+
         private class Viewer : ISeriesViewerWrapper
         {
             public Rect WindowRect { get; set; }
