@@ -1,55 +1,94 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
 using System.Linq.Expressions;
+using System.Windows;
+using System.Windows.Input;
+using System.Windows.Data;
+using Ixtera.GARVEREN.Controls.Resources;
 
 namespace Ixtera.GARVEREN.Controls
 {
     /// <summary>
-    ///     Contains the data to customize the display of the dialog and allows to define columns in a type safe way
+    ///     Contains the data to customize the display of the dialog
     /// </summary>
-    /// <typeparam name="T">Type of items to display in the ItemPicker</typeparam>
-    public class ItemPickerDialogArgs<T> : ItemPickerDialogArgs
+    public class ItemPickerDialogArgs
     {
-        /// <summary>
-        /// Add a column
-        /// </summary>
-        /// <typeparam name="TPropertyType">Type of column's value</typeparam>
-        /// <param name="columnExpression">Expression that points to the column's property</param>
-        public void AddColumnDescriptor<TPropertyType>(Expression<Func<T, TPropertyType>> columnExpression)
+        public ItemPickerDialogArgs()
         {
-            AddColumnDescriptor<TPropertyType>(null, columnExpression);
+            Columns = new ColumnDescriptorCollection();
+            Width = Double.NaN;
+            Height = Double.NaN;
         }
 
-        /// <summary>
-        /// Add a column, explicitly set header text
-        /// </summary>
-        /// <typeparam name="TPropertyType">Type of column's value</typeparam>
-        /// <param name="header">Sets the column header. Displays the property name if left null</param>
-        /// <param name="columnExpression">Expression that points to the column's property</param>
-        public void AddColumnDescriptor<TPropertyType>(string header, Expression<Func<T, TPropertyType>> columnExpression)
-        {
-            AddColumnDescriptor<TPropertyType>(header, null, columnExpression);
-        }
+        public bool AllowSelectAll { get; set; }
+
+        public string AllSelectedMessage { get; set; }
+
+        public string AllSelectedTitle { get; set; }
+
+        public IEnumerable AvailableItems { get; set; }
+
+        public string AvailableTitle { get; set; }
 
         /// <summary>
-        /// Add a column, and explicitly set header text and filter text
+        /// Defines column behavior
         /// </summary>
-        /// <typeparam name="TPropertyType">Type of column's value</typeparam>
-        /// <param name="header">Sets the column header. Displays the property name if left null</param>
-        /// <param name="watermark">Sets the column's filter text. Displays the header if left null</param>
-        /// <param name="columnExpression">Expression that points to the column's property</param>
-        public void AddColumnDescriptor<TPropertyType>(string header, string watermark, Expression<Func<T, TPropertyType>> columnExpression)
-        {
-            var memberExpression = columnExpression.Body as MemberExpression;
+        public ColumnDescriptorCollection Columns { get; set; }
 
-            if (memberExpression == null)
-                throw new ArgumentException("Cannot parse columnExpression. Please provide a simple MemberExpression. E.g: 'it=>it.ColumnProperty'");
+        public string DialogTitle { get; set; }
 
-            Columns.Add(new ColumnDescriptor()
-                {
-                    Header = header ?? memberExpression.Member.Name,
-                    Watermark = watermark ?? header ?? memberExpression.Member.Name,
-                    MemberName = memberExpression.Member.Name
-                });
-        }
+        public string EmptyFilteredMessage { get; set; }
+
+        public string EmptyFilteredTitle { get; set; }
+
+        [DefaultValue(Double.NaN)]
+        public double Height { get; set; }
+
+        public IValueConverter IsSelectedMemberConverter { get; set; }
+
+        public object IsSelectedMemberConverterParameter { get; set; }
+
+        public string IsSelectedMemberPath { get; set; }
+
+        public bool IsSelectionOrdered { get; set; }
+
+        public int? MaxSelectedItemCount { get; set; }
+
+        public string MoveDownCommandTooltip { get; set; }
+
+        public string MoveUpCommandTooltip { get; set; }
+
+        public IValueConverter OrderMemberConverter { get; set; }
+
+        public object OrderMemberConverterParameter { get; set; }
+
+        public string OrderMemberPath { get; set; }
+
+        public Window Parent { get; set; }
+
+        public IEnumerable SelectedItems { get; set; }
+
+        public string SelectedTitle { get; set; }
+
+        public string SelectionCountFormat { get; set; }
+
+        public string SelectionEmptyMessage { get; set; }
+
+        public string SelectionEmptyTitle { get; set; }
+
+        public ICommand ShowHelpCommand { get; set; }
+
+        [DefaultValue(Double.NaN)]
+        public double Width { get; set; }
+
+        public string SelectCommandTooltip { get; set; }
+
+        public string UnselectCommandTooltip { get; set; }
+
+        public string MarkAllCommandTooltip { get; set; }
+
+        public string UnmarkAllCommandTooltip { get; set; }
     }
 }
