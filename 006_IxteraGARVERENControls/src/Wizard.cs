@@ -303,7 +303,7 @@ namespace Ixtera.GARVEREN.Controls
             }
         }
 
-        private static NotifyCollectionChangedEventHandler OnWizardPageCollectionCollectionChanged2(Wizard wizard)
+        private static NotifyCollectionChangedEventHandler OnWizardPageCollectionCollectionChanged(Wizard wizard)
         {
             return wizard.pageCollectionChangedHandler ?? (wizard.pageCollectionChangedHandler = (sender, args) =>
             {
@@ -331,13 +331,13 @@ namespace Ixtera.GARVEREN.Controls
                                ObservableCollection<WizardPage>;
                 if (oldPages != null)
                 {
-                    oldPages.CollectionChanged -= OnWizardPageCollectionCollectionChanged2(wizard);
+                    oldPages.CollectionChanged -= OnWizardPageCollectionCollectionChanged(wizard);
                     wizard.DetachFromWizardPagesCanExectueChangedEvents(oldPages);
                 }
 
                 if (newPages != null)
                 {
-                    newPages.CollectionChanged += OnWizardPageCollectionCollectionChanged2(wizard);
+                    newPages.CollectionChanged += OnWizardPageCollectionCollectionChanged(wizard);
                     wizard.AttachToWizardPagesCanExectueChangedEvents(newPages);
                 }
             }

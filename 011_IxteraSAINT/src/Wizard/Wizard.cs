@@ -75,7 +75,7 @@ namespace Ixtera.SAINT.Wizard
 
         public Wizard()
         {
-            pagesCollectionChangedHandler = OnWizardPageCollectionCollectionChanged2(this);
+            pagesCollectionChangedHandler = OnWizardPageCollectionCollectionChanged(this);
             nextCanExecuteChangedHandler = RaiseWizardPageNextCommandCanExecuteChanged(this);
             backCanExecuteChangedHandler = RaiseWizardPageBackCommandCanExecuteChanged(this);
             cancelCanExecuteChangedHandler = RaiseWizardPageCancelCommandCanExecuteChanged(this);
@@ -323,7 +323,7 @@ namespace Ixtera.SAINT.Wizard
             }
         }
 
-        private static NotifyCollectionChangedEventHandler OnWizardPageCollectionCollectionChanged2(Wizard wizard)
+        private static NotifyCollectionChangedEventHandler OnWizardPageCollectionCollectionChanged(Wizard wizard)
         {
             return (sender, args) =>
             {
