@@ -144,7 +144,7 @@ namespace Ixtera.GARVEREN.Regions
             if (element is ContentControl contentControl)
             {
                 var region = new Region(name, true);
-                ((INotifyCollectionChanged)region.ActiveViews).CollectionChanged +=
+                region.ActiveViews.CollectionChanged +=
                     (sender, args) => contentControl.Content = region.ActiveViews.FirstOrDefault();
                 return region;
             }
@@ -152,7 +152,7 @@ namespace Ixtera.GARVEREN.Regions
             if (element is ItemsControl itemsControl)
             {
                 var region = new Region(name, false);
-                itemsControl.ItemsSource = (IEnumerable)region.Views;
+                itemsControl.ItemsSource = region.Views;
                 return region;
             }
 
