@@ -475,11 +475,7 @@ namespace Ixtera.GARVEREN.Controls
                 }
                 pendingCancelTask = null;
                 UpdateProgressCanExecute();
-                if (task.Exception != null)
-                {
-                    var cancelError = ExceptionDispatchInfo.Capture(task.Exception.InnerException ?? task.Exception);
-                    Dispatcher.BeginInvoke(new Action(() => cancelError.Throw()));
-                }
+                ReportPageCommandFault(task);
             }, TaskScheduler.FromCurrentSynchronizationContext());
 
             UpdateProgressCanExecute();
@@ -599,11 +595,7 @@ namespace Ixtera.GARVEREN.Controls
                     }
                     pendingBackTask = null;
                     UpdateProgressCanExecute();
-                    if (task.Exception != null)
-                    {
-                        var backError = ExceptionDispatchInfo.Capture(task.Exception.InnerException ?? task.Exception);
-                        Dispatcher.BeginInvoke(new Action(() => backError.Throw()));
-                    }
+                    ReportPageCommandFault(task);
                 }, TaskScheduler.FromCurrentSynchronizationContext());
 
                 UpdateProgressCanExecute();
@@ -634,11 +626,7 @@ namespace Ixtera.GARVEREN.Controls
                     }
                     pendingNextTask = null;
                     UpdateProgressCanExecute();
-                    if (task.Exception != null)
-                    {
-                        var nextError = ExceptionDispatchInfo.Capture(task.Exception.InnerException ?? task.Exception);
-                        Dispatcher.BeginInvoke(new Action(() => nextError.Throw()));
-                    }
+                    ReportPageCommandFault(task);
                 }, TaskScheduler.FromCurrentSynchronizationContext());
 
                 UpdateProgressCanExecute();
@@ -710,6 +698,18 @@ namespace Ixtera.GARVEREN.Controls
             catch (OperationCanceledException)
             {
                 return false;
+            }
+        }
+
+        /// <summary>
+        ///     Rethrows a page command's fault on the dispatcher, as a command that runs synchronously would throw.
+        /// </summary>
+        private void ReportPageCommandFault(Task task)
+        {
+            if (task.Exception != null)
+            {
+                var error = ExceptionDispatchInfo.Capture(task.Exception.InnerException ?? task.Exception);
+                Dispatcher.BeginInvoke(new Action(() => error.Throw()));
             }
         }
 
