@@ -599,7 +599,8 @@ namespace Counting
             using (new BusyIndicator())
             {
                 setBusy(true, Resources.MessageWorking);
-                // The flag flips only after all checks have passed.
+                // The flag flips only after all checks have passed, and a start sets the unit weight
+                // before it, so a poll never divides by the stopped value 0.
                 if (!countingActive) unitWeight = wert / ReferenceAmount;
                 countingActive = !countingActive;
                 if (countingActive)
@@ -608,7 +609,6 @@ namespace Counting
                     // toggled earlier.
                     countingUnitOn = true;
                     CountContent = Resources.ButtonCountStop;
-                    unitWeight = wert / ReferenceAmount;
                     referenceAmountSaved = ReferenceAmount;
                     // Rounded to three decimals for display only; unitWeight keeps the full
                     // quotient used by the counting division.
