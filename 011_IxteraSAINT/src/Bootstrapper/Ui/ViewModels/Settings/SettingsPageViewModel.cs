@@ -79,11 +79,14 @@ namespace Ixtera.SAINT.Bootstrapper.Ui.ViewModels.Settings {
             }
         }
 
+        // The tabs of the chosen install type; a type with none of its own shows the Client tabs.
+        private IList<SettingsTabViewModel> TabsOfInstallType => this.settingsTabViewModels.ContainsKey(this.installType)
+            ? this.settingsTabViewModels[this.installType]
+            : this.settingsTabViewModels[InstallType.Client];
+
         protected override void OnActivate() {
             this.installType = this.Bootstrapper.CurrentInstallType;
-            var list = this.settingsTabViewModels.ContainsKey(this.installType)
-                ? this.settingsTabViewModels[this.installType]
-                : this.settingsTabViewModels[InstallType.Client];
+            var list = this.TabsOfInstallType;
             this.tabControl.ItemsSource = list;
             this.tabControl.SelectedIndex = 0;
             foreach (var tab in list.OfType<IWizardPageViewModel>()) {
@@ -106,10 +109,7 @@ namespace Ixtera.SAINT.Bootstrapper.Ui.ViewModels.Settings {
         object IAdditionalViewProvider.ViewModel => this.launchType == LaunchType.Install ? (object)this : null;
 
         private void ExecuteInstallCommand() {
-            var tabs = this.settingsTabViewModels.ContainsKey(this.installType)
-                ? this.settingsTabViewModels[this.installType]
-                : this.settingsTabViewModels[InstallType.Client];
-            foreach (var stvm in tabs.Where(it => it.IsVisible)) {
+            foreach (var stvm in this.TabsOfInstallType.Where(it => it.IsVisible)) {
                 if (!stvm.Save()) {
                     return;
                 }
@@ -128,10 +128,7 @@ namespace Ixtera.SAINT.Bootstrapper.Ui.ViewModels.Settings {
         }
 
         private void RestoreDefaults() {
-            var tabs = this.settingsTabViewModels.ContainsKey(this.installType)
-                ? this.settingsTabViewModels[this.installType]
-                : this.settingsTabViewModels[InstallType.Client];
-            foreach (var stvm in tabs) {
+            foreach (var stvm in this.TabsOfInstallType) {
                 stvm.RestoreDefaults();
             }
         }
