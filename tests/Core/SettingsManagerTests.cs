@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.ComponentModel.Composition.Hosting;
 using Ixtera.GARVEREN.Configuration;
 using Ixtera.GARVEREN.Security;
@@ -62,6 +64,22 @@ namespace Ixtera.Tests.Core
 
                 manager.DeleteSetting(SettingScope.Application, "Printer");
                 Assert.Null(manager.ReadSetting<string>(SettingScope.Application, "Printer"));
+            }
+        }
+
+        [Fact]
+        public void SharedSettingIsReadBackOnlyWhenItHoldsSettingValues()
+        {
+            using (new SettingsHost(SettingsHost.DefaultAddress))
+            {
+                var manager = CreateManager("anna");
+                var layout = new Dictionary<string, object> { { "Widths", new List<string> { "1*", "2*" } }, { "Item", Guid.Empty }, { "Lock", TimeSpan.FromMinutes(5) } };
+                manager.SaveSetting(SettingScope.Application, "Layout", layout);
+                manager.SaveSetting(SettingScope.Application, "Version", new Version(1, 2));
+
+                var next = CreateManager("ben");
+                Assert.Equal(new List<string> { "1*", "2*" }, next.ReadSetting<Dictionary<string, object>>(SettingScope.Application, "Layout")["Widths"]);
+                Assert.Null(next.ReadSetting<Version>(SettingScope.Application, "Version"));
             }
         }
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
+using Ixtera.GARVEREN.Serialization;
 
 namespace Ixtera.GARVEREN.InterProcessCommunication
 {
@@ -52,7 +53,7 @@ namespace Ixtera.GARVEREN.InterProcessCommunication
 		private static object Deserialize(string data)
 		{
 			var bytes = Convert.FromBase64String(data);
-			var binaryFormatter = new BinaryFormatter();
+			var binaryFormatter = new BinaryFormatter { Binder = new AssemblyFullNameSerializationBinder() };
 			using (Stream stream = new MemoryStream(bytes))
 			{
 				stream.Seek(0, SeekOrigin.Begin);

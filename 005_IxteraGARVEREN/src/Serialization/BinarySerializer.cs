@@ -2,6 +2,7 @@ namespace Ixtera.GARVEREN.Serialization
 {
 	using System;
 	using System.IO;
+	using System.Linq;
 	using System.Reflection;
 	using System.Runtime.Serialization;
 	using System.Runtime.Serialization.Formatters.Binary;
@@ -16,7 +17,7 @@ namespace Ixtera.GARVEREN.Serialization
 			{
 				MemoryStream stream = new MemoryStream(bytes);
 				stream.Position = 0;
-				BinaryFormatter binaryFormatter = new BinaryFormatter();
+				BinaryFormatter binaryFormatter = new BinaryFormatter { Binder = new AssemblyFullNameSerializationBinder() };
 				result = binaryFormatter.Deserialize(stream);
 				stream.Close();
 				stream.Dispose();
@@ -111,7 +112,39 @@ namespace Ixtera.GARVEREN.Serialization
 				result = null;
 			}
 
-			return result ?? typeof(object);
+			result = result ?? typeof(object);
+			if (!IsKnownType(result))
+			{
+				throw new SerializationException("The type " + typeName + " is not one that settings or messages hold.");
+			}
+
+			return result;
 		}
+
+		// Settings and messages hold values, collections of them, culture data and the framework's
+		// own types; any other type, such as a delegate, is refused.
+		private static bool IsKnownType(Type type)
+		{
+			if (type.IsArray)
+			{
+				return IsKnownType(type.GetElementType());
+			}
+
+			if (type.IsGenericType && !type.IsGenericTypeDefinition)
+			{
+				return IsKnownType(type.GetGenericTypeDefinition()) && type.GetGenericArguments().All(IsKnownType);
+			}
+
+			return type.IsPrimitive || type.IsEnum || KnownValueTypes.Contains(type)
+				|| KnownNamespaces.Contains(type.Namespace)
+				|| type.Assembly.GetName().Name.StartsWith("Ixtera.", StringComparison.Ordinal);
+		}
+
+		private static readonly Type[] KnownValueTypes =
+		{
+			typeof(object), typeof(string), typeof(decimal), typeof(DateTime), typeof(DateTimeOffset), typeof(TimeSpan), typeof(Guid), typeof(Nullable<>)
+		};
+
+		private static readonly string[] KnownNamespaces = { "System.Collections.Generic", "System.Collections.ObjectModel", "System.Globalization" };
 	}
 }
