@@ -746,6 +746,7 @@ namespace LibScaleSetup
       }
       else
       {
+        openReady = false;
         settingsManager.SaveUserSetting("PMT_ComPortInUse", "");
         if (timerWeight != null && timerWeight.Enabled)
         {
