@@ -41,12 +41,11 @@ namespace Ixtera.GARVEREN.Behaviors
             else if (args.RoutedEvent == TreeViewItem.CollapsedEvent)
                 treeViewEventData.TreeViewItemEventName = TreeViewItemEventName.CollapsedEvent;
 
-            CommandParameter = treeViewEventData;
-
             Application.Current.Dispatcher.BeginInvoke(
                 DispatcherPriority.ApplicationIdle, 
                 new Action<object>(o1 =>
                 {
+                    CommandParameter = treeViewEventData;
                     base.ExecuteCommand();
 
                     if (treeViewEventData.UnselectItem)
