@@ -59,7 +59,7 @@ namespace Ixtera.GARVEREN.Controls.Animations
 		{
 			if (AssociatedObject != null)
 			{
-				easeInAnimation.Begin(AssociatedObject);
+				easeInAnimation?.Begin(AssociatedObject);
 			}
 		}
 
@@ -69,6 +69,10 @@ namespace Ixtera.GARVEREN.Controls.Animations
 			easeOutAnimation = EaseInOutAnimation.CreateEaseOutAnimation();
 			AssociatedObject.SizeChanged += OnSizeChanged;
 			AssociatedObject.Loaded -= OnAssociatedObjectLoaded;
+			if (IsEasedOut)
+			{
+				OpenMenu();
+			}
 		}
 
 		private void OnSizeChanged(object sender, SizeChangedEventArgs e)
@@ -80,7 +84,7 @@ namespace Ixtera.GARVEREN.Controls.Animations
 		{
 			if (AssociatedObject != null)
 			{
-				easeOutAnimation.Begin(AssociatedObject);
+				easeOutAnimation?.Begin(AssociatedObject);
 			}
 		}
 
