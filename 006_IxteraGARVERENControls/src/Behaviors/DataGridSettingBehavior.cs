@@ -213,7 +213,7 @@ namespace Ixtera.GARVEREN.Controls.Behaviors
       if (value.Contains("*"))
       {
         var quantity = value.Replace('*', ' ');
-        if (double.TryParse(quantity, out var starQuantity))
+        if (double.TryParse(quantity, NumberStyles.Float, CultureInfo.InvariantCulture, out var starQuantity))
         {
           result = new DataGridLength(starQuantity, DataGridLengthUnitType.Star);
         }
@@ -266,7 +266,7 @@ namespace Ixtera.GARVEREN.Controls.Behaviors
       string result;
       if (dgl.IsStar)
       {
-        result = ((int)dgl.Value).ToString(CultureInfo.InvariantCulture) + "*";
+        result = dgl.Value.ToString(CultureInfo.InvariantCulture) + "*";
       }
       else if (dgl.IsAuto)
       {
@@ -455,6 +455,7 @@ namespace Ixtera.GARVEREN.Controls.Behaviors
         }
 
         metaColumnSortItem = selectedItem;
+        sortDescriptions = null;
         AssociatedObject.Items.SortDescriptions.Clear();
       }
     }
@@ -510,6 +511,11 @@ namespace Ixtera.GARVEREN.Controls.Behaviors
 
               var column = AssociatedObject.Columns[i];
               var displayState = DataGridColumnDisplayState.GetDisplayState(column);
+              if (displayState == null)
+              {
+                continue;
+              }
+
               displayState.ColumnIndex = columnIndex;
               displayState.RowIndex = rowIndex;
             }
