@@ -1157,12 +1157,12 @@ namespace Ixtera.GARVEREN.Controls
         /// </summary>
         private static void ComputePopupHeight(SelectionOverlay overlay)
         {
-            // Fallback row height used when no container has been generated yet. Otherwise the
-            // first container's Height property is read, which is its explicit Height and not its
-            // laid-out ActualHeight.
+            // Fallback row height used when no container has been generated yet or the first one
+            // has no explicit Height. Otherwise the first container's Height property is read,
+            // which is its explicit Height and not its laid-out ActualHeight.
             double singleItemHeight = 24.0;
             DependencyObject firstContainer = overlay.ItemContainerGenerator.ContainerFromIndex(0);
-            if (firstContainer != null)
+            if (firstContainer != null && !double.IsNaN((double) firstContainer.GetValue(HeightProperty)))
             {
                 singleItemHeight = (double) firstContainer.GetValue(HeightProperty);
             }
@@ -1581,8 +1581,9 @@ namespace Ixtera.GARVEREN.Controls
 
         /// <summary>
         /// Reapplies the search. Containers are unhooked first, because refiltering regenerates
-        /// them and preparation rebuilds both lists. The filter is cleared before a new one is set,
-        /// so each search starts from the whole source.
+        /// them and preparation rebuilds both lists. The filter is cleared (for a DataGrid, back to
+        /// the frozen-column filter) before a new one is set, so each search starts from the whole
+        /// source.
         /// </summary>
         private static void OnSearchTextChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
@@ -1594,7 +1595,7 @@ namespace Ixtera.GARVEREN.Controls
             selectionOverlay.DetachFromContainers();
             if (selectionOverlay.itemsSourceCollectionView != null)
             {
-                selectionOverlay.itemsSourceCollectionView.Filter = null;
+                selectionOverlay.itemsSourceCollectionView.Filter = selectionOverlay.AssociatedElement is System.Windows.Controls.DataGrid ? IsDataGridColumnFrozen : (Predicate<object>) null;
             }
 
             // Example: searching na keeps items whose box shows Name or Signal, since their
@@ -1849,11 +1850,15 @@ namespace Ixtera.GARVEREN.Controls
 
         /// <summary>
         /// Filter predicate. A null, empty or whitespace-only search matches everything; otherwise
-        /// it runs a case-insensitive substring test on the container's shown text. An item whose
-        /// container has not been generated yields empty text and so fails a non-blank search.
+        /// it runs a case-insensitive substring test on the item's shown text. A frozen column of a
+        /// DataGrid overlay never matches.
         /// </summary>
         private bool Contains(object p)
         {
+            if (AssociatedElement is System.Windows.Controls.DataGrid && !IsDataGridColumnFrozen(p))
+            {
+                return false;
+            }
             if (string.IsNullOrEmpty(SearchText) || string.IsNullOrWhiteSpace(SearchText))
             {
                 return true;
@@ -1926,8 +1931,8 @@ namespace Ixtera.GARVEREN.Controls
 
         /// <summary>
         /// ContentPresenter.ContentProperty is the property ContentControl registers for Content,
-        /// so on a CheckBox this reads the Content bound from DisplayProperty. No container or no
-        /// content gives an empty string.
+        /// so on a CheckBox this reads the Content bound from DisplayProperty. An item with no
+        /// container is read directly; no content gives an empty string.
         /// </summary>
         private string GetObjectStringValue(Object obj)
         {
@@ -1935,6 +1940,16 @@ namespace Ixtera.GARVEREN.Controls
             if (container != null)
             {
                 object content = container.GetValue(ContentPresenter.ContentProperty);
+                if (content != null)
+                {
+                    return content.ToString();
+                }
+            }
+            else if (obj != null)
+            {
+                // An item that an earlier search hid has no container yet; its text is read as its
+                // container shows it: the DisplayProperty value, or else the item itself.
+                object content = string.IsNullOrEmpty(DisplayProperty) ? obj : obj.GetType().GetProperty(DisplayProperty)?.GetValue(obj, null);
                 if (content != null)
                 {
                     return content.ToString();
@@ -2350,8 +2365,9 @@ namespace Ixtera.GARVEREN.Controls
         /// <summary>
         /// Copies a value onto the overlay's CLR property of the same name; if no such property
         /// exists, a NullReferenceException is thrown. Strings are IEnumerable, so they take the
-        /// first branch unchanged. Visibility, bool and the display order enum are unboxed, and
-        /// anything else goes through Convert.ChangeType to the property type.
+        /// first branch unchanged. Visibility, bool and the display order enum are unboxed, a
+        /// converter is set as it is, and anything else goes through Convert.ChangeType to the
+        /// property type.
         /// </summary>
         private void SetProperty(DependencyPropertyChangedEventArgs dependencyPropertyChangedEventArgs)
         {
@@ -2377,6 +2393,10 @@ namespace Ixtera.GARVEREN.Controls
             else if (dependencyPropertyChangedEventArgs.NewValue is ItemsDisplayOrderType)
             {
                 propertyInfo.SetValue(this, (ItemsDisplayOrderType)dependencyPropertyChangedEventArgs.NewValue, null);
+            }
+            else if (dependencyPropertyChangedEventArgs.NewValue is IValueConverter)
+            {
+                propertyInfo.SetValue(this, dependencyPropertyChangedEventArgs.NewValue, null);
             }
             else
             {
