@@ -50,12 +50,12 @@ namespace Ixtera.GARVEREN.Skins.Hid.Converter {
                     return TimeSpan.FromHours( hours ).TotalMilliseconds;
                 }
 
-                if( TimeSpan.TryParse(input, culture, out var timeSpanValue ) ) {
-                    return timeSpanValue.TotalMilliseconds;
-                }
-
                 if ( double.TryParse( input, out var dblValue ) ) {
                     return TimeSpan.FromHours(dblValue).TotalMilliseconds;
+                }
+
+                if( TimeSpan.TryParse(input, culture, out var timeSpanValue ) ) {
+                    return timeSpanValue.TotalMilliseconds;
                 }
 
                 return 0;

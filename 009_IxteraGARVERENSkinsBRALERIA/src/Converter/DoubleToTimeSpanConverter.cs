@@ -67,9 +67,8 @@ namespace Ixtera.GARVEREN.Skins.BRALERIA.Converter
         }
 
         /// <summary>
-        /// Reads either time span text or a plain number taken as hours; without the TotalHours
-        /// parameter "1.5" parses as a span of days, so hour values must be unambiguous. With
-        /// TotalHours a plain number is always read as hours. Anything else gives 0.
+        /// Reads either a plain number taken as hours or time span text; with the TotalHours
+        /// parameter the number is read in the given culture. Anything else gives 0.
         /// </summary>
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
@@ -87,15 +86,15 @@ namespace Ixtera.GARVEREN.Skins.BRALERIA.Converter
                 return TimeSpan.FromHours(d).TotalMilliseconds;
             }
 
+            if (double.TryParse(str, out d))
+            {
+                return TimeSpan.FromHours(d).TotalMilliseconds;
+            }
+
             TimeSpan t;
             if (TimeSpan.TryParse(str, culture, out t))
             {
                 return t.TotalMilliseconds;
-            }
-
-            if (double.TryParse(str, out d))
-            {
-                return TimeSpan.FromHours(d).TotalMilliseconds;
             }
 
             return 0;
